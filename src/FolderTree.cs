@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary; 
+using System.Security.Cryptography; 
+using Microsoft.VisualBasic.FileIO;
+
+
+namespace MiraiDiary
+{
+    /// <summary>
+    /// TreeView表示のためのクラス
+    /// </summary>
+    public class FolderTree
+    {
+        public String root;
+        public String rootFolder;
+        private TreeNode trashTN = new TreeNode("ごみ箱",10,10);
+
+
+
+        public static void DisplayTreeView()
+        {
+        }
+
+        /// <summary>
+        /// Folderを削除する
+        /// </summary>
+        public static void DeleteFolder(TreeNode tn){
+            if (tn == null)
+            {
+                return;
+            }
+            if (tn.Parent == null)
+            {
+                return;
+            }
+            string name = tn.Text;
+            string folderPath = tn.FullPath;
+            Directory.Delete(folderPath, true);
+            tn.Remove();
+        }
+
+        public static void DeleteFolder(TreeNode tn, string d)
+        {
+            string name = tn.Text;
+            try
+            {
+                Directory.Delete(d, true);
+                tn.Remove();
+            }
+            catch { }
+
+        }
+
+
+        /// <summary>
+        /// Folderを作成
+        /// </summary>
+        public static bool CreateFolder(TreeNode tn, ref string folderName, ref string FullPath)
+        {
+            if (tn == null) {
+                return false;
+            }
+            if (tn.Parent == null)
+            {
+                return false;
+            }
+            string LastFolder = FullPath;
+            LastFolder += Path.DirectorySeparatorChar; 
+            LastFolder += tn.Parent.FullPath+Path.DirectorySeparatorChar;
+            //既に存在するか調べる
+            if (Directory.Exists(LastFolder + folderName))
+            {
+                //フォルダ名がダブらないように数値を付加する
+                for (int i = 0; true; i++)
+                {
+                    String newFolderName = folderName + i.ToString();
+                    if (!Directory.Exists(LastFolder+newFolderName))
+                    {
+                        Directory.CreateDirectory(LastFolder + newFolderName);
+                        tn.Parent.Nodes.Add(newFolderName);
+						folderName = newFolderName;
+						break ;
+                    }
+                }
+            }
+            else
+            {
+                string Identity = System.DateTime.Now.ToString("ffffyyyyMMddmmssHH");
+                TreeNode newTn = new TreeNode(folderName);; 
+                NodeInfo ninfo = new NodeInfo();
+                ninfo.name = newTn.Text;
+                ninfo.indexlist = Identity;
+                newTn.Tag = ninfo;
+                tn.Parent.Nodes.Add(newTn);
+                tn = new TreeNode(LastFolder + folderName);
+            }
+
+            tn.BeginEdit();
+            FullPath = LastFolder;
+            return true;
+        }
+
+
+        public static bool CreateSubFolder(TreeNode tn, ref string folderName, ref string FullPath)
+        {
+            if (tn == null)
+            {
+                return false;
+            }
+
+            string newFolderPath = tn.FullPath + Path.DirectorySeparatorChar;
+            FullPath = newFolderPath;
+            return true;
+        }
+
+        public static void CopyFolder(string sourceFolder, string destFolder)
+        {
+            try
+            {
+                FileSystem.CopyDirectory(sourceFolder, destFolder,
+                true);
+                TreeNode tn = new TreeNode(destFolder);
+                DeleteFolder(tn, sourceFolder);
+            }
+            catch { }
+        }
+
+        public String[] OpenFolder(TreeNode tn)
+        {
+            String fullPath = rootFolder;
+            fullPath += Path.DirectorySeparatorChar;
+            fullPath += tn.FullPath;
+            fullPath += Path.DirectorySeparatorChar;
+            fullPath += "Folder.list";
+            tn.Nodes.Clear();
+            FolderList folders=new FolderList();
+
+            if (File.Exists(fullPath))
+            {
+                folders = (FolderList)LoadFromBinaryFile(fullPath);
+            }
+            else
+            {
+                return null;
+            }
+            int MaxNumberFolder = folders.NumbeofItem();
+            String[] Folders = new String[MaxNumberFolder];
+            
+            for (int j = 0; j < MaxNumberFolder; j++)
+            {
+                //フォルダ一覧を探す
+                    String text = (String)folders.SelectFolderList(j);
+                    Folders[j] = text;
+                    TreeNode clone = new TreeNode(text, 0, 1);
+                    tn.Nodes.Add(clone);
+            }
+            return Folders;
+        }
+
+
+
+        /// <summary>
+        /// オブジェクトをバイナリファイルからデシリアライズして復元する
+        /// </summary>
+        public static Object LoadFromBinaryFile(string path)
+        {
+            // バイナリファイルを開く
+            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+
+            // バイナリフォーマッタ作成
+            BinaryFormatter f = new BinaryFormatter();
+
+            // オブジェクトをデシリアライズ
+            object obj = f.Deserialize(fs);
+
+            // バイナリファイルを閉じる
+            fs.Close();
+
+            return obj;
+        }
+    }
+}
