@@ -17,7 +17,7 @@ namespace MiraiDiary
         /// year's key in a section is its four-digit number.
         /// </summary>
         private const int LEN_YEAR = 37;             //START_YEAR からの年数
-        private const int HOLIDAY_NUM = 15;          //ini ファイルのセクション数
+        private const int HOLIDAY_NUM = 19;          //ini ファイルのセクション数
 
         // 振替休日
         private const int HLD_FURIKAE = 0x0100;
