@@ -16,7 +16,7 @@ namespace MiraiDiary
         public StyleDataInfo DefFont = new StyleDataInfo();
         public KeisenStyle DefKeisen = new KeisenStyle(1);
         public DIARY_USER user;
-        public string MiraiRootFolder = Application.StartupPath;
+        public string MiraiRootFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         // 先頭が最後に使ったユーザ
         private List<DIARY_USER> userList = new List<DIARY_USER>();
 
