@@ -938,7 +938,7 @@ namespace MiraiDiary
         /// </summary>
         public void CopyFromClipBoard()
         {
-            IDataObject data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
             if (data.GetDataPresent(ClibBoardFormat))
             {
                 List<ClipBoardData> ClipData = (List<ClipBoardData>)data.GetData(ClibBoardFormat);
@@ -1994,7 +1994,7 @@ namespace MiraiDiary
                 else
                     contextMenuStrip1.Items[5].Enabled = false;
 
-                IDataObject data = Clipboard.GetDataObject();
+                IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
                 if (data.GetDataPresent(DataFormats.Text) || data.GetDataPresent(DataFormats.Bitmap))
                 {
                     contextMenuStrip1.Items[2].Enabled = true;
@@ -3023,7 +3023,7 @@ namespace MiraiDiary
             if (0 < RedoList.Count) redo = true;
             if (SeletArea || SelectMouse || SelectImage) select = true;
 
-            IDataObject data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
             if (data.GetDataPresent(ClibBoardFormat) || data.GetDataPresent(DataFormats.Text)
                 || data.GetDataPresent(typeof(GImageObj)) || data.GetDataPresent(DataFormats.Bitmap))
             {

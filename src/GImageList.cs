@@ -410,7 +410,7 @@ namespace MiraiDiary
                         contextMenuStrip1.Items[5].Enabled = false;
                     }
                 }
-                IDataObject data = Clipboard.GetDataObject();
+                IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
                 if (data.GetDataPresent(typeof(MiraiDiary.GImageObj)) || data.GetDataPresent(DataFormats.Bitmap)) {
                     contextMenuStrip1.Items[2].Enabled = true;
                 }
@@ -518,7 +518,7 @@ namespace MiraiDiary
         }
         public void CopyFromClipBoard()
         {
-            IDataObject data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
             if (data.GetDataPresent(typeof(MiraiDiary.GImageObj))) {
                 GImageObj bmp = (GImageObj)data.GetData(typeof(MiraiDiary.GImageObj));
                 bmp.MakeBaseData(320, 320);

@@ -332,6 +332,7 @@ namespace MiraiDiary {
             DataFileName += @"\MySchedule";
             DataFileName += @"\Schedule.dat";
 
+            ScheduleList = new List<ScheduleItem>();
             if (File.Exists(DataFileName)) {
                 FileStream sr = null;
                 try {

@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+
+namespace ExtensibleDialogs
+{
+    /// <summary>
+    /// ファイルを開くダイアログ（comdlg32 が無いので Windows Forms の OpenFileDialog で表示する）
+    /// </summary>
+    public class OpenFileDialog
+    {
+        private IntPtr Owner;
+        private System.Windows.Forms.OpenFileDialog Dialog = new System.Windows.Forms.OpenFileDialog();
+
+        /// <param name="filter">Win32 形式（名前とパターンの NUL 区切りの組、NUL 2つで終わり）</param>
+        public OpenFileDialog(IntPtr owner, string defExt, string fileName, string filter, string title)
+        {
+            Owner = owner;
+            Dialog.DefaultExt = defExt;
+            Dialog.FileName = fileName;
+            Dialog.Filter = string.Join("|", filter.TrimEnd('\0').Split('\0'));
+            Dialog.Title = title;
+        }
+
+        public string SelectedPath
+        {
+            get { return Dialog.FileName; }
+        }
+
+        public bool Show()
+        {
+            return Dialog.ShowDialog(Control.FromHandle(Owner)) == DialogResult.OK;
+        }
+    }
+}
