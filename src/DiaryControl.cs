@@ -121,9 +121,9 @@ namespace MiraiDiary
         {
             FileIO.AccountName = AccountName;
             DialyListUpDate();
-            this.toolStrip2.Location = new Point(0, 0);
             // toolStrip2 is 375 wide, so toolStrip1 at x=378 sits just to its right.
             this.toolStrip1.Location = new Point(378, 0);
+            this.toolStrip2.Location = new Point(0, 0);
             this.splitContainer1.Panel2.Controls.Clear();
             this.dForm.Dock = DockStyle.Fill;
             this.splitContainer1.Panel2.Controls.Add(dForm);

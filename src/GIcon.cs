@@ -46,10 +46,8 @@ namespace MiraiDiary
             for (int i = 0; i < Icons.Images.Count; i++)
             {
                 Rectangle rc = CellRect(i);
-                if (i == Hot)
-                {
-                    e.Graphics.FillRectangle(SystemBrushes.Highlight, rc);
-                }
+                e.Graphics.FillRectangle(i == Hot ? SystemBrushes.Highlight : Brushes.White, rc);
+                e.Graphics.DrawRectangle(Pens.LightGray, rc);
                 Icons.Draw(e.Graphics, rc.X + 3, rc.Y + 3, i);
             }
         }

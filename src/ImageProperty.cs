@@ -87,7 +87,7 @@ namespace MiraiDiary
         }
 
         /// <summary>
-        /// 	画像を box 四方に収まるように縮小拡大した位置
+        /// 	画像を四方 box に収まるように拡大縮小した位置
         /// </summary>
         private static Rectangle FitRect(Size size, int box, int off)
         {
@@ -100,7 +100,7 @@ namespace MiraiDiary
         private void pictureBase_Paint(object sender, PaintEventArgs e)
         {
             if (work == null) return;
-            BaseRect = FitRect(work.BaseSize, 184, 8);
+            BaseRect = FitRect(work.BaseSize, pictureBase.ClientSize.Width - 16, 8);
             work.DrawBase(e.Graphics, BaseRect.X, BaseRect.Y, BaseRect.Width, BaseRect.Height);
             if (Grip == -1) Trim = work.GetTrim(BaseRect);
             Utils.DrawSelectoon(e.Graphics, Trim, true);
@@ -109,14 +109,14 @@ namespace MiraiDiary
         private void pictureView_Paint(object sender, PaintEventArgs e)
         {
             if (work == null) return;
-            work.Draw(e.Graphics, FitRect(work.DrawSize, 176, 2));
+            work.Draw(e.Graphics, FitRect(work.DrawSize, pictureView.ClientSize.Width - 26, 2));   //影の分を空ける
         }
 
-        //トリミング：角のハンドルで大きさ、中で移動、外からのドラッグで新しい範囲
+        //トリミング：角のハンドルで大きさ、中で移動、外（未トリミングなら画像上）からのドラッグで新しい範囲
         private void pictureBase_MouseDown(object sender, MouseEventArgs e)
         {
             Grip = Utils.CheckHandle(e.Location, Trim);
-            if (Grip == -1 && BaseRect.Contains(e.Location))
+            if ((Grip == -1 || Grip == 4 && Trim == BaseRect) && BaseRect.Contains(e.Location))
             {
                 Grip = 8;
                 Trim = new Rectangle(e.Location, Size.Empty);
@@ -258,7 +258,7 @@ namespace MiraiDiary
             //
             // ImageProperty
             //
-            string[] texts = { "トリミング（ドラッグで範囲、クリックで解除）", "仕上がり", "明るさ", "コントラスト", "ガンマ", "枠", "色調" };
+            string[] texts = { "トリミング（ドラッグで範囲）", "仕上がり", "明るさ", "コントラスト", "ガンマ", "枠", "色調" };
             int[] xs = { 12, 226, 12, 12, 12, 232, 232 };
             int[] ys = { 10, 10, 270, 296, 322, 242, 296 };
             for (int i = 0; i < texts.Length; i++)

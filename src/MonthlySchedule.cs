@@ -123,36 +123,36 @@ namespace MiraiDiary
             monthlyScheduleBox1.ChangeButton();
         }
 
-        private void AddButton(string text, int x, AnchorStyles anchor, int n)
+        private void AddButton(Panel panel, string text, DockStyle dock, int n)
         {
             Button b = new Button();
-            b.Anchor = AnchorStyles.Top | anchor;
-            b.Location = new Point(x, 2);
-            b.Size = new Size(70, 22);
+            b.Dock = dock;
+            b.Width = 70;
             b.Text = text;
             b.BackColor = SystemColors.Control;
             b.Click += delegate { MoveMonth(n); };
-            this.Controls.Add(b);
+            panel.Controls.Add(b);
         }
 
         private void InitializeComponent()
         {
-            this.SuspendLayout();
-            AddButton("◀ 前月", 2, AnchorStyles.Left, -1);
-            AddButton("翌月 ▶", 627, AnchorStyles.Right, 1);
+            Panel panel = new Panel();
             this.label_month = new Label();
-            this.label_month.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.monthlyScheduleBox1 = new MonthlyScheduleBox();
+            this.SuspendLayout();
+            this.label_month.Dock = DockStyle.Fill;
             this.label_month.Font = new Font("MS UI Gothic", 9.75F, FontStyle.Bold);
-            this.label_month.Location = new Point(74, 2);
-            this.label_month.Size = new Size(551, 22);
+            this.label_month.ForeColor = Color.White;
             this.label_month.Text = DateTime.Today.ToString("yyyy年MM月");
             this.label_month.TextAlign = ContentAlignment.MiddleCenter;
-            this.monthlyScheduleBox1 = new MonthlyScheduleBox();
-            this.monthlyScheduleBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.monthlyScheduleBox1.Location = new Point(0, 26);
-            this.monthlyScheduleBox1.Size = new Size(699, 451);
-            this.Controls.Add(this.label_month);
+            panel.Controls.Add(this.label_month);
+            AddButton(panel, "◀ 前月", DockStyle.Left, -1);
+            AddButton(panel, "翌月 ▶", DockStyle.Right, 1);
+            panel.Dock = DockStyle.Top;
+            panel.Height = 24;
+            this.monthlyScheduleBox1.Dock = DockStyle.Fill;
             this.Controls.Add(this.monthlyScheduleBox1);
+            this.Controls.Add(panel);
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Name = "MonthlySchedule";

@@ -17,7 +17,12 @@ namespace ExtensibleDialogs
             Owner = owner;
             Dialog.DefaultExt = defExt;
             Dialog.FileName = fileName;
-            Dialog.Filter = string.Join("|", filter.TrimEnd('\0').Split('\0'));
+            string[] parts = filter.TrimEnd('\0').Split('\0');
+            for (int i = 1; i < parts.Length; i += 2)
+            {   //Mono はパターンの大文字小文字を区別するので小文字も加える
+                parts[i] += ";" + parts[i].ToLower();
+            }
+            Dialog.Filter = string.Join("|", parts);
             Dialog.Title = title;
         }
 
