@@ -65,6 +65,7 @@ namespace MiraiDiary
 
             IndexListView.Items.Clear();
             richMemo.Clear();
+            richMemo.memoFullPath = null;
 
             this.text_diarykeyword.Clear();
 
@@ -686,7 +687,7 @@ namespace MiraiDiary
             SaveMemoForm();
             serchDialog.SelectFolderFullPath = fullPath;
             serchDialog.text_searchFolder.Text = this.selectFolder;
-            serchDialog.seachList = this.MemoList;
+            serchDialog.selectIndexList = this.MemoList;
             serchDialog.mForm = this;
             serchDialog.ShowDialog();
         }
