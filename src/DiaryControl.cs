@@ -613,7 +613,7 @@ namespace MiraiDiary
         {
             // The title column fills the rest of the pane, e.g. a pane 193 wide with a date column
             // of 62 gives 193 - (62 + 20) = 111.
-            DiaryList.Columns[1].Width = this.splitContainer2.Panel1.Width - (DiaryList.Columns[0].Width + 20);
+            DiaryList.Columns[1].Width = DiaryList.Width - (DiaryList.Columns[0].Width + 20);
         }
 
         private void splitContainer1_Panel1_SizeChanged(object sender, EventArgs e)

@@ -1305,7 +1305,7 @@ namespace MiraiDiary
         {
             try
             {
-                if (text_diarykeyword.SelectedIndex != 0)
+                if (text_diarykeyword.SelectedIndex != 0 || text_diarykeyword.Focused)
                 {
                 changeflg=true;
                 int x = text_diarykeyword.SelectedIndex;

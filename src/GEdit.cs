@@ -926,7 +926,7 @@ namespace MiraiDiary
                     KeyDataItem key = LogLine.CharacterCode[info.TextOffset + CurCursorPos.X];
                     if (key.Type == KeyDataItem.KeyDataType.Image)
                     {
-                        Clipboard.SetDataObject(key.BitMap);
+                        Clipboard.SetDataObject(new DataObject(key.BitMap));
                     }
                 }
             }

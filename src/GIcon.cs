@@ -7,7 +7,7 @@ namespace MiraiDiary
     /// <summary>
     /// 	イメージリストの画像を並べて１つ選ぶダイアログ
     /// </summary>
-    public class GIcon : System.Windows.Forms.Form
+    public class GIcon : Form
     {
         /// <summary>
         /// 	選んだ画像の番号（選ばなかった時は -1）
@@ -17,7 +17,7 @@ namespace MiraiDiary
         private int Cols;
         private int Hot = -1;
         private Size Cell;
-        private System.Windows.Forms.Button btn_Cancel;
+        private Button btn_Cancel;
 
         public GIcon(ImageList list, int cols)
         {
@@ -74,15 +74,15 @@ namespace MiraiDiary
         private void InitializeComponent()
         {
             int rows = (Icons.Images.Count + Cols - 1) / Cols;
-            this.btn_Cancel = new System.Windows.Forms.Button();
+            this.btn_Cancel = new Button();
             this.SuspendLayout();
             // 
             // btn_Cancel
             // 
-            this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btn_Cancel.Location = new System.Drawing.Point(Math.Max(8 + Cols * Cell.Width - 75, 8), 16 + rows * Cell.Height);
+            this.btn_Cancel.DialogResult = DialogResult.Cancel;
+            this.btn_Cancel.Location = new Point(Math.Max(8 + Cols * Cell.Width - 75, 8), 16 + rows * Cell.Height);
             this.btn_Cancel.Name = "btn_Cancel";
-            this.btn_Cancel.Size = new System.Drawing.Size(75, 23);
+            this.btn_Cancel.Size = new Size(75, 23);
             this.btn_Cancel.TabIndex = 0;
             this.btn_Cancel.Text = "キャンセル";
             this.btn_Cancel.UseVisualStyleBackColor = true;
@@ -90,19 +90,19 @@ namespace MiraiDiary
             // GIcon
             // 
             this.CancelButton = this.btn_Cancel;
-            this.ClientSize = new System.Drawing.Size(Math.Max(16 + Cols * Cell.Width, 91), 47 + rows * Cell.Height);
+            this.ClientSize = new Size(Math.Max(16 + Cols * Cell.Width, 91), 47 + rows * Cell.Height);
             this.Controls.Add(this.btn_Cancel);
             this.DoubleBuffered = true;
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "GIcon";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "アイコンの選択";
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.GIcon_Paint);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.GIcon_MouseMove);
-            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.GIcon_MouseClick);
+            this.Paint += new PaintEventHandler(this.GIcon_Paint);
+            this.MouseMove += new MouseEventHandler(this.GIcon_MouseMove);
+            this.MouseClick += new MouseEventHandler(this.GIcon_MouseClick);
             this.ResumeLayout(false);
         }
     }

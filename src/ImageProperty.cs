@@ -7,7 +7,7 @@ namespace MiraiDiary
     /// <summary>
     /// 	画像の編集ダイアログ：コピーを編集してプレビューし、OKで元の画像に反映する
     /// </summary>
-    public class ImageProperty : System.Windows.Forms.Form
+    public class ImageProperty : Form
     {
         public GImageObj orgBitMap;
         private GImageObj work;
@@ -15,19 +15,11 @@ namespace MiraiDiary
         private Rectangle Trim;
         private int Grip = -1;
         private Point Anchor;
-        private System.Windows.Forms.PictureBox pictureBase;
-        private System.Windows.Forms.PictureBox pictureView;
-        private System.Windows.Forms.Button btn_Left;
-        private System.Windows.Forms.Button btn_Right;
-        private System.Windows.Forms.ComboBox combo_Frame;
-        private System.Windows.Forms.CheckBox check_Bokashi;
-        private System.Windows.Forms.CheckBox check_Kage;
-        private System.Windows.Forms.NumericUpDown num_Bright;
-        private System.Windows.Forms.NumericUpDown num_Cont;
-        private System.Windows.Forms.NumericUpDown num_Gamma;
-        private System.Windows.Forms.ComboBox combo_Color;
-        private System.Windows.Forms.Button btn_OK;
-        private System.Windows.Forms.Button btn_Cancel;
+        private PictureBox pictureBase, pictureView;
+        private Button btn_Left, btn_Right, btn_OK, btn_Cancel;
+        private ComboBox combo_Frame, combo_Color;
+        private CheckBox check_Bokashi, check_Kage;
+        private NumericUpDown num_Bright, num_Cont, num_Gamma;
 
         public ImageProperty()
         {
@@ -161,131 +153,82 @@ namespace MiraiDiary
             pictureView.Invalidate();
         }
 
+        private T Add<T>(T c, int x, int y, int w, int h, string text) where T : Control
+        {
+            c.Location = new Point(x, y);
+            c.Size = new Size(w, h);
+            c.Text = text;
+            Controls.Add(c);
+            return c;
+        }
+
         private void InitializeComponent()
         {
-            this.pictureBase = new System.Windows.Forms.PictureBox();
-            this.pictureView = new System.Windows.Forms.PictureBox();
-            this.btn_Left = new System.Windows.Forms.Button();
-            this.btn_Right = new System.Windows.Forms.Button();
-            this.combo_Frame = new System.Windows.Forms.ComboBox();
-            this.check_Bokashi = new System.Windows.Forms.CheckBox();
-            this.check_Kage = new System.Windows.Forms.CheckBox();
-            this.num_Bright = new System.Windows.Forms.NumericUpDown();
-            this.num_Cont = new System.Windows.Forms.NumericUpDown();
-            this.num_Gamma = new System.Windows.Forms.NumericUpDown();
-            this.combo_Color = new System.Windows.Forms.ComboBox();
-            this.btn_OK = new System.Windows.Forms.Button();
-            this.btn_Cancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            //
-            // pictureBase, pictureView
-            //
-            this.pictureBase.BackColor = System.Drawing.Color.White;
-            this.pictureBase.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureBase.Location = new System.Drawing.Point(12, 28);
-            this.pictureBase.Size = new System.Drawing.Size(202, 202);
-            this.pictureBase.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBase_Paint);
-            this.pictureBase.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBase_MouseDown);
-            this.pictureBase.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBase_MouseMove);
-            this.pictureBase.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBase_MouseUp);
-            this.pictureView.BackColor = System.Drawing.Color.White;
-            this.pictureView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pictureView.Location = new System.Drawing.Point(226, 28);
-            this.pictureView.Size = new System.Drawing.Size(202, 202);
-            this.pictureView.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureView_Paint);
-            //
-            // btn_Left, btn_Right
-            //
-            this.btn_Left.Location = new System.Drawing.Point(12, 238);
-            this.btn_Left.Size = new System.Drawing.Size(98, 23);
-            this.btn_Left.Text = "左に回転";
-            this.btn_Left.Click += new System.EventHandler(this.btn_Rotate_Click);
-            this.btn_Right.Location = new System.Drawing.Point(116, 238);
-            this.btn_Right.Size = new System.Drawing.Size(98, 23);
-            this.btn_Right.Text = "右に回転";
-            this.btn_Right.Click += new System.EventHandler(this.btn_Rotate_Click);
-            //
-            // combo_Frame, check_Bokashi, check_Kage
-            //
-            this.combo_Frame.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.combo_Frame.Items.AddRange(new object[] {
-                "なし", "角丸", "円", "五角形", "六角形", "星", "爆発1", "爆発2", "雲", "スペード", "ハート", "ダイヤ", "クラブ"});
-            this.combo_Frame.Location = new System.Drawing.Point(300, 239);
-            this.combo_Frame.Size = new System.Drawing.Size(128, 20);
-            this.combo_Frame.SelectedIndexChanged += new System.EventHandler(this.Param_Changed);
-            this.check_Bokashi.Location = new System.Drawing.Point(300, 266);
-            this.check_Bokashi.Size = new System.Drawing.Size(64, 20);
-            this.check_Bokashi.Text = "ぼかし";
-            this.check_Bokashi.CheckedChanged += new System.EventHandler(this.Param_Changed);
-            this.check_Kage.Location = new System.Drawing.Point(370, 266);
-            this.check_Kage.Size = new System.Drawing.Size(58, 20);
-            this.check_Kage.Text = "影";
-            this.check_Kage.CheckedChanged += new System.EventHandler(this.Param_Changed);
-            //
-            // num_Bright, num_Cont, num_Gamma, combo_Color
-            //
-            this.num_Bright.Location = new System.Drawing.Point(92, 268);
-            this.num_Bright.Minimum = -100;
-            this.num_Bright.Size = new System.Drawing.Size(122, 19);
-            this.num_Bright.ValueChanged += new System.EventHandler(this.Param_Changed);
-            this.num_Cont.Location = new System.Drawing.Point(92, 294);
-            this.num_Cont.Minimum = -100;
-            this.num_Cont.Size = new System.Drawing.Size(122, 19);
-            this.num_Cont.ValueChanged += new System.EventHandler(this.Param_Changed);
-            this.num_Gamma.DecimalPlaces = 1;
-            this.num_Gamma.Increment = 0.1M;
-            this.num_Gamma.Location = new System.Drawing.Point(92, 320);
-            this.num_Gamma.Maximum = 5;
-            this.num_Gamma.Minimum = 0.1M;
-            this.num_Gamma.Size = new System.Drawing.Size(122, 19);
-            this.num_Gamma.ValueChanged += new System.EventHandler(this.Param_Changed);
-            this.combo_Color.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.combo_Color.Items.AddRange(new object[] { "カラー", "グレースケール", "セピア" });
-            this.combo_Color.Location = new System.Drawing.Point(300, 293);
-            this.combo_Color.Size = new System.Drawing.Size(128, 20);
-            this.combo_Color.SelectedIndexChanged += new System.EventHandler(this.Param_Changed);
-            //
-            // btn_OK, btn_Cancel
-            //
-            this.btn_OK.Location = new System.Drawing.Point(272, 350);
-            this.btn_OK.Size = new System.Drawing.Size(75, 23);
-            this.btn_OK.Text = "OK";
-            this.btn_OK.Click += new System.EventHandler(this.btn_OK_Click);
-            this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btn_Cancel.Location = new System.Drawing.Point(353, 350);
-            this.btn_Cancel.Size = new System.Drawing.Size(75, 23);
-            this.btn_Cancel.Text = "キャンセル";
-            //
-            // ImageProperty
-            //
             string[] texts = { "トリミング（ドラッグで範囲）", "仕上がり", "明るさ", "コントラスト", "ガンマ", "枠", "色調" };
             int[] xs = { 12, 226, 12, 12, 12, 232, 232 };
             int[] ys = { 10, 10, 270, 296, 322, 242, 296 };
             for (int i = 0; i < texts.Length; i++)
             {
-                Label label = new Label();
-                label.AutoSize = true;
-                label.Location = new System.Drawing.Point(xs[i], ys[i]);
-                label.Text = texts[i];
-                this.Controls.Add(label);
+                Add(new Label(), xs[i], ys[i], 0, 0, texts[i]).AutoSize = true;
             }
+            this.pictureBase = Add(new PictureBox(), 12, 28, 202, 202, "");
+            this.pictureBase.Paint += new PaintEventHandler(this.pictureBase_Paint);
+            this.pictureBase.MouseDown += new MouseEventHandler(this.pictureBase_MouseDown);
+            this.pictureBase.MouseMove += new MouseEventHandler(this.pictureBase_MouseMove);
+            this.pictureBase.MouseUp += new MouseEventHandler(this.pictureBase_MouseUp);
+            this.pictureView = Add(new PictureBox(), 226, 28, 202, 202, "");
+            this.pictureView.Paint += new PaintEventHandler(this.pictureView_Paint);
+            this.pictureBase.BackColor = this.pictureView.BackColor = Color.White;
+            this.pictureBase.BorderStyle = this.pictureView.BorderStyle = BorderStyle.FixedSingle;
+            this.btn_Left = Add(new Button(), 12, 238, 98, 23, "左に回転");
+            this.btn_Left.Click += new EventHandler(this.btn_Rotate_Click);
+            this.btn_Right = Add(new Button(), 116, 238, 98, 23, "右に回転");
+            this.btn_Right.Click += new EventHandler(this.btn_Rotate_Click);
+            this.combo_Frame = Add(new ComboBox(), 300, 239, 128, 20, "");
+            this.combo_Frame.Items.AddRange(new object[] {
+                "なし", "角丸", "円", "五角形", "六角形", "星", "爆発1", "爆発2", "雲", "スペード", "ハート", "ダイヤ", "クラブ"});
+            this.check_Bokashi = Add(new CheckBox(), 300, 266, 64, 20, "ぼかし");
+            this.check_Kage = Add(new CheckBox(), 370, 266, 58, 20, "影");
+            this.num_Bright = Add(new NumericUpDown(), 92, 268, 122, 19, "");
+            this.num_Cont = Add(new NumericUpDown(), 92, 294, 122, 19, "");
+            this.num_Bright.Minimum = this.num_Cont.Minimum = -100;
+            this.num_Gamma = Add(new NumericUpDown(), 92, 320, 122, 19, "");
+            this.num_Gamma.DecimalPlaces = 1;
+            this.num_Gamma.Increment = 0.1M;
+            this.num_Gamma.Maximum = 5;
+            this.num_Gamma.Minimum = 0.1M;
+            this.combo_Color = Add(new ComboBox(), 300, 293, 128, 20, "");
+            this.combo_Color.Items.AddRange(new object[] { "カラー", "グレースケール", "セピア" });
+            this.combo_Frame.DropDownStyle = this.combo_Color.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.combo_Frame.SelectedIndexChanged += new EventHandler(this.Param_Changed);
+            this.combo_Color.SelectedIndexChanged += new EventHandler(this.Param_Changed);
+            this.check_Bokashi.CheckedChanged += new EventHandler(this.Param_Changed);
+            this.check_Kage.CheckedChanged += new EventHandler(this.Param_Changed);
+            this.num_Bright.ValueChanged += new EventHandler(this.Param_Changed);
+            this.num_Cont.ValueChanged += new EventHandler(this.Param_Changed);
+            this.num_Gamma.ValueChanged += new EventHandler(this.Param_Changed);
+            this.btn_OK = Add(new Button(), 272, 350, 75, 23, "OK");
+            this.btn_OK.Click += new EventHandler(this.btn_OK_Click);
+            this.btn_Cancel = Add(new Button(), 353, 350, 75, 23, "キャンセル");
+            this.btn_Cancel.DialogResult = DialogResult.Cancel;
+            // 
+            // ImageProperty
+            // 
             this.AcceptButton = this.btn_OK;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.CancelButton = this.btn_Cancel;
-            this.ClientSize = new System.Drawing.Size(440, 385);
-            this.Controls.AddRange(new Control[] { this.pictureBase, this.pictureView, this.btn_Left, this.btn_Right,
-                this.combo_Frame, this.check_Bokashi, this.check_Kage, this.num_Bright, this.num_Cont, this.num_Gamma,
-                this.combo_Color, this.btn_OK, this.btn_Cancel });
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.ClientSize = new Size(440, 385);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "ImageProperty";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "画像の編集";
-            this.Load += new System.EventHandler(this.ImageProperty_Load);
+            this.Load += new EventHandler(this.ImageProperty_Load);
             this.ResumeLayout(false);
         }
     }

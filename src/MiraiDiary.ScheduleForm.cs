@@ -636,7 +636,7 @@ namespace MiraiDiary {
 
                     GIcon gIcon = new GIcon(imageList1,6);
                     gIcon.StartPosition = FormStartPosition.CenterParent;
-                    gIcon.ShowDialog();
+                    if (gIcon.ShowDialog() != DialogResult.OK) return;
                     listView1.Items[i].ImageIndex = gIcon.num;
 
 

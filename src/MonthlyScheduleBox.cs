@@ -899,20 +899,15 @@ namespace MiraiDiary
 
             #region スクロール
             splitContainer1.Panel2.AutoScroll = true;
-            splitContainer1.Panel2.HorizontalScroll.Visible = true;
-            splitContainer1.Panel2.VerticalScroll.Visible = false;
             #endregion
 
             #region 週モード描画
             if (ScheduleFlg == 1)
             {
                 Rectangle r = splitContainer1.Panel2.Bounds;
-                panel1.Width -= 16;
+                panel1.Width = r.Width - 16;
                 r.Width -= 16;
                 splitContainer1.Panel2.HorizontalScroll.LargeChange = r.Height;
-                splitContainer1.Panel2.VerticalScroll.Visible = false;
-                splitContainer1.Panel2.VerticalScroll.Enabled = false;
-                splitContainer1.Panel2.VerticalScroll.Maximum = 0;
 
                 Rectangle fillRectangle = new Rectangle(0, 0, r.Width - 1, r.Height + 1);
                 Pen p = new Pen(Color.LightGray, 1);
@@ -987,7 +982,7 @@ namespace MiraiDiary
             if (ScheduleFlg == 2)
             {
                 Rectangle r = splitContainer1.Panel2.Bounds;
-                panel1.Width -= 15;
+                panel1.Width = r.Width - 15;
                 r.Width -= 15;
 
                 Rectangle fillRectangle = new Rectangle(0, 0, r.Width - 1, r.Height + 1);
@@ -1205,8 +1200,6 @@ namespace MiraiDiary
             }
             #endregion
 
-            splitContainer1.Panel2.HorizontalScroll.Visible = true;
-            splitContainer1.Panel2.VerticalScroll.Visible = false;
             UpDateSchedule(FocusDay.Day);
 		}
 
@@ -1609,6 +1602,8 @@ namespace MiraiDiary
 
 		private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
 		{
+			// On a printer Mono places text in points but shapes in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size).
+			if(!printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
 			// Print always returns false, so each view is printed on a single page.
 			if(Print(curPage,e))
 				e.HasMorePages = true;

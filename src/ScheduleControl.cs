@@ -92,6 +92,9 @@ namespace MiraiDiary
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton toolStrip_s_Edit;
         private System.Windows.Forms.ToolStripButton toolStrip_s_Delete;
+        private System.Windows.Forms.ToolStripButton toolStrip_s_Wareki;
+        private System.Windows.Forms.ToolStripButton toolStrip_s_Holiday;
+        private System.Windows.Forms.ToolStripButton toolStrip_s_Monday;
 
         private ToolStripButton AddButton(string text, Image image, EventHandler click)
         {
@@ -103,6 +106,14 @@ namespace MiraiDiary
             b.Size = new Size(60, 50);
             b.TextImageRelation = TextImageRelation.ImageAboveText;
             toolStrip1.Items.Add(b);
+            return b;
+        }
+
+        private ToolStripButton AddCheck(string text, bool on)
+        {
+            ToolStripButton b = AddButton(text, null, delegate { scheduleForm.CheckSchedule(toolStrip_s_Wareki.Checked, toolStrip_s_Holiday.Checked, toolStrip_s_Monday.Checked); });
+            b.CheckOnClick = true;
+            b.Checked = on;
             return b;
         }
 
@@ -142,6 +153,12 @@ namespace MiraiDiary
             AddButton("日", null, delegate { scheduleForm.ChangeScheduleForm(2); });
             this.toolStrip1.Items.Add(new ToolStripSeparator());
             AddButton("印刷", null, delegate { scheduleForm.Print(); });
+            this.toolStrip1.Items.Add(new ToolStripSeparator());
+            // 表示選択（旧暦・六曜・節気、祝日、月曜始まり）
+            this.toolStrip_s_Wareki = AddCheck("旧暦", true);
+            this.toolStrip_s_Holiday = AddCheck("祝日", true);
+            this.toolStrip_s_Monday = AddCheck("月曜始まり", false);
+            this.toolStrip_s_Monday.Width = 84;
             ButtonMask(false, 0);
             // 
             // splitContainer1

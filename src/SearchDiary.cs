@@ -210,7 +210,7 @@ namespace MiraiDiary
 
 
 
-                    //メモファイルが読み込めなければあきらめて返す
+                    //メモファイルが読み込めなければこの日記の本文はあきらめて次へ
 
                     if(File.Exists(MemoString))
                     {
@@ -225,7 +225,7 @@ namespace MiraiDiary
                         }
                         catch
                         {
-                            return null;
+                            continue;
                         }
                         finally
                         {
@@ -306,7 +306,7 @@ namespace MiraiDiary
                     }
 
                     //ここからはあいまい
-                    if(MyTarget.Diary_keyword == this.CategoryNum)
+                    if(CategoryNum != null && MyTarget.Diary_keyword == this.CategoryNum)
                     {
                         HitList.Add(MyTarget);
                         continue;
@@ -327,7 +327,7 @@ namespace MiraiDiary
                             }
                         }
 
-                        if (MyTarget.Diary_keyword == this.CategoryNum)
+                        if (CategoryNum != null && MyTarget.Diary_keyword == this.CategoryNum)
                         {
                             HitList.Add(MyTarget);
                             continue;
@@ -348,7 +348,7 @@ namespace MiraiDiary
                             }
                         }
 
-                        if (MyTarget.Diary_keyword == this.CategoryNum)
+                        if (CategoryNum != null && MyTarget.Diary_keyword == this.CategoryNum)
                         {
                             HitList.Add(MyTarget);
                             continue;
@@ -371,7 +371,7 @@ namespace MiraiDiary
                             }
                         }
 
-                        if (MyTarget.Diary_keyword == this.CategoryNum)
+                        if (CategoryNum != null && MyTarget.Diary_keyword == this.CategoryNum)
                         {
                             HitList.Add(MyTarget);
                             continue;
