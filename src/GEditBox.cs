@@ -716,7 +716,7 @@ namespace MiraiDiary
 			ExtensibleDialogs.OpenFileDialog	ofc = new ExtensibleDialogs.OpenFileDialog(this.Handle,
 				"bmp","", "すべてのイメージ\x0000*.BMP;*.JPG;*.PNG;*.GIF;*.TIF\x0000" +
 				"BMPファイル\x0000*.BMP\x0000" +
-				"JPEGファイル\x0000.JPG\x0000" +
+				"JPEGファイル\x0000*.JPG\x0000" +
 				"PNGファイル\x0000*.PNG\x0000" +
 				"GIFファイル\x0000*.GIF\x0000" +
 				"TIFFファイル\x0000*.TIF\x0000"+
@@ -738,7 +738,7 @@ namespace MiraiDiary
             ExtensibleDialogs.OpenFileDialog ofc = new ExtensibleDialogs.OpenFileDialog(this.Handle,
                 "bmp", "", "すべてのイメージ\x0000*.BMP;*.JPG;*.PNG;*.GIF;*.TIF\x0000" +
                 "BMPファイル\x0000*.BMP\x0000" +
-                "JPEGファイル\x0000.JPG\x0000" +
+                "JPEGファイル\x0000*.JPG\x0000" +
                 "PNGファイル\x0000*.PNG\x0000" +
                 "GIFファイル\x0000*.GIF\x0000" +
                 "TIFFファイル\x0000*.TIF\x0000" +

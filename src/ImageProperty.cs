@@ -157,7 +157,7 @@ namespace MiraiDiary
         {
             c.Location = new Point(x, y);
             c.Size = new Size(w, h);
-            c.Text = text;
+            if (text != "") c.Text = text;
             Controls.Add(c);
             return c;
         }
