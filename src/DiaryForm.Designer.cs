@@ -891,7 +891,7 @@ namespace MiraiDiary
             richDiary.Dock = DockStyle.Fill;
             panel3.Controls.Add(richDiary);
             richDiary.diaryForm = this;
-            categoryList = FileIO.LoadCategory();
+            ListRenew();
         }
         //呼び出しはdiarylistdrawitemを作ったときと、カレンダから作った時
         private void loadDiary()
@@ -1288,7 +1288,7 @@ namespace MiraiDiary
 
             if (categoryList.Count == 0)
             {
-                categoryItem e = new categoryItem("日記", "");
+                categoryItem e = new categoryItem("日記", "0");
                 categoryList.Add(e);
             }
             foreach (categoryItem item in categoryList)

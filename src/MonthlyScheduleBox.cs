@@ -907,7 +907,6 @@ namespace MiraiDiary
                 Rectangle r = splitContainer1.Panel2.Bounds;
                 panel1.Width = r.Width - 16;
                 r.Width -= 16;
-                splitContainer1.Panel2.HorizontalScroll.LargeChange = r.Height;
 
                 Rectangle fillRectangle = new Rectangle(0, 0, r.Width - 1, r.Height + 1);
                 Pen p = new Pen(Color.LightGray, 1);
