@@ -65,6 +65,8 @@ namespace MiraiDiary
         // of that Gregorian year in the order of SEKKI and ZASSETSU.
         public void WarekiTable()
         {
+            g_Start.Clear();
+            g_Month.Clear();
             try
             {
                 DateTime d = DateTime.MinValue;

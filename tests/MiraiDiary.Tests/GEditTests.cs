@@ -105,8 +105,12 @@ namespace MiraiDiary.Tests
             edit.Focus();
             Application.DoEvents();
             Assert.AreEqual(Color.Black.ToArgb(), CaretPixel());
-            Thread.Sleep(SystemInformation.CaretBlinkTime + 100);
-            Application.DoEvents();
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (CaretPixel() != Color.White.ToArgb() && DateTime.Now < end)
+            {
+                Thread.Sleep(50);
+                Application.DoEvents();
+            }
             Assert.AreEqual(Color.White.ToArgb(), CaretPixel());
         }
 

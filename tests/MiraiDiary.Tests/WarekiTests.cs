@@ -15,6 +15,8 @@ namespace MiraiDiary.Tests
             // Wareki.ini and libwin32stub.so lie beside this assembly; Wareki reads the current directory.
             Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Wareki).Assembly.Location));
             wareki = new Wareki();
+            // ScheduleForm loads the table again on every change of user
+            wareki.WarekiTable();
             wareki.WarekiTable();
         }
 
