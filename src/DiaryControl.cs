@@ -694,6 +694,8 @@ namespace MiraiDiary
         public void Inport()
         {
             dForm.Inport();
+            // Saved right after, as an inserted image is: the body may not have the focus to save it on leaving.
+            dForm.SaveDiary();
         }
 
         private System.ComponentModel.IContainer components = null;

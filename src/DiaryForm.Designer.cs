@@ -829,7 +829,6 @@ namespace MiraiDiary
             ds = FileIO.LoadDiary(filename);
             //読込の順番を変えると未登録への処理がおかしくなる。DerieFormとDiaryControl より、Numberにリストを作った時が読み込まれ一番速いため、ここでリスト初期化する。
             CnumList = FileIO.LoadNumber();
-            FileIO.LoadDiaryRichEdit(filename, ref richDiary);//ここでdiaryに読み込ませている
 
             if (ds.Diary_title != null || ds.Diary_keyword != null || ds.Diary_link != null || ds.Diary_weather != null || ds.Diary_number != null)
             {
@@ -890,6 +889,7 @@ namespace MiraiDiary
             panel3.Controls.Clear();
             richDiary.Dock = DockStyle.Fill;
             panel3.Controls.Add(richDiary);
+            FileIO.LoadDiaryRichEdit(filename, ref richDiary);//ここでdiaryに読み込ませている
             richDiary.diaryForm = this;
             ListRenew();
         }
@@ -1101,12 +1101,15 @@ namespace MiraiDiary
         }
         public void DiaryFilePrintPreview()
         {
+            //Mono のプレビューと印刷ダイアログは PrintController を差し替えたままにするので戻す
+            printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
             printPreviewDialog1.ShowDialog();
         }
         public void DiaryFilePrint()
         {
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                printDocument1.PrintController = new System.Drawing.Printing.StandardPrintController();
                 printDocument1.Print();
             }
         }

@@ -381,12 +381,15 @@ namespace MiraiDiary
         }
         public void DiaryFilePrintPreview()
         {
+            // Mono's preview and print dialog leave their own PrintController on the document.
+            printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
         }
         public void DiaryFilePrint()
         {
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
+                printDocument1.PrintController = new StandardPrintController();
                 printDocument1.Print();
             }
         }

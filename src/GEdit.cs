@@ -107,6 +107,12 @@ namespace MiraiDiary
 
         }
 
+        // 文字はすべて自分で受け取る（Mono は入力文字でないとメニューのニーモニックとして扱う）
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
         protected override void WndProc(ref Message m)
         {
             int Msg = m.Msg;

@@ -662,6 +662,8 @@ namespace MiraiDiary
         }
         public void MemoFilePrintPreview()
         {
+            // Mono's preview and print dialog leave their own PrintController on the document.
+            this.printDocument1.PrintController = new StandardPrintController();
             this.printPreviewDialog1.ShowDialog();
         }
         public void MemoFilePrint()
@@ -670,6 +672,7 @@ namespace MiraiDiary
             DialogResult result = this.printDialog1.ShowDialog();
             if (result == DialogResult.OK)
             {
+                this.printDocument1.PrintController = new StandardPrintController();
                 this.printDocument1.Print();
             }
         }

@@ -1575,6 +1575,7 @@ namespace MiraiDiary
 			{
 				if(printDialog1.ShowDialog() == DialogResult.OK)
 				{
+					printDocument1.PrintController = new StandardPrintController();
 					printDocument1.Print();
 				}
 			}
@@ -1591,6 +1592,8 @@ namespace MiraiDiary
 
 		public void PrintPreview()
 		{
+			// Mono's preview and print dialog leave their own PrintController on the document.
+			printDocument1.PrintController = new StandardPrintController();
 			printPreviewDialog1.ShowDialog();
 		}
 

@@ -33,8 +33,7 @@ namespace MiraiDiary.Tests
             int i = 0;
             Form last = null;
             Exception err = null;
-            Timer t = new Timer();
-            t.Interval = 50;
+            Timer t = new Timer { Interval = 50 };
             t.Tick += delegate
             {
                 Form top = Application.OpenForms[Application.OpenForms.Count - 1];
@@ -67,13 +66,7 @@ namespace MiraiDiary.Tests
         }
 
         /// <summary>Clicks a button as the mouse does: it takes the focus first.</summary>
-        static void Push(Button b)
-        {
-            b.Focus();
-            Application.DoEvents();
-            b.PerformClick();
-            Application.DoEvents();
-        }
+        static void Push(Button b) { b.Focus(); Application.DoEvents(); b.PerformClick(); Application.DoEvents(); }
 
         void Start(string user, bool fresh, bool toDay = true)
         {
@@ -87,20 +80,9 @@ namespace MiraiDiary.Tests
         }
 
         /// <summary>Goes to a day of the month as a click in the day list does (the entry loses the focus).</summary>
-        void Go(int day)
-        {
-            dc.DiaryList.Focus();
-            Application.DoEvents();
-            dc.DiaryList.Items[day - 1].Selected = true;
-            Application.DoEvents();
-        }
+        void Go(int day) { dc.DiaryList.Focus(); Application.DoEvents(); dc.DiaryList.Items[day - 1].Selected = true; Application.DoEvents(); }
 
-        void Write(string title, string body)
-        {
-            Title.Focus();
-            Title.Text = title;
-            Body.EditBox.PasteString(body);
-        }
+        void Write(string title, string body) { Title.Focus(); Title.Text = title; Body.EditBox.PasteString(body); }
 
         /// <summary>Searches in the open SearchDiary and gives the days of the hits.</summary>
         static string Find(Form d, string word)
@@ -118,16 +100,14 @@ namespace MiraiDiary.Tests
         string Dir { get { return FileIO.Diaryroot.Replace('\\', Path.DirectorySeparatorChar); } }
 
         [TearDown]
-        public void TearDown()
-        {
-            if (f != null) f.Close();
-            f = null;
-        }
+        public void TearDown() { if (f != null) f.Close(); f = null; }
 
         [Test]
         public void AnEntryIsKeptAcrossDaysAndARestart()
         {
-            Start("diary1", true);
+            Start("diary1", true, false);   // today's entry, the one the program starts on
+            int today = DateTime.Today.Day, other = today == 1 ? 2 : 1;
+            string file = Path.Combine(Dir, DateTime.Today.ToString("yyyyMMdd"));
             Write("Picnic", "");
             Text(df, "text_diarytime", "");
             Click(df, "GettimeNow_Click");
@@ -141,18 +121,9 @@ namespace MiraiDiary.Tests
             Run(delegate { Click(dc, "toolStrip_d_Image_Click"); }, d => Pick(d, png));
             for (int restart = 0; restart < 2; restart++)
             {
-                if (restart == 0)
-                {
-                    Go(13);
-                    Assert.AreEqual("", Title.Text);
-                    Go(12);
-                }
-                else
-                {
-                    f.Close();
-                    Start("diary1", false);
-                }
-                Assert.IsTrue(File.Exists(Path.Combine(Dir, "20240512.dif")) && File.Exists(Path.Combine(Dir, "20240512.mef")));
+                if (restart == 0) { Go(other); Assert.AreEqual("", Title.Text); Go(today); }
+                else { f.Close(); Start("diary1", false, false); }
+                Assert.IsTrue(File.Exists(file + ".dif") && File.Exists(file + ".mef"));
                 Assert.AreEqual("Picnic", Title.Text);
                 Assert.AreEqual(time, Get<TextBox>(df, "text_diarytime").Text);
                 Assert.AreEqual("公園へ行った\n晴れ", Body.GetText());
@@ -212,11 +183,7 @@ namespace MiraiDiary.Tests
             {
                 ListBox list = Get<ListBox>(d, "listBox1");
                 CollectionAssert.AreEqual(new string[] { "日記" }, list.Items);
-                foreach (string name in new string[] { "仕事", "趣味", "消す" })
-                {
-                    Text(d, "text_Name", name);
-                    Click(d, "btn_Add_Click");
-                }
+                foreach (string name in new string[] { "仕事", "趣味", "消す" }) { Text(d, "text_Name", name); Click(d, "btn_Add_Click"); }
                 list.SelectedIndex = 2;
                 Text(d, "text_Name", "旅行");
                 Click(d, "btn_Rename_Click");
@@ -334,7 +301,7 @@ namespace MiraiDiary.Tests
             Write("Picnic", "公園へ行った");
             string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
-            // the documents behind the print dialogs (Mono's PrintDialog upsets the timers of later fixtures)
+            // the documents behind the print dialogs: after Mono's PrintDialog later fixtures get no active form
             Get<System.Drawing.Printing.PrintDocument>(df, "printDocument1").Print();
             Get<ToolStripButton>(dc, "toolStrip_d_View").PerformClick();
             Get<System.Drawing.Printing.PrintDocument>(Get<DiaryViewForm>(dc, "dView"), "printDocument1").Print();
@@ -349,9 +316,7 @@ namespace MiraiDiary.Tests
             Start("diary9", true);
             string txt = Path.Combine(Path.GetTempPath(), "diary9.txt");
             File.WriteAllText(txt, "今日は晴れ\r\n散歩した\r\n", Encoding.GetEncoding("Shift_JIS"));
-            Body.EditBox.Focus();   // the caret in the body, where the text goes
             Run(delegate { Click(f, "FileMenu_Inport_Click"); }, d => Pick(d, txt));
-            f.SaveAllData();   // 保存 (after Mono's file dialog no control has the focus here)
             Go(13);
             Go(12);
             Assert.AreEqual("今日は晴れ\n散歩した\n", Body.GetText());
