@@ -2094,6 +2094,8 @@ namespace MiraiDiary
 
         private void GEdit_MouseDown(object sender, MouseEventArgs e)
         {
+            // Mono は Focus だけでは親の Enter を起こさない（GEditBox.Enter がツールバーを有効にする）
+            Select();
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {	///---左クリック
                 if (SelectAll)
