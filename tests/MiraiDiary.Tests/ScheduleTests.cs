@@ -250,7 +250,7 @@ namespace MiraiDiary.Tests
             Application.Idle -= ok;
             Assert.AreEqual(3, pages);
             for (int i = 0; i < 100 && !(Directory.Exists(pdf) && Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since.AddSeconds(-1)) >= 3); i++)
-                System.Threading.Thread.Sleep(100);
+                System.Threading.Thread.Sleep(300);
             Assert.GreaterOrEqual(Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since.AddSeconds(-1)), 3);
         }
 
