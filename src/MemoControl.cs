@@ -29,6 +29,8 @@ namespace MiraiDiary
             memoForm.mForm1 = this;
             memoForm.Dock = DockStyle.Fill;
             splitContainer1.Panel2.Controls.Add(memoForm);
+            // 本文は MemoForm が編集欄を置いてから読む（それまでの読込みは失敗する）
+            memoForm.Load += delegate { LoadTree(); };
         }
 
         /// <summary>
@@ -43,7 +45,7 @@ namespace MiraiDiary
                 FileIO.AccountName = Account.user;
                 FileIO.SetAccount(Account.user);
                 memoForm.keylist = FileIO.LoadMemoKeyword();
-                LoadTree();
+                if (memoForm.Created) LoadTree();
             }
             memoForm.ChangeColor(Account.color);
         }

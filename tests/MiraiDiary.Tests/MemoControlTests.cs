@@ -36,14 +36,21 @@ namespace MiraiDiary.Tests
         [TearDown]
         public void TearDown()
         {
+            main.Close();
             Directory.Delete(dir, true);
         }
 
+        private MainForm main;
+
+        // the memo view of the program, shown, then pointed at this test's folder
         private MemoControl Open()
         {
-            MemoControl mc = new MemoControl();
-            // the list selects its rows only once its window exists
-            IntPtr h = mc.memoForm.IndexListView.Handle;
+            TestSetup.User("memo");
+            main = new MainForm();
+            main.Show();
+            main.toolStripMemo_Click();
+            System.Windows.Forms.Application.DoEvents();
+            MemoControl mc = main.memoControl;
             mc.MiraiRootFolder = dir;
             mc.SetAccount(new DIARY_USER { user = "taro" });
             return mc;
@@ -64,6 +71,38 @@ namespace MiraiDiary.Tests
             mc.SetAccount(new DIARY_USER { user = "hana" });
             Assert.AreEqual("MyMemo:", Shown(mc));
             Assert.IsTrue(Directory.Exists(Path.Combine(dir, "hana", "MyMemo", "ごみ箱")));
+        }
+
+        [Test]
+        public void ANewMemoIsThereAfterARestart()
+        {
+            TestSetup.User("memo5");
+            for (int run = 0; run < 2; run++)
+            {
+                main = new MainForm();
+                main.Show();
+                main.toolStripMemo_Click();
+                System.Windows.Forms.Application.DoEvents();
+                if (run == 1) break;
+                main.memoControl.memoForm.CreateMemo();
+                GEdit edit = Body(main.memoControl);
+                edit.Focus();
+                foreach (char c in "buy milk") Editor.Call(edit, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs(c));
+                main.Close();
+            }
+            GEdit body = Body(main.memoControl);
+            Assert.AreEqual("buy milk", body.GetText());
+            // and it is drawn
+            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(body.Width, body.Height);
+            body.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
+            int ink = 0;
+            for (int x = 0; x < 100; x++) for (int y = 0; y < 30; y++) if (bmp.GetPixel(x, y).R < 100) ink++;
+            Assert.Greater(ink, 20);
+        }
+
+        private static GEdit Body(MemoControl mc)
+        {
+            return Editor.Field<GEdit>(Editor.Field<GEditBox>(mc.memoForm, "richMemo"), "EditBox");
         }
 
         [Test]
