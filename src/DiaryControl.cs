@@ -611,7 +611,7 @@ namespace MiraiDiary
 
         private void DiaryList_SizeChanged(object sender, EventArgs e)
         {
-            // The title column fills the rest of the pane, e.g. a pane 193 wide with a date column
+            // The title column fills the rest of the list, e.g. a list 193 wide with a date column
             // of 62 gives 193 - (62 + 20) = 111.
             DiaryList.Columns[1].Width = DiaryList.Width - (DiaryList.Columns[0].Width + 20);
         }

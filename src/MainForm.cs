@@ -33,7 +33,6 @@ namespace MiraiDiary
         public ToolStripMenuItem EditMenu_Cut;
         public ToolStripMenuItem EditMenu_Paste;
         public ToolStripMenuItem EditMenu_Delete;
-        private ToolStripMenuItem EditMenu_SelectAll;
         private ToolStripMenuItem EditMenu;
 
         public MainForm()
@@ -310,7 +309,7 @@ namespace MiraiDiary
             this.EditMenu_Paste = MenuItem(EditMenu, "貼り付け(&P)", EditMenu_Click);
             this.EditMenu_Delete = MenuItem(EditMenu, "削除(&D)", EditMenu_Click);
             EditMenu.DropDownItems.Add(new ToolStripSeparator());
-            this.EditMenu_SelectAll = MenuItem(EditMenu, "すべて選択(&A)", EditMenu_Click);
+            MenuItem(EditMenu, "すべて選択(&A)", EditMenu_Click);
             ToolStripMenuItem tool = new ToolStripMenuItem("ツール(&T)");
             MenuItem(tool, "全体検索(&F)...", SearchMenu_Click);
             MenuItem(tool, "今日(&D)", TodayMenu_Click);

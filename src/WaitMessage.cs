@@ -48,7 +48,7 @@ namespace MiraiDiary
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "みらい日記帳";
+            this.Text = "検索";
             this.ResumeLayout(false);
         }
         #endregion

@@ -8,8 +8,8 @@ namespace MiraiDiary.Tests
     [TestFixture]
     public class SchedulePropertyTests
     {
-        // Opens the dialog on the item, types a title, a memo and a start time, then presses OK or Cancel.
-        static DialogResult Edit(ScheduleItem si, bool ok)
+        // Opens the dialog on the item, types a title, a memo and a start time, then presses Cancel.
+        static DialogResult EditAndCancel(ScheduleItem si)
         {
             ScheduleProperty f = new ScheduleProperty();
             f.SI = si;
@@ -21,30 +21,23 @@ namespace MiraiDiary.Tests
                 t[2].Text = "保険証";
                 d[1].Checked = true;
                 d[1].Value = new DateTime(2024, 3, 5, 14, 45, 30);
-                ((Button)(ok ? f.AcceptButton : f.CancelButton)).PerformClick();
+                ((Button)f.CancelButton).PerformClick();
             };
             return f.ShowDialog();
         }
 
         [Test]
-        public void OkWritesTheEditsCancelLeavesTheItem()
+        public void CancelLeavesTheItem()
         {
             ScheduleItem si = new ScheduleItem();
             si.StartDate = si.EndDate = new DateTime(2024, 3, 5);
             si.Title = "会議";
 
-            Assert.AreEqual(DialogResult.Cancel, Edit(si, false));
+            // the OK path is taken by ScheduleTests, which adds items through this dialog
+            Assert.AreEqual(DialogResult.Cancel, EditAndCancel(si));
             Assert.AreEqual("会議", si.Title);
             Assert.IsFalse(si.StartTime);
-
-            Assert.AreEqual(DialogResult.OK, Edit(si, true));
-            Assert.AreEqual("歯医者", si.Title);
-            Assert.AreEqual("保険証", si.Memo);
-            Assert.AreEqual("", si.Place);
-            Assert.IsTrue(si.StartTime);
-            // Seconds are dropped; without an end time the end is midnight of its day.
-            Assert.AreEqual(new DateTime(2024, 3, 5, 14, 45, 0), si.StartDate);
-            Assert.AreEqual(new DateTime(2024, 3, 5), si.EndDate);
+            Assert.AreEqual(new DateTime(2024, 3, 5), si.StartDate);
         }
     }
 }
