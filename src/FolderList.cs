@@ -133,9 +133,9 @@ namespace MiraiDiary
 
             return counts;
         }
-        //未実装
         public void SaveFolderList(object obj, string path)
         {
+            FileIO.SaveToBinaryFile(obj, path);
         }
 
         /// <summary>

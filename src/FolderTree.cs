@@ -37,7 +37,7 @@ namespace MiraiDiary
                 return;
             }
             string name = tn.Text;
-            string folderPath = tn.FullPath;
+            string folderPath = FileIO.root + Path.DirectorySeparatorChar + tn.FullPath;
             Directory.Delete(folderPath, true);
             tn.Remove();
         }
@@ -80,7 +80,7 @@ namespace MiraiDiary
                     if (!Directory.Exists(LastFolder+newFolderName))
                     {
                         Directory.CreateDirectory(LastFolder + newFolderName);
-                        tn.Parent.Nodes.Add(newFolderName);
+                        tn = tn.Parent.Nodes.Add(newFolderName);
 						folderName = newFolderName;
 						break ;
                     }
@@ -88,6 +88,7 @@ namespace MiraiDiary
             }
             else
             {
+                Directory.CreateDirectory(LastFolder + folderName);
                 string Identity = System.DateTime.Now.ToString("ffffyyyyMMddmmssHH");
                 TreeNode newTn = new TreeNode(folderName);; 
                 NodeInfo ninfo = new NodeInfo();
@@ -95,7 +96,7 @@ namespace MiraiDiary
                 ninfo.indexlist = Identity;
                 newTn.Tag = ninfo;
                 tn.Parent.Nodes.Add(newTn);
-                tn = new TreeNode(LastFolder + folderName);
+                tn = newTn;
             }
 
             tn.BeginEdit();

@@ -99,7 +99,7 @@ namespace MiraiDiary
 
         private IndexList LoadIndex(TreeNode tn)
         {
-            if (tn.Tag == null)
+            if (!(tn.Tag is IndexList))
             {
                 tn.Tag = MemoForm.LoadFromBinaryFile(NodePath(tn) + sc + memoForm.indexFilename) ?? new IndexList();
             }
@@ -113,7 +113,7 @@ namespace MiraiDiary
             {
                 if (n != trashNode) list.AddFolderList(n.Text, 0);
             }
-            FileIO.SaveToBinaryFile(list, NodePath(tn) + sc + "Folder.list");
+            list.SaveFolderList(list, NodePath(tn) + sc + "Folder.list");
         }
 
         //--------------------------------
@@ -253,18 +253,11 @@ namespace MiraiDiary
         private void NewFolder_Click(object sender, EventArgs e)
         {
             TreeNode sel = treeView1.SelectedNode;
-            if (sel == null || sel == trashNode) return;
-            string name = "新しいフォルダ";
-            for (int i = 0; Directory.Exists(NodePath(sel) + sc + name); i++)
-            {
-                name = "新しいフォルダ" + i;
-            }
-            Directory.CreateDirectory(NodePath(sel) + sc + name);
-            TreeNode tn = new TreeNode(name, 0, 1);
-            sel.Nodes.Insert(trashNode.Parent == sel ? trashNode.Index : sel.Nodes.Count, tn);
-            SaveFolderList(sel);
-            treeView1.SelectedNode = tn;
-            tn.BeginEdit();
+            if (sel == null) return;
+            // 選んだフォルダの隣に作る（MyMemo ならその中、ごみ箱の隣）
+            if (sel.Parent == null) sel = trashNode;
+            string name = "新しいフォルダ", root = FileIO.root;
+            if (FolderTree.CreateFolder(sel, ref name, ref root)) SaveFolderList(sel.Parent);
         }
 
         private void DeleteFolder_Click(object sender, EventArgs e)
@@ -274,10 +267,9 @@ namespace MiraiDiary
             if (MessageBox.Show("フォルダ「" + tn.Text + "」を中のメモごと削除しますか？", "日記帳",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) return;
             TreeNode p = tn.Parent;
-            string path = NodePath(tn);
             treeView1.SelectedNode = p;
             if (curNode != p) OpenMemoFolder(p);
-            FolderTree.DeleteFolder(tn, path);
+            FolderTree.DeleteFolder(tn);
             SaveFolderList(p);
         }
 

@@ -287,6 +287,7 @@ namespace MiraiDiary
             this.MemoList.DeleteItem(index);
             this.MemoList.IndexinListView(this.MemoList, this.IndexListView);
             this.IndexListView.Refresh(); richMemo.Clear();
+            richMemo.memoFullPath = null;
               
             return _delItem;
         }
@@ -541,6 +542,9 @@ namespace MiraiDiary
 
         private void DateText_ValueChanged(object sender, EventArgs e)
         {
+            // Mono の DateTimePicker は CloseUp を起こさない。一覧のメモと日付が違う時（選んだ時）はここで書く
+            if (IndexListView.SelectedItems.Count == 1 && MemoList.SelectIndexitems(IndexListView.SelectedIndices[0]).idxDate.Date != DateText.Value.Date)
+                DateText_CloseUp(sender, e);
         }
 
         private void TimeText_TextChanged(object sender, System.EventArgs e)
@@ -911,6 +915,7 @@ namespace MiraiDiary
         public void Image()
         {
             this.richMemo.Image();
+            this.richMemo.SaveFile();
         }
         public void Search()
         {
