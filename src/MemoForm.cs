@@ -717,9 +717,6 @@ namespace MiraiDiary
         private void IndexListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
 
-            if (e.Column == 0)
-                return;
-
             try
             {
                 IndexList copyindexList = new IndexList();
