@@ -53,10 +53,9 @@ namespace MiraiDiary
             items[index].UpdateFlg(flag);
         }
 
-        //リストビューを消して list の内容で作り直す（選んでいたメモは作り直した後も選ぶ）
+        //リストビューを消して list の内容で作り直す
         public void IndexinListView(IndexList list, ListView listView)
         {
-            string sel = listView.SelectedItems.Count == 1 ? listView.SelectedItems[0].SubItems[4].Text : null;
             listView.Items.Clear();
             foreach (IndexItem item in list.items)
             {
@@ -67,7 +66,6 @@ namespace MiraiDiary
                 lvi.SubItems.Add(item.idxKeyword);
                 lvi.SubItems.Add(item.idxFile);
                 listView.Items.Add(lvi);
-                if (item.idxFile == sel) lvi.Selected = true;
             }
         }
 

@@ -494,6 +494,7 @@ namespace MiraiDiary
             //**並び変え、表示
             this.MemoList = MemoList.MoveIndex(index - 1, item);
             this.MemoList.IndexinListView(MemoList, IndexListView);
+            this.IndexListView.Items[index - 1].Selected = true;
             this.IndexListView.Refresh();
 
         }
@@ -517,6 +518,7 @@ namespace MiraiDiary
             //**並び変え、表示
             this.MemoList = MemoList.MoveIndex(index + 1, item);
             this.MemoList.IndexinListView(MemoList, IndexListView);
+            this.IndexListView.Items[index + 1].Selected = true;
             this.IndexListView.Refresh();
         }
 
@@ -648,6 +650,7 @@ namespace MiraiDiary
                 //並び変え、表示
                 this.MemoList = this.MemoList.MoveIndex(index, item);
                 this.MemoList.IndexinListView(this.MemoList, this.IndexListView);
+                this.IndexListView.Items[index].Selected = true;
                 this.IndexListView.Refresh();
             }
         }
