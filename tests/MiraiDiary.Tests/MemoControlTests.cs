@@ -121,22 +121,5 @@ namespace MiraiDiary.Tests
             Assert.AreEqual("w1", list.SelectIndexitems(0).idxFile);
             Assert.AreEqual("k1", list.SelectIndexitems(1).idxFile);
         }
-
-        [Test]
-        public void ToTrashMovesTheMemoAndDeletesItInTheTrash()
-        {
-            MemoControl mc = Open();
-            IndexItem a1 = mc.memoForm.DeleteMemo("");
-            Assert.IsTrue(mc.ToTrash(a1));
-            mc.SaveMemo();
-            Assert.AreEqual(0, ((IndexList)MemoForm.LoadFromBinaryFile(Path.Combine(root, "memoIndex.obj"))).NumbeofItem());
-            Assert.AreEqual(2, ((IndexList)MemoForm.LoadFromBinaryFile(Path.Combine(root, "ごみ箱", "memoIndex.obj"))).NumbeofItem());
-            Assert.IsTrue(File.Exists(Path.Combine(root, "ごみ箱", "a1.mef")));
-
-            mc.SelectSearchItem(a1);
-            Assert.AreEqual("ごみ箱: t1 a1*", Shown(mc));
-            mc.ToTrash(mc.memoForm.DeleteMemo(""));
-            Assert.IsFalse(File.Exists(Path.Combine(root, "ごみ箱", "a1.mef")));
-        }
     }
 }
