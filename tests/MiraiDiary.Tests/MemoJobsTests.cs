@@ -107,7 +107,7 @@ namespace MiraiDiary.Tests
             {
                 f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = pic;
                 ((Button)f.AcceptButton).PerformClick();
-            }, mf.Image);
+            }, main.memoControl.toolStrip_m_Image.PerformClick);
             File.Delete(pic);
             NewMemo(mf, "other");
             mf.IndexListView.Items[0].Selected = true;
