@@ -97,6 +97,7 @@ namespace MiraiDiary
 
         public void DeleteItem(int num)
         {
+            keywords.RemoveAt(num);
         }
 
          //清空数组
