@@ -687,7 +687,7 @@ namespace MiraiDiary
 
         public void SearchMemoList(string fullPath)
         {
-            SaveMemoForm();
+            SaveMemo();
             serchDialog.SelectFolderFullPath = fullPath;
             serchDialog.text_searchFolder.Text = this.selectFolder;
             serchDialog.selectIndexList = this.MemoList;

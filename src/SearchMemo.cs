@@ -583,8 +583,10 @@ namespace MiraiDiary
 				{
 					//メモファイルのパス
 					string tmpStr;
-					tmpStr = SelectFolderFullPath
-						+"\\" + indexItem.idxFile+".mef";
+					//サブフォルダのメモの本文はそのフォルダにある
+					string[] mefFiles = Directory.GetFiles( SelectFolderFullPath,
+						indexItem.idxFile+".mef", SearchOption.AllDirectories );
+					tmpStr = ( mefFiles.Length > 0 ) ? mefFiles[0] : "";
 					if( System.IO.File.Exists( tmpStr ) )
 					{
 						//インデックスに対応するファイル名.mef
