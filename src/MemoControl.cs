@@ -22,6 +22,7 @@ namespace MiraiDiary
         public string AccountName = null;
         public MainForm pMain;
         public string MiraiRootFolder = null;
+        private Orientation memoOrientation = Orientation.Vertical;
 
         public MemoControl()
         {
@@ -226,6 +227,7 @@ namespace MiraiDiary
             mSetting.keyList = memoForm.keylist;
             mSetting.defFont = pMain.DefFont;
             mSetting.KeiStyle = memoForm.GetKeiStyle();
+            mSetting.memoOrientation = memoOrientation;
             mSetting.StartPosition = FormStartPosition.CenterParent;
             pMain.SaveAllData();
             if (mSetting.ShowDialog() == DialogResult.OK)
@@ -233,6 +235,8 @@ namespace MiraiDiary
                 memoForm.keylist = mSetting.keyList;
                 pMain.changeKeiStyle(mSetting.KeiStyle);
                 pMain.changeFont(mSetting.defFont);
+                memoOrientation = mSetting.memoOrientation;
+                memoForm.MemoOrientation(memoOrientation);
             }
             mSetting.Dispose();
         }

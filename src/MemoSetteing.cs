@@ -40,6 +40,7 @@ namespace MiraiDiary {
         private System.Windows.Forms.ComboBox combo_fontsize;
         private System.Windows.Forms.ComboBox combo_fontname;
         private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.CheckBox checkBox_horizontal;
 
         public KeywordList keyList = new KeywordList();
         public KeisenStyle KeiStyle = new KeisenStyle(1);
@@ -49,6 +50,9 @@ namespace MiraiDiary {
         public StyleDataInfo defFont = new StyleDataInfo();
 
         public DIARY_USER diaryUser;
+
+        // メモの一覧と本文の並び（Vertical は左右、Horizontal は上下）
+        public Orientation memoOrientation = Orientation.Vertical;
 
         /// <summary>
 		/// 使用されているリソースに後処理を実行します。
@@ -421,6 +425,11 @@ namespace MiraiDiary {
             this.Controls.Add(this.btn_Cancel);
             this.Controls.Add(this.btn_OK);
             this.Controls.Add(this.tabControl1);
+            this.checkBox_horizontal = new System.Windows.Forms.CheckBox();
+            this.checkBox_horizontal.Location = new System.Drawing.Point(16, 270);
+            this.checkBox_horizontal.Size = new System.Drawing.Size(200, 23);
+            this.checkBox_horizontal.Text = "メモの一覧を本文の上に表示";
+            this.Controls.Add(this.checkBox_horizontal);
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(422, 340);
             this.MinimizeBox = false;
@@ -541,6 +550,8 @@ namespace MiraiDiary {
 
             combo_fontsize.SelectedIndex = combo_fontsize.FindString(dtstr);
 
+            checkBox_horizontal.Checked = (memoOrientation == Orientation.Horizontal);
+
         }
         /// <summary>
         /// キーワード設定
@@ -568,6 +579,7 @@ namespace MiraiDiary {
         }
 
         private void btn_OK_Click(object sender, System.EventArgs e) {
+            memoOrientation = checkBox_horizontal.Checked ? Orientation.Horizontal : Orientation.Vertical;
             this.DialogResult = DialogResult.OK;
             this.Close();
             return;

@@ -159,7 +159,7 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
-        public void RuledLinesAndFontOfTheMemoSettingsReachTheMemoEditor()
+        public void RuledLinesFontAndOrientationOfTheMemoSettingsReachTheMemoEditor()
         {
             TestSetup.User("memoset");
             Start();
@@ -172,11 +172,13 @@ namespace MiraiDiary.Tests
                 ComboBox size = F<ComboBox>(s, "combo_fontsize");
                 size.SelectedIndex = size.FindStringExact("20");
                 Editor.Call(F<CheckBox>(s, "checkBox_bold"), "OnClick", EventArgs.Empty);
+                F<CheckBox>(s, "checkBox_horizontal").Checked = true;
                 Press(s, "btn_OK");
             }, () => mc.Setting());
             KeisenStyle kei = mf.GetKeiStyle();
             Assert.AreEqual(4, kei.Width);
             Assert.AreEqual(DashStyle.Solid, kei.Style);
+            Assert.AreEqual(Orientation.Horizontal, F<SplitContainer>(mf, "splitContainer1").Orientation);   // the list above the memo
             NewMemo("big", "");
             Assert.AreEqual("DejaVu Sans", Body.DefFont.Name);
             Assert.AreEqual(20, Body.DefFont.Size);
