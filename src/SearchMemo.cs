@@ -756,7 +756,7 @@ namespace MiraiDiary
 
 			foreach( ListViewItem lvitem in mForm.IndexListView.Items )
 			{
-				if( lvitem.SubItems[ 1 ].Text == tmpIndex.idxTitle )
+				if( lvitem.SubItems[ 4 ].Text == tmpIndex.idxFile )
 				{
 					lvitem.Selected = true;
 				}

@@ -97,9 +97,10 @@ namespace MiraiDiary.Tests
             Directory.CreateDirectory(Path.Combine(root, "仕事"));
             FileIO.SaveToBinaryFile(new FolderList().AddFolderList("仕事", 0), Path.Combine(root, "Folder.list"));
             Start();
-            // a memo in the subfolder, written and left; then one in MyMemo, still being written
+            // two memos of one title in the subfolder, written and left; then one in MyMemo, still being written
             TreeView tree = F<TreeView>(mc, "treeView1");
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            NewMemo("recipe", "");
             NewMemo("recipe", "milk and apples");
             tree.SelectedNode = tree.Nodes[0];
             NewMemo("shopping", "buy milk");
@@ -112,7 +113,7 @@ namespace MiraiDiary.Tests
                     Assert.AreEqual("shopping recipe", Find(d, "milk", true));
                     Assert.AreEqual("shopping", Find(d, "milk", false));
                     Assert.AreEqual("shopping", Find(d, "food", true));
-                    Assert.AreEqual("recipe", Find(d, "recipe", true));
+                    Assert.AreEqual("recipe recipe", Find(d, "recipe", true));
                     Assert.AreEqual(1, mf.MemoList.NumbeofItem());   // the folder's own list is left whole
                     F<ListView>(d, "HitlistView").Items[0].Selected = true;
                     Editor.Call(d, "HitlistView_DoubleClick", null, EventArgs.Empty);
@@ -120,7 +121,7 @@ namespace MiraiDiary.Tests
                 finally { d.Close(); }
             }, () => mf.Search());
             Assert.AreEqual("仕事", mf.label_FolderName.Text);
-            Assert.AreEqual("recipe", F<TextBox>(mf, "MemoTitleText").Text);
+            Assert.AreEqual(0, mf.IndexListView.SelectedIndices[0]);   // the first hit, not the last of its title
             mc.SaveMemo();
             Assert.AreEqual(1, ((IndexList)MemoForm.LoadFromBinaryFile(Path.Combine(root, "memoIndex.obj"))).NumbeofItem());
         }
