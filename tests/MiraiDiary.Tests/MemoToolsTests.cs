@@ -164,12 +164,13 @@ namespace MiraiDiary.Tests
         {
             TestSetup.User("memoset");
             Start();
+            string face = System.Drawing.FontFamily.GenericSansSerif.Name;
             Editor.Dialog<MemoSetteing>(s =>
             {
                 F<ComboBox>(s, "comboBox_width").SelectedIndex = 3;
                 F<ComboBox>(s, "comboBox_Pattern").SelectedIndex = 4;   // Solid
                 ComboBox name = F<ComboBox>(s, "combo_fontname");
-                name.SelectedIndex = name.FindStringExact("DejaVu Sans");
+                name.SelectedIndex = name.FindStringExact(face);
                 ComboBox size = F<ComboBox>(s, "combo_fontsize");
                 size.SelectedIndex = size.FindStringExact("20");
                 Editor.Call(F<CheckBox>(s, "checkBox_bold"), "OnClick", EventArgs.Empty);
@@ -181,9 +182,9 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(DashStyle.Solid, kei.Style);
             Assert.AreEqual(Orientation.Horizontal, F<SplitContainer>(mf, "splitContainer1").Orientation);   // the list above the memo
             NewMemo("big", "");
-            Assert.AreEqual("DejaVu Sans", Body.DefFont.Name);
+            Assert.AreEqual(face, Body.DefFont.Name);
             Assert.AreEqual(20, Body.DefFont.Size);
-            Assert.AreEqual("DejaVu Sans", F<ComboBox>(Body, "combo_fontname").Text);
+            Assert.AreEqual(face, F<ComboBox>(Body, "combo_fontname").Text);
             Assert.IsTrue(F<CheckBox>(Body, "checkBox_bold").Checked);
         }
     }
