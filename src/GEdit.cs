@@ -3029,7 +3029,7 @@ namespace MiraiDiary
             paste = false;
             if (0 < UndoList.Count) undo = true;
             if (0 < RedoList.Count) redo = true;
-            if (SeletArea || SelectMouse || SelectImage) select = true;
+            if (SelectAll || SeletArea || SelectMouse || SelectImage) select = true;
 
             IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
             if (data.GetDataPresent(ClibBoardFormat) || data.GetDataPresent(DataFormats.Text)

@@ -1151,6 +1151,7 @@ namespace MiraiDiary
         public void SelectAll()
         {
             EditBox.SelectAllEdit();
+            MaskButton();
         }
 
 

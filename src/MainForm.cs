@@ -168,6 +168,10 @@ namespace MiraiDiary
             {
                 diaryControl.MaskMenu();
             }
+            else if (view == memoControl)
+            {
+                memoControl.MaskMenu();
+            }
         }
 
         public void toolStripDiary_Click()

@@ -168,6 +168,17 @@ namespace MiraiDiary
             toolStrip_m_Delete.Enabled = del;
         }
 
+        // 編集メニューはメモのツールバーに合わせる（DiaryControl.MaskMenu と同じ）
+        public void MaskMenu()
+        {
+            pMain.EditMenu_Undo.Enabled = toolStrip_m_Undo.Enabled;
+            pMain.EditMenu_Redo.Enabled = toolStrip_m_Redo.Enabled;
+            pMain.EditMenu_Copy.Enabled = toolStrip_m_Copy.Enabled;
+            pMain.EditMenu_Cut.Enabled = toolStrip_m_Cut.Enabled;
+            pMain.EditMenu_Paste.Enabled = toolStrip_m_Paste.Enabled;
+            pMain.EditMenu_Delete.Enabled = toolStrip_m_Cut.Enabled;
+        }
+
         // 開いているフォルダのサブフォルダ（ごみ箱を除く）のメモを加える
         public IndexList SearchMemoList(IndexList list)
         {

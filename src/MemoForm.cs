@@ -944,6 +944,7 @@ namespace MiraiDiary
                 mForm1.toolStrip_m_Copy.Enabled = false;
                 mForm1.toolStrip_m_Paste.Enabled = false;
             }
+            mForm1.MaskMenu();
         }
 
         private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
