@@ -362,6 +362,7 @@ namespace MiraiDiary
                 // 数値データを変えたら各データの更新
                 //------------------------------------
                 dForm.CnumList = dSetting.numList;
+                FileIO.SaveDiaryNumber(dSetting.numList);
                 pMain.changeFont(dSetting.defFont);	// フォント
                 dForm.SetStyleData(dSetting.defFont);
                 dForm.SetNumberStyle();
