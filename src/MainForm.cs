@@ -261,7 +261,8 @@ namespace MiraiDiary
             search.memoform = memoControl.memoForm;
             search.ScheduleSeachList = scheduleControl.scheduleForm.SearchAll();
             search.StartPosition = FormStartPosition.CenterParent;
-            search.Show(this);
+            search.ShowDialog(this);
+            search.Dispose();
         }
 
         private void TodayMenu_Click(object sender, EventArgs e)

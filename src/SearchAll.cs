@@ -151,6 +151,7 @@ namespace MiraiDiary
 				}
 			}
 			List<DiaryStruct> hit = new List<DiaryStruct>();
+			List<categoryItem> categories = FileIO.LoadCategory();
 			int n = DiaryList.Count;
 
 			for (int i = 0; i < n; i++)
@@ -287,6 +288,8 @@ namespace MiraiDiary
 								}
 						}
 					}
+					// Diary_keyword はカテゴリの番号なので、その名前で探す
+					dh.Diary_keyword = categories.Find(c => c.categoryIndex == dh.Diary_keyword)?.categoryName;
 					if (dh.Diary_keyword != null)
 						if (WordinString(dh.Diary_keyword, seachStr))
 						{
