@@ -22,13 +22,13 @@ namespace MiraiDiary.Tests
         DiaryControl dc;
         DiaryForm df;
 
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, All).Invoke(o, args); }
-        static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
+        internal static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
+        internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, All).Invoke(o, args); }
+        internal static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
         static void Text(object o, string field, string text) { Get<Control>(o, field).Text = text; }
 
         /// <summary>Runs open and answers each modal dialog it shows with the next step.</summary>
-        static void Run(Action open, params Action<Form>[] steps)
+        internal static void Run(Action open, params Action<Form>[] steps)
         {
             int i = 0;
             Form last = null;
@@ -58,7 +58,7 @@ namespace MiraiDiary.Tests
         }
 
         /// <summary>Types a path into Mono's file dialog and opens it.</summary>
-        static void Pick(Form d, string path)
+        internal static void Pick(Form d, string path)
         {
             foreach (Control k in d.Controls)
                 if (k is ComboBox && ((ComboBox)k).DropDownStyle == ComboBoxStyle.DropDown) k.Text = path;
