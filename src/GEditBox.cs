@@ -929,11 +929,13 @@ namespace MiraiDiary
 		{
             EditBox.CopyToClipBoard();
 			EditBox.RemoveSelection();
+			MaskButton();
 		}
 
 		public void Delete()
 		{
 			EditBox.RemoveSelection();
+			MaskButton();
 		}
 
 		public void ChangeColor( int index )

@@ -171,6 +171,7 @@ namespace MiraiDiary.Tests
             Assert.IsTrue(f.EditMenu_Copy.Enabled && f.EditMenu_Cut.Enabled && f.EditMenu_Delete.Enabled);
             f.EditMenu_Cut.PerformClick();
             Assert.AreEqual("", Body.GetText());
+            Assert.IsFalse(f.EditMenu_Copy.Enabled || f.EditMenu_Cut.Enabled);
             f.EditMenu_Paste.PerformClick();
             f.EditMenu_Paste.PerformClick();
             Assert.AreEqual("abcabc", Body.GetText());
@@ -182,6 +183,7 @@ namespace MiraiDiary.Tests
             f.EditMenu_Copy.PerformClick();
             f.EditMenu_Delete.PerformClick();
             Assert.AreEqual("", Body.GetText());
+            Assert.IsFalse(f.EditMenu_Delete.Enabled);
 
             f.toolStripMemo_Click();   // the memo editor has nothing to undo yet
             Application.DoEvents();
