@@ -228,6 +228,9 @@ namespace MiraiDiary.Tests
 
             string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime since = DateTime.Now.AddSeconds(-1);
+            int pages = 0;
+            object box = Get<object>(Get<object>(f.scheduleControl.scheduleForm, "monthlySchedule1"), "monthlyScheduleBox1");
+            foreach (object o in new object[] { Df, box, Mf }) Get<System.Drawing.Printing.PrintDocument>(o, "printDocument1").PrintPage += (s, e) => { if (!((System.Drawing.Printing.PrintDocument)s).PrintController.IsPreview) pages++; };
             foreach (Action view in new Action[] { f.toolStripDiary_Click, f.toolStripSchedule_Click, f.toolStripMemo_Click })
             {
                 view();
@@ -235,6 +238,7 @@ namespace MiraiDiary.Tests
                 Preview(Menu("印刷プレビュー(&V)").PerformClick);
                 DiaryTests.Run(delegate { Menu("印刷(&P)...").PerformClick(); }, d => d.DialogResult = DialogResult.OK);
             }
+            Assert.AreEqual(3, pages);   // a page of each view to the printer
             Func<int> printed = () => Directory.Exists(pdf) ? Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since) : 0;
             for (int i = 0; i < 100 && printed() < 3; i++) System.Threading.Thread.Sleep(300);
             Assert.GreaterOrEqual(printed(), 3);
