@@ -929,11 +929,13 @@ namespace MiraiDiary
 		{
             EditBox.CopyToClipBoard();
 			EditBox.RemoveSelection();
+			MaskButton();
 		}
 
 		public void Delete()
 		{
 			EditBox.RemoveSelection();
+			MaskButton();
 		}
 
 		public void ChangeColor( int index )
@@ -1151,6 +1153,7 @@ namespace MiraiDiary
         public void SelectAll()
         {
             EditBox.SelectAllEdit();
+            MaskButton();
         }
 
 
