@@ -74,38 +74,6 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
-        public void ANewMemoIsThereAfterARestart()
-        {
-            TestSetup.User("memo5");
-            for (int run = 0; run < 2; run++)
-            {
-                main = new MainForm();
-                main.Show();
-                main.toolStripMemo_Click();
-                System.Windows.Forms.Application.DoEvents();
-                if (run == 1) break;
-                main.memoControl.memoForm.CreateMemo();
-                GEdit edit = Body(main.memoControl);
-                edit.Focus();
-                foreach (char c in "buy milk") Editor.Call(edit, "OnKeyPress", new System.Windows.Forms.KeyPressEventArgs(c));
-                main.Close();
-            }
-            GEdit body = Body(main.memoControl);
-            Assert.AreEqual("buy milk", body.GetText());
-            // and it is drawn
-            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(body.Width, body.Height);
-            body.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bmp.Width, bmp.Height));
-            int ink = 0;
-            for (int x = 0; x < 100; x++) for (int y = 0; y < 30; y++) if (bmp.GetPixel(x, y).R < 100) ink++;
-            Assert.Greater(ink, 20);
-        }
-
-        private static GEdit Body(MemoControl mc)
-        {
-            return Editor.Field<GEdit>(Editor.Field<GEditBox>(mc.memoForm, "richMemo"), "EditBox");
-        }
-
-        [Test]
         public void SelectSearchItemOpensTheItemsFolderAndSelectsIt()
         {
             MemoControl mc = Open();

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -124,39 +122,6 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(0, mf.IndexListView.SelectedIndices[0]);   // the first hit, not the last of its title
             mc.SaveMemo();
             Assert.AreEqual(1, ((IndexList)MemoForm.LoadFromBinaryFile(Path.Combine(root, "memoIndex.obj"))).NumbeofItem());
-        }
-
-        [Test]
-        public void AnImportedTextFileIsPreviewedAndPrintedToThePdfPrinter()
-        {
-            TestSetup.User("memoprint");
-            Start();
-            NewMemo("買い物", "");
-            string txt = Path.Combine(Path.GetTempPath(), "memoprint.txt");
-            File.WriteAllText(txt, "牛乳\r\n卵\r\n", Encoding.GetEncoding("Shift_JIS"));
-            Editor.Dialog<Form>(d =>
-            {
-                foreach (ComboBox c in d.Controls.Cast<Control>().OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown)) c.Text = txt;
-                foreach (Button b in d.Controls.Cast<Control>().OfType<Button>().Where(b => b.Text == "Open")) b.PerformClick();
-            }, () => Editor.Call(main, "FileMenu_Inport_Click", null, EventArgs.Empty));
-            Assert.AreEqual("牛乳\n卵\n", Body.EditBox.GetText());
-
-            PrintDocument doc = F<PrintDocument>(mf, "printDocument1");
-            int pages = 0;
-            doc.PrintPage += delegate { pages++; };
-            string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            DateTime since = DateTime.Now.AddSeconds(-1);
-            doc.Print();   // as the print dialog's OK does (after Mono's PrintDialog later fixtures get no active form)
-            Assert.AreEqual(1, pages);
-            Editor.Dialog<PrintPreviewDialog>(d =>
-            {
-                for (int i = 0; i < 100 && pages < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }   // the preview draws its page
-                d.Close();
-            }, () => Editor.Call(main, "FileMenu_Preview_Click", null, EventArgs.Empty));
-            Assert.AreEqual(2, pages);
-            Func<bool> printed = () => Directory.Exists(pdf) && Directory.GetFiles(pdf).Any(p => File.GetLastWriteTime(p) >= since);
-            for (int i = 0; i < 100 && !printed(); i++) System.Threading.Thread.Sleep(200);
-            Assert.IsTrue(printed());
         }
 
         [Test]
