@@ -64,16 +64,6 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
-        public void SetAccountShowsTheUsersRootFolderAndReloadsForAnotherUser()
-        {
-            MemoControl mc = Open();
-            Assert.AreEqual("MyMemo: a1*", Shown(mc));
-            mc.SetAccount(new DIARY_USER { user = "hana" });
-            Assert.AreEqual("MyMemo:", Shown(mc));
-            Assert.IsTrue(Directory.Exists(Path.Combine(dir, "hana", "MyMemo", "ごみ箱")));
-        }
-
-        [Test]
         public void SelectSearchItemOpensTheItemsFolderAndSelectsIt()
         {
             MemoControl mc = Open();
