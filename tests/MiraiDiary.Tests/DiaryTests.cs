@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -298,16 +299,25 @@ namespace MiraiDiary.Tests
         public void AnEntryAndTheMonthListArePrintedToThePdfPrinter()
         {
             Start("diary8", true);
-            Write("Picnic", "公園へ行った");
+            foreach (int day in new int[] { 10, 11, 21, 22 }) { Go(day); Write("Day" + day, "公園へ行った"); }
             string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
             // the documents behind the print dialogs: after Mono's PrintDialog later fixtures get no active form
             Get<System.Drawing.Printing.PrintDocument>(df, "printDocument1").Print();
             Get<ToolStripButton>(dc, "toolStrip_d_View").PerformClick();
+            Get<ComboBox>(Get<DiaryViewForm>(dc, "dView"), "comboBox1").SelectedIndex = 2;   // 今月
             Get<System.Drawing.Printing.PrintDocument>(Get<DiaryViewForm>(dc, "dView"), "printDocument1").Print();
             for (int i = 0; i < 100 && (!Directory.Exists(pdf) || Directory.GetFiles(pdf).Length < before + 2); i++)
                 System.Threading.Thread.Sleep(200);
             Assert.GreaterOrEqual(Directory.GetFiles(pdf).Length, before + 2);
+            System.Threading.Thread.Sleep(1000);
+            string printed = "";
+            foreach (FileInfo p in new DirectoryInfo(pdf).GetFiles().OrderBy(x => x.LastWriteTime).Skip(before))
+            {
+                var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + p.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 });
+                printed += text.StandardOutput.ReadToEnd();
+            }
+            foreach (int day in new int[] { 10, 11, 21, 22 }) StringAssert.Contains("Day" + day, printed);   // every entry of the month list
         }
 
         [Test]
