@@ -138,6 +138,19 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
+        public void TheBoldButtonTurnsSelectedTextBoldInTheDefaultFace()
+        {
+            Start("diary10", true);
+            Body.EditBox.PasteString("ab");
+            Body.SelectAll();
+            Get<CheckBox>(Body, "checkBox_bold").Checked = true;
+            Assert.AreEqual("ＭＳ 明朝", Get<ComboBox>(Body, "combo_fontname").Text);
+            List<StyleDataInfo> styles;
+            foreach (KeyDataItem k in GEditTests.Saved(Body.EditBox, out styles)[0].CharacterCode)
+                Assert.AreEqual(FontStyle.Bold, styles[k.StyleIndex].FonyStyle);
+        }
+
+        [Test]
         public void TheCalendarMovesTheDayAndMarksEntriesSundaysAndHolidays()
         {
             Start("diary2", true);

@@ -51,7 +51,9 @@ namespace MiraiDiary.Tests
         }
 
         /// <summary>The lines and styles as GEdit.SaveFile writes them.</summary>
-        List<LogicaLineInfo> Saved(out List<StyleDataInfo> styles)
+        List<LogicaLineInfo> Saved(out List<StyleDataInfo> styles) { return Saved(edit, out styles); }
+
+        internal static List<LogicaLineInfo> Saved(GEdit edit, out List<StyleDataInfo> styles)
         {
             string path = Path.GetTempFileName();
             using (FileStream fs = new FileStream(path, FileMode.Create)) edit.SaveFile(fs, new BinaryFormatter());
