@@ -2494,6 +2494,7 @@ namespace MiraiDiary
         {
             if (SelectAll || SeletArea || SelectMouse || SelectImage)
             {
+                SetUndoData();
                 CopyToClipBoard();
                 RemoveSelection();
             }
@@ -2884,7 +2885,7 @@ namespace MiraiDiary
         /// <summary>
         /// 各種修正時のアンドゥー情報保存
         /// </summary>
-        private void SetUndoData()
+        internal void SetUndoData()
         {
             if (MaxUndoOpe < UndoList.Count)
             {
@@ -3044,6 +3045,7 @@ namespace MiraiDiary
         {
             if (SelectAll || SeletArea || SelectMouse || SelectImage)
             {
+                SetUndoData();
                 RemoveSelection();
             }
         }

@@ -928,12 +928,14 @@ namespace MiraiDiary
 		public void Cut()
 		{
             EditBox.CopyToClipBoard();
+			EditBox.SetUndoData();
 			EditBox.RemoveSelection();
 			MaskButton();
 		}
 
 		public void Delete()
 		{
+			EditBox.SetUndoData();
 			EditBox.RemoveSelection();
 			MaskButton();
 		}

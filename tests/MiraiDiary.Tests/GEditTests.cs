@@ -159,6 +159,16 @@ namespace MiraiDiary.Tests
             Assert.AreEqual("ab", edit.GetText());
             Type("\x19");
             Assert.AreEqual("", edit.GetText());
+
+            // the editor's right-click menu: Cut and Delete are undone as the keys' are
+            Type("ab\x01");
+            Editor.Call(edit, "ToolStripMenuItemCut_Click", null, EventArgs.Empty);
+            Type("\x1A");
+            Assert.AreEqual("ab", edit.GetText());
+            Type("\x01");
+            Editor.Call(edit, "ToolStripMenuItemDelete_Click", null, EventArgs.Empty);
+            Type("\x1A");
+            Assert.AreEqual("ab", edit.GetText());
         }
 
         [Test]

@@ -172,6 +172,9 @@ namespace MiraiDiary.Tests
             f.EditMenu_Cut.PerformClick();
             Assert.AreEqual("", Body.GetText());
             Assert.IsFalse(f.EditMenu_Copy.Enabled || f.EditMenu_Cut.Enabled);
+            f.EditMenu_Undo.PerformClick();   // Cut and Delete are undone as the keys' are
+            Assert.AreEqual("abc", Body.GetText());
+            f.EditMenu_Redo.PerformClick();
             f.EditMenu_Paste.PerformClick();
             f.EditMenu_Paste.PerformClick();
             Assert.AreEqual("abcabc", Body.GetText());
@@ -184,6 +187,8 @@ namespace MiraiDiary.Tests
             f.EditMenu_Delete.PerformClick();
             Assert.AreEqual("", Body.GetText());
             Assert.IsFalse(f.EditMenu_Delete.Enabled);
+            f.EditMenu_Undo.PerformClick();
+            Assert.AreEqual("abcabc", Body.GetText());
 
             f.toolStripMemo_Click();   // the memo editor has nothing to undo yet
             Application.DoEvents();
