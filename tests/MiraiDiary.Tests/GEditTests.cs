@@ -233,6 +233,9 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(1, keys.Count);
             Assert.AreEqual(KeyDataItem.KeyDataType.Emoji, keys[0].Type);
             Assert.AreEqual(new Size(16, 16), keys[0].ImageSize);
+            Bitmap shown = new Bitmap(edit.Width, edit.Height);   // the placeholder's outline shows on the white page
+            edit.DrawToBitmap(shown, new Rectangle(0, 0, shown.Width, shown.Height));
+            Assert.AreEqual(Color.Gray.ToArgb(), shown.GetPixel((int)keys[0].Offset + 8, Caret.Y).ToArgb());
         }
 
         [Test]
