@@ -28,6 +28,8 @@ namespace MiraiDiary
             monthlyScheduleBox1.SList = list;
             monthlyScheduleBox1.UpdateScheduleItem();
             monthlyScheduleBox1.Invalidate(true);
+            monthlyScheduleBox1.splitContainer1.Panel1.Invalidate();
+            monthlyScheduleBox1.panel1.Invalidate();
         }
 
         public void SetMain(ScheduleForm main)

@@ -197,6 +197,31 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
+        public void DayViewRepaintsTheChosenDayAfterEveryMove()
+        {
+            cal.Change_calenderDay(new DateTime(2024, 3, 5));
+            Tool("日");
+            Action pump = () => { for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); } };
+            pump();
+            DateTime head = DateTime.MinValue, grid = DateTime.MinValue;
+            box.splitContainer1.Panel1.Paint += delegate { head = box.FocusDay; };
+            box.panel1.Paint += delegate { grid = box.FocusDay; };
+            Control calBox = (Control)F(cal, "monthlyCalendarBox1");
+            Button next = ((Control)F(sf, "monthlySchedule1")).Controls.OfType<Panel>().First().Controls.OfType<Button>().First(b => b.Text == "翌月 ▶");
+            // The small calendar's next-day button, a click on its 2024-03-20 (fourth row, fourth column), then 翌月.
+            Action[] moves = { () => ((Button)F(cal, "button_nextDay")).PerformClick(),
+                () => Call(calBox, "MonthlyCalendarBox_MouseClick", calBox, new MouseEventArgs(MouseButtons.Left, 1, 2 + 3 * ((calBox.Width - 3) / 7) + 5, 20 + 3 * ((calBox.Height - 21) / 6) + 5, 0)),
+                () => next.PerformClick() };
+            DateTime[] days = { new DateTime(2024, 3, 6), new DateTime(2024, 3, 20), new DateTime(2024, 4, 20) };
+            for (int m = 0; m < moves.Length; m++)
+            {
+                moves[m]();
+                pump();
+                Assert.AreEqual(new DateTime[] { days[m], days[m] }, new DateTime[] { head, grid }, "move " + m);
+            }
+        }
+
+        [Test]
         public void DisplayOptionsFromTheToolbar()
         {
             ScheduleItem a = Add(new DateTime(2024, 3, 4), "月曜", "", -1, -1, 0, Color.Black);
