@@ -112,7 +112,15 @@ namespace MiraiDiary
                 return false;
             }
 
-            string newFolderPath = tn.FullPath + Path.DirectorySeparatorChar;
+            string newFolderPath = FullPath + Path.DirectorySeparatorChar + tn.FullPath + Path.DirectorySeparatorChar;
+            //フォルダ名がダブらないように数値を付加する
+            string name = folderName;
+            for (int i = 0; Directory.Exists(newFolderPath + folderName); i++)
+            {
+                folderName = name + i.ToString();
+            }
+            Directory.CreateDirectory(newFolderPath + folderName);
+            tn.Nodes.Add(folderName).BeginEdit();
             FullPath = newFolderPath;
             return true;
         }

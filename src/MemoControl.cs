@@ -180,20 +180,20 @@ namespace MiraiDiary
             pMain.EditMenu_Delete.Enabled = toolStrip_m_Cut.Enabled;
         }
 
-        // 開いているフォルダのサブフォルダ（ごみ箱を除く）のメモを加える
-        public IndexList SearchMemoList(IndexList list)
+        // 検索するフォルダ（path）のサブフォルダ（ごみ箱を除く）のメモを加える
+        public IndexList SearchMemoList(IndexList list, string path)
         {
-            AddSubMemo(curNode, list);
+            AddSubMemo(treeView1.Nodes, list, path, false);
             return list;
         }
 
-        private void AddSubMemo(TreeNode tn, IndexList list)
+        private void AddSubMemo(TreeNodeCollection nodes, IndexList list, string path, bool sub)
         {
-            foreach (TreeNode n in tn.Nodes)
+            foreach (TreeNode n in nodes)
             {
                 if (n == trashNode) continue;
-                list.items.AddRange(LoadIndex(n).items);
-                AddSubMemo(n, list);
+                if (sub) list.items.AddRange(LoadIndex(n).items);
+                AddSubMemo(n.Nodes, list, path, sub || NodePath(n) == path);
             }
         }
 
@@ -273,6 +273,15 @@ namespace MiraiDiary
             if (sel.Parent == null) sel = trashNode;
             string name = "新しいフォルダ", root = FileIO.root;
             if (FolderTree.CreateFolder(sel, ref name, ref root)) SaveFolderList(sel.Parent);
+        }
+
+        // 選んだフォルダの中に作る
+        private void NewSubFolder_Click(object sender, EventArgs e)
+        {
+            TreeNode sel = treeView1.SelectedNode;
+            if (sel == trashNode) return;
+            string name = "新しいフォルダ", root = FileIO.root;
+            if (FolderTree.CreateSubFolder(sel, ref name, ref root)) SaveFolderList(sel);
         }
 
         private void DeleteFolder_Click(object sender, EventArgs e)
@@ -397,6 +406,7 @@ namespace MiraiDiary
             this.treeView1.ImageList = this.imageList1;
             this.treeView1.ContextMenuStrip = new ContextMenuStrip();
             this.treeView1.ContextMenuStrip.Items.Add("新しいフォルダ", null, NewFolder_Click);
+            this.treeView1.ContextMenuStrip.Items.Add("新しいサブフォルダ", null, NewSubFolder_Click);
             this.treeView1.ContextMenuStrip.Items.Add("フォルダの削除", null, DeleteFolder_Click);
             this.treeView1.AfterSelect += new TreeViewEventHandler(this.treeView1_AfterSelect);
             this.treeView1.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseClick);

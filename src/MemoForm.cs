@@ -492,6 +492,7 @@ namespace MiraiDiary
             IndexItem item = MemoList.SelectIndexitems(index);
 
             //**並び変え、表示
+            SaveMemo();
             this.MemoList = MemoList.MoveIndex(index - 1, item);
             this.MemoList.IndexinListView(MemoList, IndexListView);
             this.IndexListView.Items[index - 1].Selected = true;
@@ -516,6 +517,7 @@ namespace MiraiDiary
             IndexItem item = MemoList.SelectIndexitems(index);
    
             //**並び変え、表示
+            SaveMemo();
             this.MemoList = MemoList.MoveIndex(index + 1, item);
             this.MemoList.IndexinListView(MemoList, IndexListView);
             this.IndexListView.Items[index + 1].Selected = true;
@@ -1178,7 +1180,7 @@ namespace MiraiDiary
 
         public IndexList SearchSubMemo(IndexList serchList)
         {
-            serchList = this.mForm1.SearchMemoList(serchList);
+            serchList = this.mForm1.SearchMemoList(serchList, serchDialog.SelectFolderFullPath);
             return serchList;
         }
         public void SelectSearchItem(IndexItem item) 

@@ -74,7 +74,7 @@ namespace MiraiDiary.Tests
         [Test]
         public void SearchMemoListAddsTheSubfoldersButNotTheTrash()
         {
-            IndexList list = Open().SearchMemoList(new IndexList());
+            IndexList list = Open().SearchMemoList(new IndexList(), root);
             Assert.AreEqual(2, list.NumbeofItem());
             Assert.AreEqual("w1", list.SelectIndexitems(0).idxFile);
             Assert.AreEqual("k1", list.SelectIndexitems(1).idxFile);

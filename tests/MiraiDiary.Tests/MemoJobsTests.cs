@@ -154,7 +154,7 @@ namespace MiraiDiary.Tests
             NewMemo(mf, "written");
             // the first 新しいフォルダ is deleted
             tree.SelectedNode = top.Nodes.Cast<TreeNode>().First(n => n.Text == "新しいフォルダ");
-            Yes(menu[1].PerformClick);
+            Yes(menu[2].PerformClick);
             Assert.IsFalse(Directory.Exists(Path.Combine(root, "新しいフォルダ")));
 
             Restart();
@@ -162,6 +162,33 @@ namespace MiraiDiary.Tests
             Assert.AreEqual("work 新しいフォルダ0 ごみ箱", string.Join(" ", tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
             Assert.AreEqual("moved* written", Titles(main.memoControl.memoForm));
+        }
+
+        [Test]
+        public void ASubfolderIsMadeInTheSelectedFolderTakesAMemoAndComesBack()
+        {
+            MemoForm mf = Open("memojob2b");
+            TreeView tree = Field<TreeView>(main.memoControl, "treeView1");
+            ToolStripItemCollection menu = tree.ContextMenuStrip.Items;
+            menu[0].PerformClick();
+            TreeNode work = tree.Nodes[0].LastNode;
+            work.EndEdit(false);
+            // 新しいサブフォルダ on it, renamed as the user types
+            tree.SelectedNode = work;
+            menu[1].PerformClick();
+            Assert.IsTrue(work.LastNode.IsEditing);
+            Field<TextBox>(tree, "edit_text_box").Text = "sub";
+            work.LastNode.EndEdit(false);
+            tree.SelectedNode = tree.Nodes[0];
+            NewMemo(mf, "moved");
+            Point p = tree.PointToScreen(new Point(work.LastNode.Bounds.X + 5, work.LastNode.Bounds.Y + 5));
+            Editor.Call(tree, "OnDragDrop", new DragEventArgs(new DataObject(mf.MemoIndexItem), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+
+            Restart();
+            tree = Field<TreeView>(main.memoControl, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+            Assert.AreEqual("sub", tree.SelectedNode.Text);
+            Assert.AreEqual("moved*", Titles(main.memoControl.memoForm));
         }
 
         [Test]
@@ -233,6 +260,20 @@ namespace MiraiDiary.Tests
             mf = Restart();
             Assert.AreEqual(order, Titles(mf).Replace("*", ""));
             Assert.AreEqual(3, mf.MemoList.SelectIndexitems(0).idxFlag);
+        }
+
+        [Test]
+        public void TypingIsKeptWhenTheMenuMovesTheMemo()
+        {
+            MemoForm mf = Open("memojob4b");
+            NewMemo(mf, "a");
+            NewMemo(mf, "b");
+            Type(Body(mf), "up");
+            Menu(mf, "strip_MovebeforeMemo");
+            Type(Body(mf), "down");
+            Menu(mf, "strip_MoveNextMemo");
+            Assert.AreEqual("a b*", Titles(mf));
+            Assert.AreEqual("downup", Body(mf).GetText());
         }
     }
 }

@@ -125,6 +125,34 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
+        public void ASecondSearchAfterAHitOpensAnotherFolderFindsTheSameMemos()
+        {
+            TestSetup.User("memofind2");
+            string root = Path.Combine(TestSetup.Dir, "memofind2", "MyMemo");
+            Directory.CreateDirectory(Path.Combine(root, "仕事"));
+            FileIO.SaveToBinaryFile(new FolderList().AddFolderList("仕事", 0), Path.Combine(root, "Folder.list"));
+            Start();
+            TreeView tree = F<TreeView>(mc, "treeView1");
+            tree.SelectedNode = tree.Nodes[0].Nodes[0];
+            NewMemo("tea cake", "");
+            tree.SelectedNode = tree.Nodes[0];
+            NewMemo("tea", "");
+
+            Editor.Dialog<SearchMemo>(d =>
+            {
+                try
+                {
+                    Assert.AreEqual("tea tea cake", Find(d, "tea", true));
+                    F<ListView>(d, "HitlistView").Items[1].Selected = true;
+                    Editor.Call(d, "HitlistView_DoubleClick", null, EventArgs.Empty);
+                    Assert.AreEqual("仕事", mf.label_FolderName.Text);
+                    Assert.AreEqual("tea tea cake", Find(d, "tea", true));
+                }
+                finally { d.Close(); }
+            }, () => mf.Search());
+        }
+
+        [Test]
         public void RuledLinesFontAndOrientationOfTheMemoSettingsReachTheMemoEditor()
         {
             TestSetup.User("memoset");
