@@ -115,6 +115,7 @@ namespace MiraiDiary.Tests
                     Assert.AreEqual(1, mf.MemoList.NumbeofItem());   // the folder's own list is left whole
                     F<ListView>(d, "HitlistView").Items[0].Selected = true;
                     Editor.Call(d, "HitlistView_DoubleClick", null, EventArgs.Empty);
+                    Assert.AreEqual("shopping recipe", Find(d, "milk", true));   // again, with 仕事 now open
                 }
                 finally { d.Close(); }
             }, () => mf.Search());
@@ -122,34 +123,6 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(0, mf.IndexListView.SelectedIndices[0]);   // the first hit, not the last of its title
             mc.SaveMemo();
             Assert.AreEqual(1, ((IndexList)MemoForm.LoadFromBinaryFile(Path.Combine(root, "memoIndex.obj"))).NumbeofItem());
-        }
-
-        [Test]
-        public void ASecondSearchAfterAHitOpensAnotherFolderFindsTheSameMemos()
-        {
-            TestSetup.User("memofind2");
-            string root = Path.Combine(TestSetup.Dir, "memofind2", "MyMemo");
-            Directory.CreateDirectory(Path.Combine(root, "仕事"));
-            FileIO.SaveToBinaryFile(new FolderList().AddFolderList("仕事", 0), Path.Combine(root, "Folder.list"));
-            Start();
-            TreeView tree = F<TreeView>(mc, "treeView1");
-            tree.SelectedNode = tree.Nodes[0].Nodes[0];
-            NewMemo("tea cake", "");
-            tree.SelectedNode = tree.Nodes[0];
-            NewMemo("tea", "");
-
-            Editor.Dialog<SearchMemo>(d =>
-            {
-                try
-                {
-                    Assert.AreEqual("tea tea cake", Find(d, "tea", true));
-                    F<ListView>(d, "HitlistView").Items[1].Selected = true;
-                    Editor.Call(d, "HitlistView_DoubleClick", null, EventArgs.Empty);
-                    Assert.AreEqual("仕事", mf.label_FolderName.Text);
-                    Assert.AreEqual("tea tea cake", Find(d, "tea", true));
-                }
-                finally { d.Close(); }
-            }, () => mf.Search());
         }
 
         [Test]
