@@ -61,7 +61,7 @@ namespace MiraiDiary
         /// </summary>
         public void ShowDate()
         {
-            monthlyScheduleBox1.FocusDay = dtToday;
+            monthlyScheduleBox1.FocusDay = dtToday.Date;
             monthlyScheduleBox1.Year = dtToday.Year;
             monthlyScheduleBox1.Month = dtToday.Month;
             label_month.Text = dtToday.ToString("yyyy年MM月");

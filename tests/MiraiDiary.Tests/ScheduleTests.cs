@@ -208,13 +208,19 @@ namespace MiraiDiary.Tests
             box.panel1.Paint += delegate { grid = box.FocusDay; };
             Control calBox = (Control)F(cal, "monthlyCalendarBox1");
             Button next = ((Control)F(sf, "monthlySchedule1")).Controls.OfType<Panel>().First().Controls.OfType<Button>().First(b => b.Text == "翌月 ▶");
-            // The small calendar's next-day button, a click on its 2024-03-20 (fourth row, fourth column), then 翌月.
+            // The small calendar's next-day button, a click on its 2024-03-20 (fourth row, fourth column), 翌月,
+            // then an item added at 20:00 on 2024-04-22, its edit, and a search's jump to it from the 1st: the day, not the item's time.
             Action[] moves = { () => ((Button)F(cal, "button_nextDay")).PerformClick(),
                 () => Call(calBox, "MonthlyCalendarBox_MouseClick", calBox, new MouseEventArgs(MouseButtons.Left, 1, 2 + 3 * ((calBox.Width - 3) / 7) + 5, 20 + 3 * ((calBox.Height - 21) / 6) + 5, 0)),
-                () => next.PerformClick() };
-            DateTime[] days = { new DateTime(2024, 3, 6), new DateTime(2024, 3, 20), new DateTime(2024, 4, 20) };
+                () => next.PerformClick(),
+                () => Add(new DateTime(2024, 4, 22), "Beta", "", 20, -1, 0, Color.Black),
+                () => { Select("Beta"); OnDialog(d => ((Button)d.AcceptButton).PerformClick()); Call(sf, "listView1_DoubleClick", list, EventArgs.Empty); },
+                () => { cal.Change_calenderDay(new DateTime(2024, 4, 1)); sf.SearchSchedule(); Form s = Application.OpenForms.OfType<SearchSchedule>().Single(); ((TextBox)F(s, "combo_searchstr")).Text = "Beta";
+                    ((Button)F(s, "button_sarchstart")).PerformClick(); ((ListView)F(s, "listView1")).Items[0].Selected = true; s.Close(); } };
+            DateTime[] days = { new DateTime(2024, 3, 6), new DateTime(2024, 3, 20), new DateTime(2024, 4, 20), new DateTime(2024, 4, 22), new DateTime(2024, 4, 22), new DateTime(2024, 4, 22) };
             for (int m = 0; m < moves.Length; m++)
             {
+                head = grid = DateTime.MinValue;
                 moves[m]();
                 pump();
                 Assert.AreEqual(new DateTime[] { days[m], days[m] }, new DateTime[] { head, grid }, "move " + m);
