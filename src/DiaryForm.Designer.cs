@@ -1334,8 +1334,8 @@ namespace MiraiDiary
         {
             richDiary.printtitle=text_diarytitle.Text;
             richDiary.printdate=label_DiaryDate.Text;
-            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size).
-            if (!printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
+            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size). Mono hands each page the transform of the page before, so it is reset first.
+            if (!printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
             if (richDiary.Print(curPage, e))
             {
                 e.HasMorePages = true;

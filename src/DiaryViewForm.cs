@@ -363,8 +363,8 @@ namespace MiraiDiary
 
 		private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
 		{
-            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size).
-            if (!printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
+            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size). Mono hands each page the transform of the page before, so it is reset first.
+            if (!printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
             if (Print(curPage, e) == true)
             {
                 e.HasMorePages = true;

@@ -1060,8 +1060,8 @@ namespace MiraiDiary
         {
             this.richMemo.printtitle = this.MemoTitleText.Text;
             this.richMemo.printdate = this.DateText.Text;
-            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size).
-            if (!this.printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ScaleTransform(0.72f, 0.72f); }
+            // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size). Mono hands each page the transform of the page before, so it is reset first.
+            if (!this.printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
             bool hasMorePage = this.richMemo.Print(this.curPage, e);
             if (hasMorePage)
             {

@@ -308,11 +308,24 @@ namespace MiraiDiary.Tests
             });
         }
 
+        /// <summary>The text of a printed PDF with its word boxes; each of its pages prints at the first page's size (its smallest word is as high).</summary>
+        internal static string Printed(string file, int pages)
+        {
+            var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-bbox \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 });
+            string printed = text.StandardOutput.ReadToEnd();
+            double[] least = printed.Split(new string[] { "<page" }, StringSplitOptions.None).Skip(1).Select(page => System.Text.RegularExpressions.Regex.Matches(page, "yMin=\"([0-9.]+)\" xMax=\"[0-9.]+\" yMax=\"([0-9.]+)\"")
+                .Cast<System.Text.RegularExpressions.Match>().Min(w => double.Parse(w.Groups[2].Value) - double.Parse(w.Groups[1].Value))).ToArray();
+            Assert.AreEqual(pages, least.Length, file);
+            foreach (double h in least) Assert.AreEqual(least[0], h, 0.01, file);
+            return printed;
+        }
+
         [Test]
         public void AnEntryAndTheMonthListArePrintedToThePdfPrinter()
         {
             Start("diary8", true);
             foreach (int day in new int[] { 10, 11, 21, 22 }) { Go(day); Write("Day" + day, "公園へ行った"); }
+            Go(10); Body.EditBox.PasteString(string.Concat(Enumerable.Range(1, 90).Select(n => "\nline" + n).ToArray()));   // three pages, as the month list
             string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
             // the documents behind the print dialogs: after Mono's PrintDialog later fixtures get no active form
@@ -326,10 +339,7 @@ namespace MiraiDiary.Tests
             System.Threading.Thread.Sleep(1000);
             string printed = "";
             foreach (FileInfo p in new DirectoryInfo(pdf).GetFiles().OrderBy(x => x.LastWriteTime).Skip(before))
-            {
-                var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + p.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 });
-                printed += text.StandardOutput.ReadToEnd();
-            }
+                printed += Printed(p.FullName, 3);
             foreach (int day in new int[] { 10, 11, 21, 22 }) StringAssert.Contains("Day" + day, printed);   // every entry of the month list
         }
 

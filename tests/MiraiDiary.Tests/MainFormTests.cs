@@ -230,6 +230,8 @@ namespace MiraiDiary.Tests
             File.WriteAllText(txt, "取り込み\r\n", Encoding.GetEncoding("Shift_JIS"));
             DiaryTests.Run(delegate { Menu("インポート(&I)...").PerformClick(); }, d => DiaryTests.Pick(d, txt));
             Assert.AreEqual("取り込み\n", MemoBody.GetText());
+            string lines = string.Concat(Enumerable.Range(1, 90).Select(n => "line" + n + "\n").ToArray());
+            MemoBody.EditBox.PasteString(lines);   // a memo of three pages
 
             string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             DateTime since = DateTime.Now.AddSeconds(-1);
@@ -243,10 +245,12 @@ namespace MiraiDiary.Tests
                 Preview(Menu("印刷プレビュー(&V)").PerformClick);
                 DiaryTests.Run(delegate { Menu("印刷(&P)...").PerformClick(); }, d => d.DialogResult = DialogResult.OK);
             }
-            Assert.AreEqual(3, pages);   // a page of each view to the printer
+            Assert.AreEqual(5, pages);   // a page of the diary and of the schedule, three of the memo
             Func<int> printed = () => Directory.Exists(pdf) ? Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since) : 0;
             for (int i = 0; i < 100 && printed() < 3; i++) System.Threading.Thread.Sleep(300);
             Assert.GreaterOrEqual(printed(), 3);
+            System.Threading.Thread.Sleep(1000);
+            DiaryTests.Printed(new DirectoryInfo(pdf).GetFiles().OrderBy(p => p.LastWriteTime).Last().FullName, 3);
 
             string memos = FileIO.Memoroot.Replace('\\', Path.DirectorySeparatorChar);
             Menu("保存(&S)").PerformClick();
@@ -258,7 +262,7 @@ namespace MiraiDiary.Tests
             f.toolStripMemo_Click();
             Application.DoEvents();
             Mf.IndexListView.Items[0].Selected = true;
-            Assert.AreEqual("取り込み\n終了", MemoBody.GetText());
+            Assert.AreEqual("取り込み\n" + lines + "終了", MemoBody.GetText());
         }
 
         [Test]
