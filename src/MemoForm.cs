@@ -296,6 +296,8 @@ namespace MiraiDiary
         {
             if (e.Button == MouseButtons.Right)
             {
+                // As on Windows, the right-click takes the focus first (Mono's does not), so the editor's Leave saves the memo before another is shown.
+                IndexListView.Focus();
                 return;
             }
             //**Editableの変更   

@@ -263,7 +263,7 @@ namespace MiraiDiary.Tests
         }
 
         [Test]
-        public void TypingIsKeptWhenTheMenuMovesTheMemo()
+        public void TypingIsKeptWhenTheMenuMovesTheMemoOrAnotherIsRightClicked()
         {
             MemoForm mf = Open("memojob4b");
             NewMemo(mf, "a");
@@ -274,6 +274,16 @@ namespace MiraiDiary.Tests
             Menu(mf, "strip_MoveNextMemo");
             Assert.AreEqual("a b*", Titles(mf));
             Assert.AreEqual("downup", Body(mf).GetText());
+            // typing in b, then a right-click on a (Mono's selects a before the menu) and its 削除
+            Type(Body(mf), "kept");
+            Editor.Call(mf.IndexListView, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 100, 10, 0));
+            mf.IndexListView.Items[0].Selected = true;
+            Menu(mf, "strip_DeleteMemo");
+            mf.IndexListView.Items[0].Selected = true;
+            Assert.AreEqual("keptdownup", Body(mf).GetText());
+            mf = Restart();
+            mf.IndexListView.Items[0].Selected = true;
+            Assert.AreEqual("b* keptdownup 1", Titles(mf) + " " + Body(mf).GetText() + " " + Directory.GetFiles(root, "*.mef").Length);
         }
     }
 }
