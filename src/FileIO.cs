@@ -41,14 +41,21 @@ namespace MiraiDiary
         {
             try
             {
-                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-                BinaryFormatter bf = new BinaryFormatter();
+                // 一時ファイルに書き終えてから置き換える（失敗しても元のファイルは残る）
+                using (FileStream fs = new FileStream(path + ".tmp", FileMode.Create, FileAccess.Write))
+                {
+                    BinaryFormatter bf = new BinaryFormatter();
 
-                // Save *
-                bf.Serialize(fs, obj);
-                fs.Close();
+                    // Save *
+                    bf.Serialize(fs, obj);
+                }
+                if (File.Exists(path)) File.Replace(path + ".tmp", path, null);
+                else File.Move(path + ".tmp", path);
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show("保存できませんでした。\n" + path);
+            }
         }
 
         public static object LoadFromBinaryFile( string path)
@@ -59,12 +66,13 @@ namespace MiraiDiary
             }
 
             // Load
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            BinaryFormatter bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            object ret = bf.Deserialize(fs);
-            fs.Close();
-            return ret;
+                object ret = bf.Deserialize(fs);
+                return ret;
+            }
         }
 
         // Diary DateTiem Save Code ( MiraiDiary )
@@ -155,7 +163,10 @@ namespace MiraiDiary
             }
             else
             {
-                richmemo.SaveFile(FileIO.Diaryroot + sc + filename);
+                if (false == richmemo.SaveFile(FileIO.Diaryroot + sc + filename))
+                {
+                    MessageBox.Show("保存できませんでした。\n" + FileIO.Diaryroot + sc + filename);
+                }
             }
         }
 

@@ -29,6 +29,9 @@ namespace MiraiDiary.Tests
             // SaveDiary is internal: DiaryForm calls it when the day is left
             typeof(FileIO).GetMethod("SaveDiary", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { ds, "20261214" });
 
+            // a save that fails (the object cannot be written) tells the user and keeps the file before
+            DiaryTests.Run(delegate { FileIO.SaveToBinaryFile(new System.Windows.Forms.Label(), FileIO.Diaryroot + "\\category.list"); }, m => m.Close());
+
             Assert.AreEqual("旅行", FileIO.LoadCategory()[1].categoryName);
             Assert.AreEqual("kg", FileIO.LoadNumber()[1].num_Unit);
             DiaryStruct back = FileIO.LoadDiary("20261214");
