@@ -64,25 +64,27 @@ namespace MiraiDiary
 				MessageBox.Show("検索文字列を入力してください。");
 				return;
 			}
-			WaitMessage wait = new WaitMessage("検索中です。\nしばらくおまちください");
-			wait.Show();
-			wait.Refresh();
+			using (WaitMessage wait = new WaitMessage("検索中です。\nしばらくおまちください"))
+			{
+				wait.Show();
+				wait.Refresh();
 
-			if (check_fordiary.Checked)
-				diary_HitList = SearchDiary(textBox1.Text, LowUp, narWid, HiraKata);
+				if (check_fordiary.Checked)
+					diary_HitList = SearchDiary(textBox1.Text, LowUp, narWid, HiraKata);
 
-			if (check_forschedule.Checked)
-				schedule_HitList = SearchSchedule(textBox1.Text, LowUp, narWid, HiraKata);
+				if (check_forschedule.Checked)
+					schedule_HitList = SearchSchedule(textBox1.Text, LowUp, narWid, HiraKata);
 
-			if (check_formemo.Checked)
-				memo_HitList = SearchMemo(textBox1.Text, LowUp, narWid, HiraKata);
+				if (check_formemo.Checked)
+					memo_HitList = SearchMemo(textBox1.Text, LowUp, narWid, HiraKata);
 
-			if (diary_HitList != null || schedule_HitList != null || memo_HitList != null)
-				ViewHitList();
+				if (diary_HitList != null || schedule_HitList != null || memo_HitList != null)
+					ViewHitList();
 
 
-			wait.Close();
-			wait.Dispose();
+				wait.Close();
+				wait.Dispose();
+			}
 
 			if ((diary_HitList == null || diary_HitList.Count == 0) && (schedule_HitList == null || schedule_HitList.Count == 0) && (memo_HitList == null || memo_HitList.items.Count == 0))
 			{
@@ -225,7 +227,8 @@ namespace MiraiDiary
 						}
 						catch (Exception)
 						{
-							return null;
+							// 本文が読み込めなければこの日記の本文はあきらめて次へ
+							continue;
 						}
 						finally
 						{
@@ -517,13 +520,14 @@ namespace MiraiDiary
 		{
 			if (!File.Exists(path)) return null;
 
-			FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-			BinaryFormatter bf = new BinaryFormatter();
+			using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+			{
+				BinaryFormatter bf = new BinaryFormatter();
 
-			object target = bf.Deserialize(fs);
+				object target = bf.Deserialize(fs);
 
-			fs.Close();
-			return target;
+				return target;
+			}
 		}
 
 		private IndexList SearchMemo(string seachStr, bool nLowUp, bool nNarWid, bool nHiraKata)
@@ -629,7 +633,8 @@ namespace MiraiDiary
 							}
 							catch (Exception)
 							{
-								return null;
+								// 本文が読み込めなければこのメモの本文はあきらめて次へ
+								continue;
 							}
 							finally
 							{

@@ -33,12 +33,13 @@ namespace MiraiDiary
     public static object LoadFromBinaryFile(string path)
     {
 
-        FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-        BinaryFormatter bf = new BinaryFormatter();
-        object obj = bf.Deserialize(fs);
-        fs.Close();
+        using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+        {
+            BinaryFormatter bf = new BinaryFormatter();
+            object obj = bf.Deserialize(fs);
 
-        return obj;
+            return obj;
+        }
     }
 
 
