@@ -366,6 +366,7 @@ namespace MiraiDiary
                 pMain.changeFont(dSetting.defFont);	// フォント
                 dForm.SetStyleData(dSetting.defFont);
                 dForm.SetNumberStyle();
+                dSetting.Dispose();
             }
 			else
             {

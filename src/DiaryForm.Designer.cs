@@ -796,7 +796,7 @@ namespace MiraiDiary
         public DiaryForm()
         {
             InitializeComponent();
-            FileIO.AccountName = AccountName;
+            AccountName = FileIO.AccountName;
         }
 
         public void DiaryFound()
@@ -1189,6 +1189,7 @@ namespace MiraiDiary
         private void weathernum()
         {
             changeflg = true;//天気が書き込まれても日記を書いたことになる
+            if (n_weather != null) foreach (Bitmap b in n_weather) if (b != null) b.Dispose();   // 前回保存した分
             n_weather = new System.Drawing.Bitmap[4];
             if (pictureBox1.Image != null)
             {

@@ -343,6 +343,9 @@ namespace MiraiDiary
                 autolocationY += 60;
             }
             g.Dispose();
+            pen.Dispose();
+            control_f.Dispose();
+            text_f.Dispose();
             panel3.Focus();
             panel2.Controls.Add(panel3);
         }
@@ -487,6 +490,11 @@ namespace MiraiDiary
             {
                 HasMore = false;
             }
+            fontDefault.Dispose();
+            fontBrush.Dispose();
+            pen.Dispose();
+            control_f.Dispose();
+            text_f.Dispose();
 
             return HasMore;
         }
