@@ -51,14 +51,11 @@ namespace MiraiDiary
         }
 
         /// <summary>
-        /// After Clear the list holds exactly one null entry, so counts are 1 and lookups that read
-        /// foldername on it throw.
+        /// Empties the list: counts are 0 and no lookup meets an empty entry.
         /// </summary>
         public void DeleteFolders()
         {
             this.folders.Clear();
-            FolderItem f1 = null;
-            this.folders.Add(f1);
         }
 
         /// <summary>

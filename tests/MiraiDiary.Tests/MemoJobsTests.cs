@@ -156,6 +156,10 @@ namespace MiraiDiary.Tests
             tree.SelectedNode = top.Nodes.Cast<TreeNode>().First(n => n.Text == "新しいフォルダ");
             Yes(menu[2].PerformClick);
             Assert.IsFalse(Directory.Exists(Path.Combine(root, "新しいフォルダ")));
+            // the saved folder list, emptied, holds no folder
+            FolderList list = (FolderList)FileIO.LoadFromBinaryFile(Path.Combine(root, "Folder.list"));
+            list.DeleteFolders();
+            Assert.AreEqual(0, list.NumbeofItem());
 
             Restart();
             tree = Field<TreeView>(main.memoControl, "treeView1");
