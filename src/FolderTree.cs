@@ -45,12 +45,8 @@ namespace MiraiDiary
         public static void DeleteFolder(TreeNode tn, string d)
         {
             string name = tn.Text;
-            try
-            {
-                Directory.Delete(d, true);
-                tn.Remove();
-            }
-            catch { }
+            Directory.Delete(d, true);
+            tn.Remove();
 
         }
 
@@ -127,14 +123,10 @@ namespace MiraiDiary
 
         public static void CopyFolder(string sourceFolder, string destFolder)
         {
-            try
-            {
-                FileSystem.CopyDirectory(sourceFolder, destFolder,
-                true);
-                TreeNode tn = new TreeNode(destFolder);
-                DeleteFolder(tn, sourceFolder);
-            }
-            catch { }
+            FileSystem.CopyDirectory(sourceFolder, destFolder,
+            true);
+            TreeNode tn = new TreeNode(destFolder);
+            DeleteFolder(tn, sourceFolder);
         }
 
         public String[] OpenFolder(TreeNode tn)
@@ -182,11 +174,9 @@ namespace MiraiDiary
             // バイナリフォーマッタ作成
             BinaryFormatter f = new BinaryFormatter();
 
-            // オブジェクトをデシリアライズ
-            object obj = f.Deserialize(fs);
-
-            // バイナリファイルを閉じる
-            fs.Close();
+            // オブジェクトをデシリアライズし、読めなくてもバイナリファイルを閉じる
+            object obj;
+            using (fs) obj = f.Deserialize(fs);
 
             return obj;
         }

@@ -141,8 +141,8 @@ namespace MiraiDiary
             FileStream fs = new FileStream (path, FileMode.Open, FileAccess.Read);
             BinaryFormatter bf = new BinaryFormatter ();
             bf.Binder = new RestrictedBinder();
-            object obj = bf.Deserialize(fs);
-            fs.Close();
+            object obj;
+            using (fs) obj = bf.Deserialize(fs);
             return obj;
         }
 
