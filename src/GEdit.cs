@@ -585,11 +585,14 @@ namespace MiraiDiary
                             CurCursorPos.Y--;
                             PhysicaLineInfo info = PhysLines[CurCursorPos.Y];
                             CurCursorPos.X = info.TextSize;
-                            if (0 < CurCursorPos.X
-                                && LogLines[info.LogLine].CharacterCode[info.TextOffset + CurCursorPos.X - 1].Type == KeyDataItem.KeyDataType.CR)
-                            {
+                            if (0 < CurCursorPos.X)
+                            {   //前の行の最後の文字（改行か、折り返した行の最後の文字）を消す
                                 CurCursorPos.X--;
                             }
+                        }
+                        else
+                        {   //文書の先頭：前の文字が無いので削除しない
+                            break;
                         }
                         SetUndoDataBS();
                         RemoveSelection();

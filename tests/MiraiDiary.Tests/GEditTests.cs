@@ -98,6 +98,21 @@ namespace MiraiDiary.Tests
             Editor.Call(edit, "OnMouseUp", Editor.Left(w + 1, 5));
             Key(Keys.Delete);
             Assert.AreEqual("d", edit.GetText());
+            Key(Keys.Back);     // at the very start there is nothing before the caret to delete
+            Assert.AreEqual("d", edit.GetText());
+
+            // at the start of a wrapped line it deletes the last letter of the line above
+            edit.Clear();
+            string t = "";
+            for (int i = 0; i < 200; i++) t += (char)('A' + i % 26);
+            Type(t);
+            Key(Keys.Control | Keys.Home);
+            Key(Keys.Down);
+            List<StyleDataInfo> styles;
+            int wrap = Saved(out styles)[0].CharacterCode.FindIndex(1, k => k.Offset == 0);
+            Key(Keys.Home);
+            Key(Keys.Back);
+            Assert.AreEqual(t.Remove(wrap - 1, 1), edit.GetText());
         }
 
         [Test]
