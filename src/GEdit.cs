@@ -2594,7 +2594,12 @@ namespace MiraiDiary
             SetUndoData();
             int start = CurCursorPos.Y;
             int end = start;
-            if (SelectAll || SeletArea || SelectMouse)
+            if (SelectAll)
+            {   //全選択は全行
+                start = 0;
+                end = PhysLines.Count - 1;
+            }
+            else if (SeletArea || SelectMouse)
             {
                 if (OrgCursorPos.Y < start)
                 {

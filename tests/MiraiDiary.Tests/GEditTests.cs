@@ -141,13 +141,17 @@ namespace MiraiDiary.Tests
         [Test]
         public void StyleAndAlignmentApplyToTheSelection()
         {
-            Type("ab\x01");
+            Type("ab\rc");
+            Key(Keys.Up);
+            Key(Keys.Home);
+            Type("\x01");      // select all from the first line: both lines take the style and alignment
             FontStyle fs = FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout;
             edit.SetFontStyle(new StyleDataInfo("ＭＳ ゴシック", 20, fs, Color.Red));
             edit.SetHorizontalAlignment(HorizontalAlignment.Right);
 
             List<StyleDataInfo> styles;
-            LogicaLineInfo line = Saved(out styles)[0];
+            List<LogicaLineInfo> lines = Saved(out styles);
+            LogicaLineInfo line = lines[0];
             foreach (KeyDataItem k in line.CharacterCode)
             {
                 Assert.AreEqual(fs, styles[k.StyleIndex].FonyStyle);
@@ -155,6 +159,7 @@ namespace MiraiDiary.Tests
                 Assert.AreEqual(Color.Red.ToArgb(), styles[k.StyleIndex].FontColor.ToArgb());
             }
             Assert.AreEqual(HorizontalAlignment.Right, line.Alignment);
+            Assert.AreEqual(HorizontalAlignment.Right, lines[1].Alignment);
             Assert.Greater(line.CharacterCode[0].Offset, edit.Width / 2);
         }
 
