@@ -2487,6 +2487,8 @@ namespace MiraiDiary
             SeletArea = false;
             SelectMouse = false;
             SelectImage = false;
+            RecalcHorizontalLayout();
+            RecalcLineInfoSub();    //親が無くても良いようにサイズは変えない
             MoveCaret();
 
             //サイズ変更された文の反映

@@ -319,7 +319,6 @@ namespace MiraiDiary.Tests
                 edit.LoadFile(fs, bf);
                 list.LoadFile(fs, bf);
             }
-            File.Delete(path);
 
             Assert.AreEqual("ab\nc", edit.GetText());
             List<StyleDataInfo> styles;
@@ -328,6 +327,15 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(18, styles[lines[1].CharacterCode[0].StyleIndex].FontSize);
             Assert.AreEqual(new Size(30, 20), lines[1].CharacterCode[1].ImageSize);
             Assert.AreEqual(new Size(50, 30), Editor.Field<List<GImageObj>>(list, "bitmaps")[0].DrawSize);
+
+            // the diary list's LoadData, into an editor that holds more lines, lays out the lines it loads
+            Key(Keys.Control | Keys.End);
+            Type("\rd\re");
+            using (FileStream fs = new FileStream(path, FileMode.Open)) edit.LoadData(fs, new BinaryFormatter());
+            Key(Keys.Control | Keys.End);
+            Type("z");
+            Assert.AreEqual("ab\ncz", edit.GetText());
+            File.Delete(path);
         }
 
         [Test]
