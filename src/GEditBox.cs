@@ -807,9 +807,10 @@ namespace MiraiDiary
         public bool SaveFile( string FileName )
 		{
 			bool Result = true;
+			string TempName = FileName + ".tmp";	//書き込みに失敗しても元のファイルが残るように一時ファイルに書く
 			try
 			{
-				if( File.Exists( FileName ) ) File.Delete( FileName );
+				if( File.Exists( TempName ) ) File.Delete( TempName );
 			}
 			catch
 			{
@@ -821,7 +822,7 @@ namespace MiraiDiary
 				FileStream fs = null;
 				try
 				{
-					fs = new FileStream( FileName, FileMode.CreateNew, FileAccess.Write );
+					fs = new FileStream( TempName, FileMode.CreateNew, FileAccess.Write );
 					BinaryFormatter Gry = new BinaryFormatter();
 					EditBox.SaveFile( fs, Gry );
                     ImageList.SaveFile(fs, Gry);
@@ -833,6 +834,19 @@ namespace MiraiDiary
 				finally
 				{
 					if (fs != null) fs.Close();
+				}
+			}
+
+			if (Result)
+			{
+				try
+				{	//書き終えてから置き換える
+					if( File.Exists( FileName ) ) File.Replace( TempName, FileName, null );
+					else File.Move( TempName, FileName );
+				}
+				catch
+				{
+					Result = false;
 				}
 			}
 

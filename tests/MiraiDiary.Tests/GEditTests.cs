@@ -335,7 +335,21 @@ namespace MiraiDiary.Tests
             Key(Keys.Control | Keys.End);
             Type("z");
             Assert.AreEqual("ab\ncz", edit.GetText());
+
+            // a save that fails partway keeps the file as it was
+            Assert.IsTrue(box.SaveFile(path));
+            Type("y");
+            list.AddImage(new Unsaved());
+            Assert.IsFalse(box.SaveFile(path));
+            Assert.IsTrue(box.LoadFile(path));
+            Assert.AreEqual("ab\ncz", edit.GetText());
             File.Delete(path);
+            File.Delete(path + ".tmp");
+        }
+
+        class Unsaved : GImageObj   // not [Serializable]: saving it fails
+        {
+            public Unsaved() : base(new Bitmap(10, 10)) { }
         }
 
         [Test]
