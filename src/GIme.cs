@@ -54,7 +54,7 @@ namespace MiraiDiary {
     [DllImport("imm32.dll")]
     public static extern bool ImmSetCompositionWindow(IntPtr hIMC, ref COMPOSITIONFORM lpCompForm);
 
-    [DllImport("Imm32.dll", CharSet = CharSet.Ansi)]
+    [DllImport("Imm32.dll", CharSet = CharSet.Auto)]
     public static extern bool ImmSetCompositionFont(IntPtr hIMC, [In, MarshalAs(UnmanagedType.LPStruct)] LOGFONT lplf);
 
     /// <summary>
@@ -92,7 +92,8 @@ namespace MiraiDiary {
     /// </summary>
     public void CreateContext(IntPtr hWnd) {
       immHandle = GIme.ImmCreateContext();
-      GIme.ImmAssociateContextEx(hWnd, immHandle, ImmAssociateContextExFlags.IACE_DEFAULT);
+      // No flag: hIMC itself is associated with hWnd (IACE_DEFAULT would ignore it).
+      GIme.ImmAssociateContextEx(hWnd, immHandle, 0);
     }
 
     public void SetImeWindow(IntPtr hWnd, Point pos, Font font) {
