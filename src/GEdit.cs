@@ -227,6 +227,7 @@ namespace MiraiDiary
                 lineY += DefFont.Height + LineSpacing;
                 g.DrawLine(kei, prevY, lineY, orgX, lineY);
             }
+            kei.Dispose();
         }
 
         //印刷機能
@@ -342,6 +343,7 @@ namespace MiraiDiary
             {
                 next = false;
             }
+            KeiPen.Dispose();
             //次回以後の表示のために横幅を元に戻す
             LineWidth = srcLineWidth;
             RecalcHorizontalLayout();
@@ -1682,7 +1684,9 @@ namespace MiraiDiary
             {
                 fs = FontStyle.Underline;
             }
-            DrawFont = new Font(fnm, CaretStyle.FontSize, fs);
+            DrawFont.Dispose();
+            DrawBrush.Dispose();
+            DrawFont = new Font(ff, CaretStyle.FontSize, fs);
             DrawBrush = new SolidBrush(CaretStyle.FontColor);
 
             if (GeditBox != null)
@@ -2674,7 +2678,9 @@ namespace MiraiDiary
                                 int wy = (int)(img.Height / p);
                                 if (wx < 1) wx = 1;
                                 if (wy < 1) wy = 1;
-                                img = new Bitmap(img, wx, wy);
+                                Bitmap org = img;
+                                img = new Bitmap(org, wx, wy);
+                                org.Dispose();
                             }
                             SetImage(img, false);
                         }
@@ -2721,6 +2727,8 @@ namespace MiraiDiary
         /// </summary>
         public void Clear()
         {
+            DrawFont.Dispose();
+            DrawBrush.Dispose();
             DrawFont = new Font("ＭＳ 明朝", 12);
             DrawBrush = new SolidBrush(Color.Black);
             Caret.Size = new Size(1, DrawFont.Height);

@@ -595,8 +595,10 @@ namespace MiraiDiary
             foreach (FontFamily f in ff)
                 combo_fontname.Items.Add(f.Name);
 
-            combo_fontname.SelectedIndex = combo_fontname.FindString(DefFont.FontFamily.ToString());
+            NowUpdating = true;     //既定の表示だけ（エディターの文字スタイルは変えない）
+            combo_fontname.SelectedIndex = combo_fontname.FindString(DefFont.FontFamily.Name);
             combo_fontsize.SelectedIndex = combo_fontsize.FindString(DefFont.Size.ToString());
+            NowUpdating = false;
 
             radioButton_left.Checked = true;
         }
@@ -623,7 +625,8 @@ namespace MiraiDiary
 
             f = new Font(ff, 11, style);
             e.DrawBackground();
-            e.Graphics.DrawString(combo_fontname.Items[e.Index].ToString(), f, new SolidBrush(Color.Black), e.Bounds.X, e.Bounds.Y);
+            using (Brush b = new SolidBrush(Color.Black))
+                e.Graphics.DrawString(combo_fontname.Items[e.Index].ToString(), f, b, e.Bounds.X, e.Bounds.Y);
             f.Dispose();
             ff.Dispose();
         }
@@ -784,6 +787,11 @@ namespace MiraiDiary
                     rect.Height -= height;
                 }
             }
+
+            titleFont.Dispose();
+            dateFont.Dispose();
+            myBrush.Dispose();
+            format.Dispose();
 
             bool result = false;
             if (ImageList.IsPrintData())
@@ -1090,9 +1098,9 @@ namespace MiraiDiary
                             list.Add(line);
                         }
                     }
-                    if (list.Count == 100)
+                    if (line != null)
                     {
-                        // 最大行数を超えている
+                        // 最大行数を超えている（101行目を読んで止めた）
                         MessageBox.Show("ファイルが大きすぎます。\n先頭の100行のみインポートします。");
                     }
 
@@ -1106,7 +1114,7 @@ namespace MiraiDiary
                 }
                 catch
                 {
-
+                    MessageBox.Show("ファイルを読み込めませんでした。");
                 }
             }
         }
