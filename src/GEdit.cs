@@ -227,6 +227,7 @@ namespace MiraiDiary
                 lineY += DefFont.Height + LineSpacing;
                 g.DrawLine(kei, prevY, lineY, orgX, lineY);
             }
+            kei.Dispose();
         }
 
         //印刷機能
@@ -342,6 +343,7 @@ namespace MiraiDiary
             {
                 next = false;
             }
+            KeiPen.Dispose();
             //次回以後の表示のために横幅を元に戻す
             LineWidth = srcLineWidth;
             RecalcHorizontalLayout();
@@ -585,11 +587,14 @@ namespace MiraiDiary
                             CurCursorPos.Y--;
                             PhysicaLineInfo info = PhysLines[CurCursorPos.Y];
                             CurCursorPos.X = info.TextSize;
-                            if (0 < CurCursorPos.X
-                                && LogLines[info.LogLine].CharacterCode[info.TextOffset + CurCursorPos.X - 1].Type == KeyDataItem.KeyDataType.CR)
-                            {
+                            if (0 < CurCursorPos.X)
+                            {   //前の行の最後の文字（改行か、折り返した行の最後の文字）を消す
                                 CurCursorPos.X--;
                             }
+                        }
+                        else
+                        {   //文書の先頭：前の文字が無いので削除しない
+                            break;
                         }
                         SetUndoDataBS();
                         RemoveSelection();
@@ -1679,7 +1684,9 @@ namespace MiraiDiary
             {
                 fs = FontStyle.Underline;
             }
-            DrawFont = new Font(fnm, CaretStyle.FontSize, fs);
+            DrawFont.Dispose();
+            DrawBrush.Dispose();
+            DrawFont = new Font(ff, CaretStyle.FontSize, fs);
             DrawBrush = new SolidBrush(CaretStyle.FontColor);
 
             if (GeditBox != null)
@@ -2484,6 +2491,8 @@ namespace MiraiDiary
             SeletArea = false;
             SelectMouse = false;
             SelectImage = false;
+            RecalcHorizontalLayout();
+            RecalcLineInfoSub();    //親が無くても良いようにサイズは変えない
             MoveCaret();
 
             //サイズ変更された文の反映
@@ -2591,7 +2600,12 @@ namespace MiraiDiary
             SetUndoData();
             int start = CurCursorPos.Y;
             int end = start;
-            if (SelectAll || SeletArea || SelectMouse)
+            if (SelectAll)
+            {   //全選択は全行
+                start = 0;
+                end = PhysLines.Count - 1;
+            }
+            else if (SeletArea || SelectMouse)
             {
                 if (OrgCursorPos.Y < start)
                 {
@@ -2664,7 +2678,9 @@ namespace MiraiDiary
                                 int wy = (int)(img.Height / p);
                                 if (wx < 1) wx = 1;
                                 if (wy < 1) wy = 1;
-                                img = new Bitmap(img, wx, wy);
+                                Bitmap org = img;
+                                img = new Bitmap(org, wx, wy);
+                                org.Dispose();
                             }
                             SetImage(img, false);
                         }
@@ -2711,6 +2727,8 @@ namespace MiraiDiary
         /// </summary>
         public void Clear()
         {
+            DrawFont.Dispose();
+            DrawBrush.Dispose();
             DrawFont = new Font("ＭＳ 明朝", 12);
             DrawBrush = new SolidBrush(Color.Black);
             Caret.Size = new Size(1, DrawFont.Height);

@@ -98,6 +98,21 @@ namespace MiraiDiary.Tests
             Editor.Call(edit, "OnMouseUp", Editor.Left(w + 1, 5));
             Key(Keys.Delete);
             Assert.AreEqual("d", edit.GetText());
+            Key(Keys.Back);     // at the very start there is nothing before the caret to delete
+            Assert.AreEqual("d", edit.GetText());
+
+            // at the start of a wrapped line it deletes the last letter of the line above
+            edit.Clear();
+            string t = "";
+            for (int i = 0; i < 200; i++) t += (char)('A' + i % 26);
+            Type(t);
+            Key(Keys.Control | Keys.Home);
+            Key(Keys.Down);
+            List<StyleDataInfo> styles;
+            int wrap = Saved(out styles)[0].CharacterCode.FindIndex(1, k => k.Offset == 0);
+            Key(Keys.Home);
+            Key(Keys.Back);
+            Assert.AreEqual(t.Remove(wrap - 1, 1), edit.GetText());
         }
 
         [Test]
@@ -126,13 +141,17 @@ namespace MiraiDiary.Tests
         [Test]
         public void StyleAndAlignmentApplyToTheSelection()
         {
-            Type("ab\x01");
+            Type("ab\rc");
+            Key(Keys.Up);
+            Key(Keys.Home);
+            Type("\x01");      // select all from the first line: both lines take the style and alignment
             FontStyle fs = FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout;
             edit.SetFontStyle(new StyleDataInfo("ＭＳ ゴシック", 20, fs, Color.Red));
             edit.SetHorizontalAlignment(HorizontalAlignment.Right);
 
             List<StyleDataInfo> styles;
-            LogicaLineInfo line = Saved(out styles)[0];
+            List<LogicaLineInfo> lines = Saved(out styles);
+            LogicaLineInfo line = lines[0];
             foreach (KeyDataItem k in line.CharacterCode)
             {
                 Assert.AreEqual(fs, styles[k.StyleIndex].FonyStyle);
@@ -140,6 +159,7 @@ namespace MiraiDiary.Tests
                 Assert.AreEqual(Color.Red.ToArgb(), styles[k.StyleIndex].FontColor.ToArgb());
             }
             Assert.AreEqual(HorizontalAlignment.Right, line.Alignment);
+            Assert.AreEqual(HorizontalAlignment.Right, lines[1].Alignment);
             Assert.Greater(line.CharacterCode[0].Offset, edit.Width / 2);
         }
 
@@ -299,7 +319,6 @@ namespace MiraiDiary.Tests
                 edit.LoadFile(fs, bf);
                 list.LoadFile(fs, bf);
             }
-            File.Delete(path);
 
             Assert.AreEqual("ab\nc", edit.GetText());
             List<StyleDataInfo> styles;
@@ -308,6 +327,29 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(18, styles[lines[1].CharacterCode[0].StyleIndex].FontSize);
             Assert.AreEqual(new Size(30, 20), lines[1].CharacterCode[1].ImageSize);
             Assert.AreEqual(new Size(50, 30), Editor.Field<List<GImageObj>>(list, "bitmaps")[0].DrawSize);
+
+            // the diary list's LoadData, into an editor that holds more lines, lays out the lines it loads
+            Key(Keys.Control | Keys.End);
+            Type("\rd\re");
+            using (FileStream fs = new FileStream(path, FileMode.Open)) edit.LoadData(fs, new BinaryFormatter());
+            Key(Keys.Control | Keys.End);
+            Type("z");
+            Assert.AreEqual("ab\ncz", edit.GetText());
+
+            // a save that fails partway keeps the file as it was
+            Assert.IsTrue(box.SaveFile(path));
+            Type("y");
+            list.AddImage(new Unsaved());
+            Assert.IsFalse(box.SaveFile(path));
+            Assert.IsTrue(box.LoadFile(path));
+            Assert.AreEqual("ab\ncz", edit.GetText());
+            File.Delete(path);
+            File.Delete(path + ".tmp");
+        }
+
+        class Unsaved : GImageObj   // not [Serializable]: saving it fails
+        {
+            public Unsaved() : base(new Bitmap(10, 10)) { }
         }
 
         [Test]
