@@ -244,9 +244,9 @@ namespace MiraiDiary
                 iLoop++;
             }
 
-            // Reaching the end without a match still returns true and leaves HolidayName
-            // unchanged; IsHoliday returns false in the same case.
-            return true;
+            // Reaching the end without a match returns false and leaves HolidayName unchanged,
+            // as IsHoliday does in the same case.
+            return false;
         }
          //祭日かそれ以外かを判定する
         public bool IsHoliday(DateTime dt)

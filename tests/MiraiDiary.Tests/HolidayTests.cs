@@ -21,6 +21,8 @@ namespace MiraiDiary.Tests
             Assert.AreEqual("振り替え休日", Name(h, 2020, 2, 24));
             Assert.AreEqual("国民の休日", Name(h, 2019, 4, 30));
             Assert.IsFalse(h.IsHoliday(new DateTime(2019, 12, 23)));
+            string none = "";
+            Assert.IsFalse(h.GetHolidayName(new DateTime(2019, 12, 23), ref none));
         }
 
         static string Name(Holiday h, int y, int m, int d)
@@ -28,7 +30,7 @@ namespace MiraiDiary.Tests
             DateTime dt = new DateTime(y, m, d);
             string name = "";
             Assert.IsTrue(h.IsHoliday(dt), dt.ToString("yyyy-MM-dd"));
-            h.GetHolidayName(dt, ref name);
+            Assert.IsTrue(h.GetHolidayName(dt, ref name));
             return name;
         }
     }
