@@ -35,6 +35,8 @@ namespace MiraiDiary {
         private const string WAREKI_INI_FILE_NAME = "Wareki.ini";
         private const string HOLIDAY_INI_FILE_NAME = "Holiday.ini";
         private string DataFileName;
+        // 読めなかった予定ファイルは保存で上書きしない
+        private bool LoadError;
         public string Account;
         public ScheduleControl pScheduleControl;
         public int ScheduleFlg;
@@ -333,6 +335,7 @@ namespace MiraiDiary {
             DataFileName += @"\Schedule.dat";
 
             ScheduleList = new List<ScheduleItem>();
+            LoadError = false;
             if (File.Exists(DataFileName)) {
                 FileStream sr = null;
                 try {
@@ -342,6 +345,8 @@ namespace MiraiDiary {
                 }
                 catch {
                     ScheduleList = new List<ScheduleItem>();
+                    LoadError = true;
+                    MessageBox.Show("Schedule.datが読み込めません。\r\n予定は保存されません。");
                 }
                 finally {
                     if (sr != null)
@@ -486,26 +491,32 @@ namespace MiraiDiary {
         /// スケジュール情報をファイルに書き出します。
         /// </summary>
         public void SaveSchedule() {
+            if (LoadError)
+                return;
             try {
+                //一時ファイルに書き、書けてから古いファイルと置き換える
+                string tmp = DataFileName + ".tmp";
+                if (ScheduleList.Count > 0) {
+                    //作成するファイルの設定
+                    using (FileStream ws = new FileStream(tmp,
+                        FileMode.Create,
+                        FileAccess.Write)) {
+
+                        //バイナリ形式でファイルを書き込む
+                        BinaryFormatter bfw = new BinaryFormatter();
+                        bfw.Serialize(ws, ScheduleList);
+                    }
+                }
+
                 //古いファイルを削除
                 if (File.Exists(DataFileName)) {
                     File.Delete(DataFileName);
                 }
-
-                if (ScheduleList.Count > 0) {
-                    //作成するファイルの設定
-                    FileStream ws;
-                    ws = new FileStream(DataFileName,
-                        FileMode.CreateNew,
-                        FileAccess.Write);
-
-                    //バイナリ形式でファイルを書き込む
-                    BinaryFormatter bfw = new BinaryFormatter();
-                    bfw.Serialize(ws, ScheduleList);
-                    ws.Close();
-                }
+                if (ScheduleList.Count > 0)
+                    File.Move(tmp, DataFileName);
             }
             catch {
+                MessageBox.Show("予定を保存できませんでした。");
             }
         }
 

@@ -137,7 +137,24 @@ namespace MiraiDiary.Tests
             Assert.AreEqual(0, sf.ScheduleList.Count);
             f.changeUserSetting(me);
             Assert.AreEqual(2, sf.ScheduleList.Count);
+
+            // A write that fails keeps the stored items and is told; so is a stored file that cannot be read, which no save replaces.
+            int told = 0;
+            EventHandler ok = OnDialog(d => { told++; d.DialogResult = DialogResult.OK; }, false);
+            string dat = Path.Combine(TestSetup.Dir, "sched/MySchedule/Schedule.dat");
+            sf.ScheduleList.Add(new Unsaved());
+            sf.SaveSchedule();
+            sf.ScheduleList.RemoveAt(2);
+            Assert.AreEqual(2, ((System.Collections.Generic.List<ScheduleItem>)FileIO.LoadFromBinaryFile(dat)).Count);
+            f.Close();
+            File.WriteAllText(dat, "broken");
+            Start();
+            sf.SaveSchedule();
+            Application.Idle -= ok;
+            Assert.AreEqual(new object[] { 2, 0, "broken" }, new object[] { told, sf.ScheduleList.Count, File.ReadAllText(dat) });
         }
+
+        class Unsaved : ScheduleItem { }
 
         [Test]
         public void EditDeleteAndIconTouchOnlyTheChosenItem()
