@@ -689,7 +689,7 @@ namespace MiraiDiary
 				}
 				else
 				{
-					TimeSpan ts = sitem.StartDate - dt1;
+					TimeSpan ts = sitem.StartDate.Date - dt1;
 					// Non-banner entries go only into the cell of their start date, so an entry
 					// spanning several days appears once, in its first cell.
 					if( 0<=ts.Days && ts.Days < 42)
@@ -859,7 +859,7 @@ namespace MiraiDiary
 
 			if(pMain != null)
 			{
-				int curcellno = FocusDay.Day+(int)FocusDay.DayOfWeek-1;
+				int curcellno = FocusDay.Day+(int)new DateTime(Year,Month,1).DayOfWeek-1;
 				DateTime date = new DateTime(Year,Month,1);
 
 				
@@ -1052,7 +1052,7 @@ namespace MiraiDiary
                         if (dow == 0)
                             dow = 7;
                         weekstart = FocusDay.Date.AddDays(1 - dow);
-                        weekend = FocusDay.Date.AddDays(7 - dow);
+                        weekend = FocusDay.Date.AddDays(8 - dow);
                     }
 
                     for (int i = 0; i < SList.Count; i++)
@@ -1060,9 +1060,7 @@ namespace MiraiDiary
                         ScheduleItem sitem = SList[i];
                         if (sitem.StartTime && sitem.Banner)
                         {
-                            if ((weekstart >= sitem.StartDate.Date && weekend >= sitem.EndDate.Date)
-                                || (weekstart <= sitem.StartDate.Date && weekend <= sitem.EndDate.Date)
-                                || (weekstart <= sitem.StartDate.Date && weekend >= sitem.EndDate.Date))
+                            if (sitem.StartDate.Date < weekend && weekstart <= sitem.EndDate.Date)
                             {
                                 scl.Add(sitem);
                                 TimeSpan ts = sitem.StartDate - weekstart;
@@ -1078,9 +1076,9 @@ namespace MiraiDiary
                                 }
                                 int endhour = te.Days * 25 + te.Hours;
                                 int endmin = te.Minutes;
-                                if (endhour > 175)
+                                if (endhour > 174)
                                 {
-                                    endhour = 175;
+                                    endhour = 174;
                                     endmin = 0;
                                 }
 
@@ -1098,7 +1096,7 @@ namespace MiraiDiary
                                         break;
                                 }
 
-                                if (lineno > 0)
+                                if (lineno < 10)
                                 {
                                     DrawWeekSchedule(g, px, py, starthour, endhour, lineno, sitem.Title, sitem.sColor, startmin, endmin);
 
@@ -1182,7 +1180,7 @@ namespace MiraiDiary
                                     break;
                             }
 
-                            if (lineno > 0)
+                            if (lineno < 10)
                             {
                                 DrawWeekSchedule(g, px, py, starthour, endhour, lineno, sitem.Title, sitem.sColor, startmin, endmin);
 
@@ -1435,9 +1433,9 @@ namespace MiraiDiary
 					if(weekday == 0 && checkMonday)
 						weekday += 7;
 					if(checkMonday)
-						CellNo = FocusDay.Day + weekday - 2;
+						CellNo = (FocusDay.Date - date).Days + weekday - 1;
 					else
-						CellNo = FocusDay.Day + weekday - 1;
+						CellNo = (FocusDay.Date - date).Days + weekday;
 
 					pMain.UpdateSceduleInfo(scl,SDate[CellNo]);
 					pMain.Change_ScheduleDay(FocusDay);		//"yyyy年MM月"
@@ -1847,7 +1845,7 @@ namespace MiraiDiary
 				}
 
 				// バナー表示
-				if( lineno > 0)
+				if( lineno < 10)
 				{
 					// Passes the top of the header row; DrawBanner adds the 18-px header, so bar
 					// rows line up with cells that start at r.Top + 54.
@@ -2159,7 +2157,7 @@ namespace MiraiDiary
 					if(dow == 0)
 						dow = 7;
 					weekstart = FocusDay.Date.AddDays(1 - dow);
-					weekend = FocusDay.Date.AddDays(7 - dow);
+					weekend = FocusDay.Date.AddDays(8 - dow);
 				}
 
 				for(int i=0;i<SList.Count;i++)
@@ -2167,8 +2165,7 @@ namespace MiraiDiary
 					ScheduleItem sitem = SList[i];
 					if(sitem.StartTime && sitem.Banner)
 					{
-						if((weekstart < sitem.StartDate.Date && sitem.StartDate.Date < weekend)
-							|| (weekstart < sitem.EndDate.Date && sitem.EndDate.Date < weekend))
+						if(sitem.StartDate.Date < weekend && weekstart <= sitem.EndDate.Date)
 						{
 							scl.Add(sitem);
 							TimeSpan ts = sitem.StartDate - weekstart;
@@ -2183,9 +2180,9 @@ namespace MiraiDiary
 							}
 							int endhour = te.Days * 25 + te.Hours;
 							int endmin = te.Minutes;
-							if(endhour > 175)
+							if(endhour > 174)
 							{
-								endhour = 175;
+								endhour = 174;
 								endmin = 0;
 							}
 
@@ -2203,7 +2200,7 @@ namespace MiraiDiary
 									break;
 							}
 
-							if(lineno > 0)
+							if(lineno < 10)
 							{
 								// r.Left and r.Top are the origin of the hour grid, so the bars
 								// line up with the printed rows.
@@ -2397,7 +2394,7 @@ namespace MiraiDiary
 								break;
 						}
 
-						if(lineno > 0)
+						if(lineno < 10)
 						{
 							DrawWeekSchedule2(g,r.Left + timeWidth,r.Top,CellWidth,CellHeight,starthour,endhour,lineno,sitem.Title,sitem.sColor,startmin,endmin);
 

@@ -71,6 +71,15 @@ namespace MiraiDiary.Tests
             return sf.ScheduleList.Last();
         }
 
+        // Timed banners about the week of Sunday 2024-03-03: one after it, one across it, one from its first day, one inside it.
+        void WeekBars()
+        {
+            Add(new DateTime(2024, 3, 12), "after", "", 9, -1, 1, Color.Gray);
+            Add(new DateTime(2024, 2, 28), "across", "", 10, -1, 13, Color.Gray);
+            Add(new DateTime(2024, 3, 3), "first", "", 8, -1, 1, Color.Gray);
+            Add(new DateTime(2024, 3, 7), "inside", "", 9, 12, 1, Color.Gray);
+        }
+
         string Rows()
         {
             return string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text).ToArray());
@@ -200,6 +209,21 @@ namespace MiraiDiary.Tests
             next.PerformClick();
             Assert.AreEqual(new DateTime(2024, 4, 13), cal.FocusDay);
             Assert.AreEqual(4, box.Month);
+            cal.Change_calenderDay(new DateTime(2024, 3, 13));
+            box.loadList();
+            Assert.AreEqual(new DateTime(2024, 3, 13), box.FocusDay);
+
+            // The week view bars each timed banner of the week (hour slot day*25+hour, lane); a click on its Tuesday in the next month lists that day.
+            WeekBars();
+            Tool("週");
+            for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            bool[,] wb = (bool[,])F(box, "WeekBannerUse");
+            Assert.AreEqual(new bool[] { true, true, true, true }, new bool[] { wb[0, 1], wb[174, 1], wb[8, 2], wb[109, 2] });
+            Add(new DateTime(2024, 4, 2), "翌月", "", -1, -1, 0, Color.Black);
+            cal.Change_calenderDay(new DateTime(2024, 3, 31));
+            int cw = (box.panel1.Width - 3) / 8;
+            Call(box, "panel1_MouseClick", box.panel1, new MouseEventArgs(MouseButtons.Left, 1, 3 * cw + cw / 2, 50, 0));
+            Assert.AreEqual("翌月", Rows());
 
             // Week and day views: the hour grid keeps its width and does not repaint itself for ever.
             foreach (string view in new string[] { "週", "日" })
@@ -282,6 +306,9 @@ namespace MiraiDiary.Tests
         public void PrintsEachViewToThePrinter()
         {
             Add(new DateTime(2024, 3, 5), "会議", "", 10, 12, 1, Color.Green);
+            // The week's timed banners, and a day whose nine banner lines are all taken.
+            WeekBars();
+            for (int i = 0; i < 8; i++) Add(new DateTime(2024, 3, 5), "b" + i, "", -1, -1, 1, Color.Gray);
             PrintDocument doc = (PrintDocument)F(box, "printDocument1");
             doc.PrintController = new StandardPrintController();
             string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -297,6 +324,8 @@ namespace MiraiDiary.Tests
             }
             Application.Idle -= ok;
             Assert.AreEqual(3, pages);
+            bool[,] wb = (bool[,])F(box, "WeekBannerUse");
+            Assert.AreEqual(new bool[] { true, true, true, true, true }, new bool[] { wb[60, 1], wb[0, 2], wb[174, 2], wb[8, 1], wb[109, 1] });
             for (int i = 0; i < 100 && !(Directory.Exists(pdf) && Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since.AddSeconds(-1)) >= 3); i++)
                 System.Threading.Thread.Sleep(300);
             Assert.GreaterOrEqual(Directory.GetFiles(pdf).Count(p => File.GetLastWriteTime(p) >= since.AddSeconds(-1)), 3);
