@@ -7,6 +7,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
@@ -161,16 +162,41 @@ namespace MiraiDiary
         {
             DisableDraw = true;
 
-            bitmaps = (List<GImageObj>)bf.Deserialize(fs);
-            foreach(GImageObj bmp in bitmaps){
-                bmp.Init();
+            try {
+                bf.Binder = new ImageListBinder();
+                bitmaps = (List<GImageObj>)bf.Deserialize(fs);
+                foreach(GImageObj bmp in bitmaps){
+                    bmp.Init();
+                }
+
+                DrawPos = new Rectangle[bitmaps.Count];
+                RecalcRayout();
             }
-
-           DrawPos = new Rectangle[bitmaps.Count];
-            RecalcRayout();
-
-            DisableDraw = false;
+            finally {
+                DisableDraw = false;
+            }
             this.Invalidate();
+        }
+
+        /// <summary>
+        /// Binds only the types SaveFile writes (a GImageObj list with its bitmaps and settings);
+        /// any other type stops the read with a SerializationException. Names are compared up to
+        /// their first comma, so the assembly version inside the list's name does not matter.
+        /// </summary>
+        private sealed class ImageListBinder : SerializationBinder
+        {
+            static readonly Type[] Saved = { typeof(List<GImageObj>), typeof(GImageObj), typeof(GImageObj[]),
+                typeof(GImageObj.ImageFrameType), typeof(GImageObj.ImageColorType), typeof(Bitmap), typeof(Size), typeof(RectangleF), typeof(int[,]) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in Saved) {
+                    if (t.FullName.Split(',')[0] == typeName.Split(',')[0]) {
+                        return t;
+                    }
+                }
+                throw new SerializationException("Type not allowed: " + typeName);
+            }
         }
 
 
