@@ -115,6 +115,9 @@ namespace MiraiDiary
         {
             if (0 <= nIdx && nIdx < bitmaps.Count) {
                 bitmaps.RemoveAt(nIdx);
+                DrawPos=new Rectangle[bitmaps.Count];
+                RecalcRayout();
+                Invalidate();
             }
         }
 
@@ -574,7 +577,7 @@ namespace MiraiDiary
 
         public GImageObj GetDropData()
         {
-            if(SelectImageNo != -1){
+            if(0 <= SelectImageNo && SelectImageNo < bitmaps.Count){
                 GImageObj bmp=new GImageObj(bitmaps[SelectImageNo]);
                 return bmp;
             }

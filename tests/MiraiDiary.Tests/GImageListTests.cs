@@ -102,6 +102,11 @@ namespace MiraiDiary.Tests
 
             Editor.Call(list, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             Assert.IsFalse(list.GetImage());
+
+            Editor.DropPicture(list);
+            Editor.Call(list, "OnMouseDown", at);
+            list.Clear();   // another day is shown; its pictures are not the one selected
+            Assert.IsNull(list.GetDropData());
         }
     }
 }
