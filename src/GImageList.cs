@@ -42,6 +42,9 @@ namespace MiraiDiary
 
         public void AddImage(GImageObj bmp)
         {
+            if (bmp.GetOrigin() == null) {
+                return;//読めない画像ファイル
+            }
             bmp.MakeBaseData(320, 320);
             bitmaps.Add(bmp);
             DrawPos=new Rectangle[bitmaps.Count];
@@ -306,8 +309,10 @@ namespace MiraiDiary
                         if (ext_string == ".BMP" || ext_string == ".JPG" || ext_string == ".PNG" || ext_string == ".GIF" || ext_string == ".TIF")
                         {
                             GImageObj bmp = new GImageObj(file_path);
-                            bmp.MakeBaseData(320, 320);
-                            AddImage(bmp);
+                            if (bmp.GetOrigin() != null) {
+                                bmp.MakeBaseData(320, 320);
+                                AddImage(bmp);
+                            }
                         }
                     }
                 }
@@ -527,8 +532,10 @@ namespace MiraiDiary
             ExtensibleDialogs.OpenFileDialog dlg = new ExtensibleDialogs.OpenFileDialog(this.Handle, "bmp", "", "すべてのイメージ\0*.BMP;*.JPG;*.PNG;*.GIF;*.TIF\0BMPファイル\0*.BMP\0JPEGファイル\0*.JPG\0PNGファイル\0*.PNG\0GIFファイル\0*.GIF\0TIFFファイル\0*.TIF\0\0", "イメージファイルを開く");
             if (dlg.Show()) {
                 GImageObj bmp = new GImageObj(dlg.SelectedPath);
-                bmp.MakeBaseData(320, 320);
-                AddImage(bmp);
+                if (bmp.GetOrigin() != null) {
+                    bmp.MakeBaseData(320, 320);
+                    AddImage(bmp);
+                }
             }
         }
 

@@ -87,6 +87,14 @@ namespace MiraiDiary.Tests
         [Test]
         public void PictureFromFileIsAddedEditedAndDeleted()
         {
+            string bad = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllText(bad, "damaged");   // no picture can be read from it: nothing is added
+            DataObject data = new DataObject(DataFormats.FileDrop, new string[] { bad });
+            Editor.Call(list, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            list.AddImage(new GImageObj(bad));   // as the editor's 画像 button does
+            File.Delete(bad);
+            Assert.IsFalse(list.GetImage());
+
             Editor.DropPicture(list);
             Assert.IsTrue(list.GetImage());
 
