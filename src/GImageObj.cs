@@ -847,13 +847,15 @@ namespace MiraiDiary
         {
             // Adding 45 before dividing rounds to the nearest quarter turn. Rotate 0 with deg 80
             // gives 125, then 90. Rotate 270 with deg 90 gives 405 % 360 = 45, then 0.
-            Rotate = ((Rotate + deg + 45) % 360)/90*90;
+            Rotate = (Rotate + deg + 45) % 360;
             // C# % keeps the sign of the left operand, so a negative sum leaves a negative result
-            // that is lifted back here.
+            // that is lifted back here, before the division: Rotate 0 with deg -90 gives -45, then
+            // 315, then 270.
             if (Rotate < 0)
             {
                 Rotate += 360;
             }
+            Rotate = Rotate / 90 * 90;
             // Only the rotated size is updated here; the images change on a later MakeBaseData or
             // Init.
             if (Rotate == 90 || Rotate == 270)

@@ -39,5 +39,15 @@ namespace MiraiDiary.Tests
             bright.MakeBaseData(8, 4);
             Assert.Greater(bright.DrawImage.GetPixel(0, 0).G, 40);
         }
+
+        [Test]
+        public void RotatingBackTurnsCounterClockwise()
+        {
+            GImageObj obj = new GImageObj(Colored());
+            obj.RotateImage(-90);
+            obj.MakeBaseData(8, 8);
+            Assert.AreEqual(270, obj.Rotate);
+            Assert.AreEqual(new Size(4, 8), obj.DrawSize);
+        }
     }
 }
