@@ -43,7 +43,7 @@ namespace MiraiDiary
         private int[,] ConvTable = null;
         private int[,] MonoTable = null;
         [NonSerialized]
-        private double PAI = (float)Math.PI;
+        private static double PAI = (float)Math.PI;
 
         public Bitmap GetOrigin()
         {

@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using NUnit.Framework;
 
 namespace MiraiDiary.Tests
@@ -33,6 +35,12 @@ namespace MiraiDiary.Tests
             sepia.MakeBaseData(8, 4);
             Color s = sepia.DrawImage.GetPixel(0, 0);
             Assert.Greater(s.R, s.B);
+            MemoryStream file = new MemoryStream();   // kept and read back as a diary file keeps it
+            new BinaryFormatter().Serialize(file, sepia);
+            file.Position = 0;
+            GImageObj loaded = (GImageObj)new BinaryFormatter().Deserialize(file);
+            loaded.Init();
+            Assert.AreEqual(s, loaded.DrawImage.GetPixel(0, 0));
 
             GImageObj bright = new GImageObj(Colored());
             bright.f_Bright = 50;
