@@ -142,7 +142,9 @@ namespace MiraiDiary
                 float max = cx > cy ? cx : cy;
                 int w = (int)(OrgImage.Width / max);
                 int h = (int)(OrgImage.Height / max);
-                OrgImage = new Bitmap(OrgImage, w, h);
+                Bitmap full = OrgImage;
+                OrgImage = new Bitmap(full, w, h);
+                full.Dispose();
             }
             rWidth = OrgImage.Width;
             rHeight = OrgImage.Height;
@@ -319,6 +321,10 @@ namespace MiraiDiary
             {
                 DrawImage = new Bitmap(p);
                 MakeDrawData(DrawImage);
+                if (p != BaseImage)
+                {
+                    p.Dispose();
+                }
             }
             DrawSize = new Size(DrawImage.Width, DrawImage.Height);
         }
@@ -443,6 +449,9 @@ namespace MiraiDiary
                 System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
                 ia.SetColorMatrix(cm);
                 g.DrawImage(tmp , rcSrc , 0, 0, DrawImage.Width, DrawImage.Height, GraphicsUnit.Pixel, ia);
+                ia.Dispose();
+                tmp.Dispose();
+                tmpa.Dispose();
             }
             // With a soft edge the shadow mask replaces the hard frame as the alpha source. For a
             // plain picture, frame is null but RECTA still gives a soft rectangle.
@@ -484,9 +493,24 @@ namespace MiraiDiary
                 }
                 tmpf.UnlockBits (bf);
                 tmp.UnlockBits(di);
+                tmpf.Dispose();
                 frameimage = tmp;
             }
             g.DrawImage(frameimage, DrawRect);
+            // The composed bitmap and the resource bitmaps are new on each call (Resources gives a
+            // new bitmap on each read); DrawImage itself stays.
+            if (frameimage != DrawImage)
+            {
+                frameimage.Dispose();
+            }
+            if (frame != null)
+            {
+                frame.Dispose();
+            }
+            if (shadow != null)
+            {
+                shadow.Dispose();
+            }
         }
 
         private void MakeConvertTable(Bitmap bmp, int f_Bright, int f_Cont, double f_Gamma)

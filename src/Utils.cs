@@ -22,6 +22,7 @@ namespace MiraiDiary
             g.DrawRectangle(p, rect2);
             Pen p2 = new Pen(Color.White, 1);
             g.DrawRectangle(p2, rect);
+            p2.Dispose();
             if (bHandle == true)
             {
                 Rectangle rect3 = new Rectangle(rect.Left - 3, rect.Top - 3, 6, 6);
@@ -37,6 +38,7 @@ namespace MiraiDiary
                 g.FillRectangle(Brushes.White, rect3);
                 g.DrawRectangle(p, rect3);
             }
+            p.Dispose();
 
         }
         /// <summary>
