@@ -7,6 +7,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 
@@ -41,6 +42,9 @@ namespace MiraiDiary
 
         public void AddImage(GImageObj bmp)
         {
+            if (bmp.GetOrigin() == null) {
+                return;//読めない画像ファイル
+            }
             bmp.MakeBaseData(320, 320);
             bitmaps.Add(bmp);
             DrawPos=new Rectangle[bitmaps.Count];
@@ -114,6 +118,9 @@ namespace MiraiDiary
         {
             if (0 <= nIdx && nIdx < bitmaps.Count) {
                 bitmaps.RemoveAt(nIdx);
+                DrawPos=new Rectangle[bitmaps.Count];
+                RecalcRayout();
+                Invalidate();
             }
         }
 
@@ -161,16 +168,41 @@ namespace MiraiDiary
         {
             DisableDraw = true;
 
-            bitmaps = (List<GImageObj>)bf.Deserialize(fs);
-            foreach(GImageObj bmp in bitmaps){
-                bmp.Init();
+            try {
+                bf.Binder = new ImageListBinder();
+                bitmaps = (List<GImageObj>)bf.Deserialize(fs);
+                foreach(GImageObj bmp in bitmaps){
+                    bmp.Init();
+                }
+
+                DrawPos = new Rectangle[bitmaps.Count];
+                RecalcRayout();
             }
-
-           DrawPos = new Rectangle[bitmaps.Count];
-            RecalcRayout();
-
-            DisableDraw = false;
+            finally {
+                DisableDraw = false;
+            }
             this.Invalidate();
+        }
+
+        /// <summary>
+        /// Binds only the types SaveFile writes (a GImageObj list with its bitmaps and settings);
+        /// any other type stops the read with a SerializationException. Names are compared up to
+        /// their first comma, so the assembly version inside the list's name does not matter.
+        /// </summary>
+        private sealed class ImageListBinder : SerializationBinder
+        {
+            static readonly Type[] Saved = { typeof(List<GImageObj>), typeof(GImageObj), typeof(GImageObj[]),
+                typeof(GImageObj.ImageFrameType), typeof(GImageObj.ImageColorType), typeof(Bitmap), typeof(Size), typeof(RectangleF), typeof(int[,]) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type t in Saved) {
+                    if (t.FullName.Split(',')[0] == typeName.Split(',')[0]) {
+                        return t;
+                    }
+                }
+                throw new SerializationException("Type not allowed: " + typeName);
+            }
         }
 
 
@@ -277,8 +309,10 @@ namespace MiraiDiary
                         if (ext_string == ".BMP" || ext_string == ".JPG" || ext_string == ".PNG" || ext_string == ".GIF" || ext_string == ".TIF")
                         {
                             GImageObj bmp = new GImageObj(file_path);
-                            bmp.MakeBaseData(320, 320);
-                            AddImage(bmp);
+                            if (bmp.GetOrigin() != null) {
+                                bmp.MakeBaseData(320, 320);
+                                AddImage(bmp);
+                            }
                         }
                     }
                 }
@@ -498,8 +532,10 @@ namespace MiraiDiary
             ExtensibleDialogs.OpenFileDialog dlg = new ExtensibleDialogs.OpenFileDialog(this.Handle, "bmp", "", "すべてのイメージ\0*.BMP;*.JPG;*.PNG;*.GIF;*.TIF\0BMPファイル\0*.BMP\0JPEGファイル\0*.JPG\0PNGファイル\0*.PNG\0GIFファイル\0*.GIF\0TIFFファイル\0*.TIF\0\0", "イメージファイルを開く");
             if (dlg.Show()) {
                 GImageObj bmp = new GImageObj(dlg.SelectedPath);
-                bmp.MakeBaseData(320, 320);
-                AddImage(bmp);
+                if (bmp.GetOrigin() != null) {
+                    bmp.MakeBaseData(320, 320);
+                    AddImage(bmp);
+                }
             }
         }
 
@@ -548,7 +584,7 @@ namespace MiraiDiary
 
         public GImageObj GetDropData()
         {
-            if(SelectImageNo != -1){
+            if(0 <= SelectImageNo && SelectImageNo < bitmaps.Count){
                 GImageObj bmp=new GImageObj(bitmaps[SelectImageNo]);
                 return bmp;
             }
