@@ -2444,6 +2444,7 @@ namespace MiraiDiary
             DisableDraw = true;
             CealUndodata();
             //描画データ
+            bf.Binder = new GImageList.SavedTypesBinder();
             LogLines = (List<LogicaLineInfo>)bf.Deserialize(fs);
             Styles = (List<StyleDataInfo>)bf.Deserialize(fs);
             for (int i = 0; i < LogLines.Count; i++)
@@ -2474,6 +2475,7 @@ namespace MiraiDiary
             DisableDraw = true;
             CealUndodata();
             //描画データ
+            bf.Binder = new GImageList.SavedTypesBinder();
             LogLines = (List<LogicaLineInfo>)bf.Deserialize(fs);
             Styles = (List<StyleDataInfo>)bf.Deserialize(fs);
             for (int i = 0; i < LogLines.Count; i++)

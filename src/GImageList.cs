@@ -169,7 +169,7 @@ namespace MiraiDiary
             DisableDraw = true;
 
             try {
-                bf.Binder = new ImageListBinder();
+                bf.Binder = new SavedTypesBinder();
                 bitmaps = (List<GImageObj>)bf.Deserialize(fs);
                 foreach(GImageObj bmp in bitmaps){
                     bmp.Init();
@@ -185,14 +185,18 @@ namespace MiraiDiary
         }
 
         /// <summary>
-        /// Binds only the types SaveFile writes (a GImageObj list with its bitmaps and settings);
-        /// any other type stops the read with a SerializationException. Names are compared up to
-        /// their first comma, so the assembly version inside the list's name does not matter.
+        /// Binds only the types a diary or memo file is saved with (GEdit's lines and styles, then
+        /// this GImageObj list, with their bitmaps and settings); any other type stops the read with
+        /// a SerializationException. Names are compared up to their first comma, so the assembly
+        /// version inside a list's name does not matter.
         /// </summary>
-        private sealed class ImageListBinder : SerializationBinder
+        internal sealed class SavedTypesBinder : SerializationBinder
         {
             static readonly Type[] Saved = { typeof(List<GImageObj>), typeof(GImageObj), typeof(GImageObj[]),
-                typeof(GImageObj.ImageFrameType), typeof(GImageObj.ImageColorType), typeof(Bitmap), typeof(Size), typeof(RectangleF), typeof(int[,]) };
+                typeof(GImageObj.ImageFrameType), typeof(GImageObj.ImageColorType), typeof(Bitmap), typeof(Size), typeof(RectangleF), typeof(int[,]),
+                typeof(List<LogicaLineInfo>), typeof(LogicaLineInfo), typeof(LogicaLineInfo[]), typeof(HorizontalAlignment),
+                typeof(List<KeyDataItem>), typeof(KeyDataItem), typeof(KeyDataItem[]), typeof(KeyDataItem.KeyDataType),
+                typeof(List<StyleDataInfo>), typeof(StyleDataInfo), typeof(StyleDataInfo[]), typeof(FontStyle), typeof(Color) };
 
             public override Type BindToType(string assemblyName, string typeName)
             {
