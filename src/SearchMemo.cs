@@ -364,10 +364,8 @@ namespace MiraiDiary
 				System.IO.FileAccess.Read);
 			BinaryFormatter bf = new BinaryFormatter();
 
-			Object obj = bf.Deserialize(fs);
-			fs.Close();
-
-			return obj;
+			using( fs )
+				return bf.Deserialize(fs);
 		}
 
 		//念のために
@@ -535,12 +533,12 @@ namespace MiraiDiary
 					//区別しない場合
 					if( !nLowUp )
 					{
-						if( WordinString( indexItem.idxTitle, seachStr.ToLower() ))
+						if( WordinString( indexItem.idxTitle.ToLower(), seachStr.ToLower() ))
 						{
 							HitList.AddIndexItems( indexItem );
 							continue;
 						}
-						else if( WordinString( indexItem.idxTitle, seachStr.ToUpper() ))
+						else if( WordinString( indexItem.idxTitle.ToUpper(), seachStr.ToUpper() ))
 						{
 							HitList.AddIndexItems( indexItem );
 							continue;
@@ -603,8 +601,8 @@ namespace MiraiDiary
 						}
 						catch
 						{
-							//ファイルが開けなかった場合
-							return null;
+							//ファイルが開けなかった場合、本文は空として続ける
+							gEdit1.Clear();
 						}
 						finally
 						{
@@ -625,12 +623,12 @@ namespace MiraiDiary
 						//区別しない場合
 						if( !nLowUp )
 						{
-							if( WordinString( contentStr, seachStr.ToLower() ))
+							if( WordinString( contentStr.ToLower(), seachStr.ToLower() ))
 							{
 								HitList.AddIndexItems( indexItem );
 								continue;
 							}
-							else if( WordinString( contentStr, seachStr.ToUpper() ))
+							else if( WordinString( contentStr.ToUpper(), seachStr.ToUpper() ))
 							{
 								HitList.AddIndexItems( indexItem );
 								continue;
@@ -684,12 +682,12 @@ namespace MiraiDiary
 					//区別しない場合
 					if( !nLowUp )
 					{
-						if( WordinString( indexItem.idxKeyword, seachStr.ToLower() ))
+						if( WordinString( indexItem.idxKeyword.ToLower(), seachStr.ToLower() ))
 						{
 							HitList.AddIndexItems( indexItem );
 							continue;
 						}
-						else if( WordinString( indexItem.idxKeyword, seachStr.ToUpper() ))
+						else if( WordinString( indexItem.idxKeyword.ToUpper(), seachStr.ToUpper() ))
 						{
 							HitList.AddIndexItems( indexItem );
 							continue;

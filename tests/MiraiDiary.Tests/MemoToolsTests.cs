@@ -99,6 +99,8 @@ namespace MiraiDiary.Tests
             TreeView tree = F<TreeView>(mc, "treeView1");
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
             NewMemo("recipe", "");
+            mf.MemoIndexItem.idxKeyword = "Milk";
+            string first = mf.MemoIndexItem.idxFile;
             NewMemo("recipe", "milk and apples");
             tree.SelectedNode = tree.Nodes[0];
             NewMemo("shopping", "buy milk");
@@ -116,6 +118,10 @@ namespace MiraiDiary.Tests
                     F<ListView>(d, "HitlistView").Items[0].Selected = true;
                     Editor.Call(d, "HitlistView_DoubleClick", null, EventArgs.Empty);
                     Assert.AreEqual("shopping recipe", Find(d, "milk", true));   // again, with 仕事 now open
+                    F<CheckBox>(d, "check_LowUp").Checked = false;
+                    Assert.AreEqual("shopping recipe recipe", Find(d, "milk", true));   // any case
+                    File.WriteAllText(Path.Combine(root, "仕事", first + ".mef"), "x");
+                    Assert.AreEqual("shopping recipe recipe", Find(d, "milk", true));   // an unreadable body is passed over
                 }
                 finally { d.Close(); }
             }, () => mf.Search());
