@@ -166,7 +166,7 @@ namespace MiraiDiary
             this.MemoTitleText.Clear();
             this.text_diarykeyword.Clear();
 
-            if (0 != this.MemoList.NumbeofItem())
+            if (0 != list.NumbeofItem())
             {
                 int _indexCount = list.NumbeofItem();
                 ListViewItem _listViewItem;
@@ -213,13 +213,21 @@ namespace MiraiDiary
         {
             try
             {
-                FileStream _fileStream = new FileStream(path, FileMode.Create, FileAccess.Write);
-                BinaryFormatter _formatter = new BinaryFormatter();
-                _formatter.Serialize(_fileStream, obj);
-                _fileStream.Close();
+                // 一時ファイルに書いてから置き換える（書込みに失敗しても前の一覧が残る）
+                using (FileStream _fileStream = new FileStream(path + ".tmp", FileMode.Create, FileAccess.Write))
+                {
+                    BinaryFormatter _formatter = new BinaryFormatter();
+                    _formatter.Serialize(_fileStream, obj);
+                }
+                if (File.Exists(path))
+                    File.Replace(path + ".tmp", path, null);
+                else
+                    File.Move(path + ".tmp", path);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("メモの一覧を保存できませんでした。\r\n" + ex.Message);
+            }
         }
         #endregion
 
@@ -712,11 +720,11 @@ namespace MiraiDiary
             {
                 return null;
             }
-            FileStream _fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
-            BinaryFormatter _formatter = new BinaryFormatter();
-            object obj = _formatter.Deserialize(_fileStream);
-            _fileStream.Close();
-            return obj;
+            using (FileStream _fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                BinaryFormatter _formatter = new BinaryFormatter();
+                return _formatter.Deserialize(_fileStream);
+            }
         }
 
         #region ほかのリストビューとごっちゃになっているらしく、エラー多すぎ回避策
@@ -737,7 +745,7 @@ namespace MiraiDiary
                         {
                             if (indexcopyItem.SubItems[1].Text == memoItem.idxTitle)
                             {
-                                if (DateTime.Parse(indexcopyItem.SubItems[2].Text).Day == memoItem.idxDate.Day)
+                                if (DateTime.Parse(indexcopyItem.SubItems[2].Text).Date == memoItem.idxDate.Date)
                                 {
                                     if (DateTime.Parse(indexcopyItem.SubItems[2].Text).Hour == memoItem.idxDate.Hour)
                                     {
@@ -775,7 +783,7 @@ namespace MiraiDiary
                 GIcon frm = new GIcon(imageList1, 6);
                 frm.StartPosition = FormStartPosition.CenterParent;
                 DialogResult result = frm.ShowDialog();
-                if (result == DialogResult.OK)
+                if (result == DialogResult.OK && IndexListView.SelectedItems.Count > 0)
                 {
                     IndexListView.SelectedItems[0].ImageIndex = frm.num;
                     MemoList.ChangeFlg(frm.num, IndexListView.SelectedIndices[0]);

@@ -69,6 +69,8 @@ namespace MiraiDiary.Tests
             MemoControl mc = Open();
             mc.SelectSearchItem(new IndexItem(0, "", DateTime.Now, "", "k1", null));
             Assert.AreEqual("会議: k1*", Shown(mc));
+            mc.memoForm.DisplayListView(new IndexList());   // a list with no hits
+            Assert.AreEqual("会議:", Shown(mc));
         }
 
         [Test]

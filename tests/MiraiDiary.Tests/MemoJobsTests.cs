@@ -124,6 +124,12 @@ namespace MiraiDiary.Tests
             List<StyleDataInfo> styles = Field<List<StyleDataInfo>>(edit, "Styles");
             Assert.AreEqual(FontStyle.Bold, styles[Field<List<LogicaLineInfo>>(edit, "LogLines")[0].CharacterCode[4].StyleIndex].FonyStyle);
             Assert.IsTrue(Field<GEditBox>(mf, "richMemo").GetImage());
+            // the folder removed behind the program: the save says it failed
+            Directory.Delete(root, true);
+            bool told = false;
+            Editor.Dialog<Form>(f => { told = true; ((Button)f.AcceptButton).PerformClick(); }, main.memoControl.SaveMemo);
+            Directory.CreateDirectory(root);
+            Assert.IsTrue(told);
         }
 
         [Test]
