@@ -511,6 +511,7 @@ namespace MiraiDiary {
             foreach (Drawing.FontFamily ff in fa) {
                     combo_fontname.Items.Add(ff.Name);
             }
+            installed.Dispose();
 
             // 太字
             checkBox_bold.Checked = false;
@@ -597,6 +598,7 @@ namespace MiraiDiary {
             // Vertical centre of the item, used as the y of the preview line.
             int width = (e.Bounds.Top + e.Bounds.Bottom) / 2;
             e.Graphics.DrawLine( pen, e.Bounds.Left,width , e.Bounds.Right,width);
+            pen.Dispose();
         }
 
         private void comboBox_Pattern_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
@@ -610,6 +612,7 @@ namespace MiraiDiary {
             e.DrawBackground();
             int width = (e.Bounds.Top + e.Bounds.Bottom) / 2;
             e.Graphics.DrawLine(pen, e.Bounds.Left, width, e.Bounds.Right, width);
+            pen.Dispose();
 
         }
 
@@ -705,7 +708,8 @@ namespace MiraiDiary {
 
             e.DrawBackground();
             // イベントハンドラ内
-            e.Graphics.DrawString(combo_fontname.Items[e.Index].ToString(), font, new Drawing.SolidBrush(Color.Black), e.Bounds.X, e.Bounds.Y);
+            using (Drawing.SolidBrush brush = new Drawing.SolidBrush(Color.Black))
+                e.Graphics.DrawString(combo_fontname.Items[e.Index].ToString(), font, brush, e.Bounds.X, e.Bounds.Y);
 
             font.Dispose();
             
@@ -745,6 +749,7 @@ namespace MiraiDiary {
             } else {
                     styles = Drawing.FontStyle.Underline;
             }
+            ff.Dispose();
  
             if (this.checkBox_bold.Checked){
                 styles = styles | Drawing.FontStyle.Bold;
