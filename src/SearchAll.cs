@@ -168,13 +168,13 @@ namespace MiraiDiary
 					if (!nLowUp)
 					{
 						if (dh.Diary_flg != 100)
-							if (WordinString(dh.Diary_title, seachStr.ToLower()))
+							if (WordinString(dh.Diary_title?.ToLower(), seachStr.ToLower()))
 							{
 								hit.Add(dh);
 								continue;
 							}
 						if (dh.Diary_flg != 100)
-							if (WordinString(dh.Diary_title, seachStr.ToUpper()))
+							if (WordinString(dh.Diary_title?.ToUpper(), seachStr.ToUpper()))
 							{
 								hit.Add(dh);
 								continue;
@@ -247,13 +247,13 @@ namespace MiraiDiary
 							if (!nLowUp)
 							{
 								if (dh.Diary_flg != 100)
-									if (WordinString(str, seachStr.ToLower()))
+									if (WordinString(str?.ToLower(), seachStr.ToLower()))
 									{
 										hit.Add(dh);
 										continue;
 									}
 								if (dh.Diary_flg != 100)
-									if (WordinString(str, seachStr.ToUpper()))
+									if (WordinString(str?.ToUpper(), seachStr.ToUpper()))
 									{
 										hit.Add(dh);
 										continue;
@@ -303,12 +303,12 @@ namespace MiraiDiary
 						{
 							if (!nLowUp)
 							{
-								if (WordinString(dh.Diary_keyword, seachStr.ToLower()))
+								if (WordinString(dh.Diary_keyword?.ToLower(), seachStr.ToLower()))
 								{
 									hit.Add(dh);
 									continue;
 								}
-								if (WordinString(dh.Diary_keyword, seachStr.ToUpper()))
+								if (WordinString(dh.Diary_keyword?.ToUpper(), seachStr.ToUpper()))
 								{
 									hit.Add(dh);
 									continue;
@@ -367,12 +367,12 @@ namespace MiraiDiary
 				{
 					if (!nLowUp)
 					{
-						if (WordinString(si.Title, seachStr.ToLower()))
+						if (WordinString(si.Title?.ToLower(), seachStr.ToLower()))
 						{
 							hit.Add(si);
 							continue;
 						}
-						if (WordinString(si.Title, seachStr.ToUpper()))
+						if (WordinString(si.Title?.ToUpper(), seachStr.ToUpper()))
 						{
 							hit.Add(si);
 							continue;
@@ -412,12 +412,12 @@ namespace MiraiDiary
 					{
 						if (!nLowUp)
 						{
-							if (WordinString(si.Memo, seachStr.ToLower()))
+							if (WordinString(si.Memo?.ToLower(), seachStr.ToLower()))
 							{
 								hit.Add(si);
 								continue;
 							}
-							if (WordinString(si.Memo, seachStr.ToUpper()))
+							if (WordinString(si.Memo?.ToUpper(), seachStr.ToUpper()))
 							{
 								hit.Add(si);
 								continue;
@@ -458,12 +458,12 @@ namespace MiraiDiary
 						{
 							if (!nLowUp)
 							{
-								if (WordinString(si.Place, seachStr.ToLower()))
+								if (WordinString(si.Place?.ToLower(), seachStr.ToLower()))
 								{
 									hit.Add(si);
 									continue;
 								}
-								if (WordinString(si.Place, seachStr.ToUpper()))
+								if (WordinString(si.Place?.ToUpper(), seachStr.ToUpper()))
 								{
 									hit.Add(si);
 									continue;
@@ -569,14 +569,14 @@ namespace MiraiDiary
 						if (!nLowUp)
 						{
 							if (ii.idxFlag != 100)
-								if (WordinString(ii.idxTitle, seachStr.ToLower()))
+								if (WordinString(ii.idxTitle?.ToLower(), seachStr.ToLower()))
 								{
 									ii.idxFlag = ii.idxFlag + 100;
 									tmp_il.AddIndexItems(ii);
 									continue;
 								}
 							if (ii.idxFlag != 100)
-								if (WordinString(ii.idxTitle, seachStr.ToUpper()))
+								if (WordinString(ii.idxTitle?.ToUpper(), seachStr.ToUpper()))
 								{
 									ii.idxFlag = ii.idxFlag + 100;
 									tmp_il.AddIndexItems(ii);
@@ -652,14 +652,14 @@ namespace MiraiDiary
 								if (!nLowUp)
 								{
 									if (ii.idxFlag != 100)
-										if (WordinString(str, seachStr.ToLower()))
+										if (WordinString(str?.ToLower(), seachStr.ToLower()))
 										{
 											ii.idxFlag = ii.idxFlag + 100;
 											tmp_il.AddIndexItems(ii);
 											continue;
 										}
 									if (ii.idxFlag != 100)
-										if (WordinString(str, seachStr.ToUpper()))
+										if (WordinString(str?.ToUpper(), seachStr.ToUpper()))
 										{
 											ii.idxFlag = ii.idxFlag + 100;
 											tmp_il.AddIndexItems(ii);

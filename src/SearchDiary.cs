@@ -162,12 +162,12 @@ namespace MiraiDiary
                     }
                     if (!nLowUp && MyTarget.Diary_flg != 100)
                     {
-                        if (WordinString(MyTarget.Diary_title, seachStr.ToLower()))
+                        if (WordinString(MyTarget.Diary_title?.ToLower(), seachStr.ToLower()))
                         {
                             HitList.Add(MyTarget);
                             continue;
                         }
-                        else if (WordinString(MyTarget.Diary_title, seachStr.ToUpper()))
+                        else if (WordinString(MyTarget.Diary_title?.ToUpper(), seachStr.ToUpper()))
                         {
                             HitList.Add(MyTarget);
                             continue;
@@ -248,12 +248,12 @@ namespace MiraiDiary
                         }
                         if (!nLowUp && MyTarget.Diary_flg != 100)
                         {
-                            if (WordinString(NeiyouStr, seachStr.ToLower()))
+                            if (WordinString(NeiyouStr?.ToLower(), seachStr.ToLower()))
                             {
                                 HitList.Add(MyTarget);
                                 continue;
                             }
-                            else if (WordinString(NeiyouStr, seachStr.ToUpper()))
+                            else if (WordinString(NeiyouStr?.ToUpper(), seachStr.ToUpper()))
                             {
                                 HitList.Add(MyTarget);
                                 continue;
@@ -318,11 +318,11 @@ namespace MiraiDiary
                         CategoryNum = null;
                         foreach (categoryItem feed in this.CategoryList)
                         {
-                            if (this.WordinString(feed.categoryName, seachStr.ToLower()))
+                            if (this.WordinString(feed.categoryName?.ToLower(), seachStr.ToLower()))
                             {
                                 this.CategoryNum = feed.categoryIndex;
                             }
-                            else if (this.WordinString(feed.categoryName, seachStr.ToUpper()))
+                            else if (this.WordinString(feed.categoryName?.ToUpper(), seachStr.ToUpper()))
                             {
                                 this.CategoryNum = feed.categoryIndex;
                             }

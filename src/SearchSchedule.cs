@@ -88,12 +88,12 @@ namespace MiraiDiary
                     }
                     if (!nLowUp)
                     {
-                        if (WordinString(item.Title, seachStr.ToLower()))
+                        if (WordinString(item.Title?.ToLower(), seachStr.ToLower()))
                         {
                             HitList.Add(item);
                             continue;
                         }
-                        if (WordinString(item.Title, seachStr.ToUpper()))
+                        if (WordinString(item.Title?.ToUpper(), seachStr.ToUpper()))
                         {
                             HitList.Add(item);
                             continue;
@@ -139,12 +139,12 @@ namespace MiraiDiary
                     }
                     if (!nLowUp)
                     {
-                        if (WordinString(item.Memo, seachStr.ToLower()))
+                        if (WordinString(item.Memo?.ToLower(), seachStr.ToLower()))
                         {
                             HitList.Add(item);
                             continue;
                         }
-                        if (WordinString(item.Memo, seachStr.ToUpper()))
+                        if (WordinString(item.Memo?.ToUpper(), seachStr.ToUpper()))
                         {
                             HitList.Add(item);
                             continue;
@@ -189,12 +189,12 @@ namespace MiraiDiary
                     {
                         if (!nLowUp)
                         {
-                            if (WordinString(item.Place, seachStr.ToLower()))
+                            if (WordinString(item.Place?.ToLower(), seachStr.ToLower()))
                             {
                                 HitList.Add(item);
                                 continue;
                             }
-                            if (WordinString(item.Place, seachStr.ToUpper()))
+                            if (WordinString(item.Place?.ToUpper(), seachStr.ToUpper()))
                             {
                                 HitList.Add(item);
                                 continue;

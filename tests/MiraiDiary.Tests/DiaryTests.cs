@@ -267,7 +267,7 @@ namespace MiraiDiary.Tests
         public void SearchFindsTitlesBodiesAndCategoriesAndOpensTheDay()
         {
             Start("diary7", true);
-            Write("Picnic", "公園へ行った");
+            Write("Picnic", "公園へ行った rain");
             Go(20);
             Write("Rain", "傘を忘れた");
             Run(delegate { Push(Get<Button>(df, "btn_keyword")); }, d => { Text(d, "text_Name", "旅行"); Click(d, "btn_Add_Click"); Click(d, "btn_OK_Click"); });
@@ -279,6 +279,8 @@ namespace MiraiDiary.Tests
                 Assert.AreEqual("2024/5/20 ", Find(d, "傘"));
                 Assert.AreEqual("2024/5/20 ", Find(d, "旅行"));
                 Assert.AreEqual("2024/5/12 ", Find(d, "Pic"));
+                Get<CheckBox>(d, "check_LowUp").Checked = false;   // any case: the title "Rain" too
+                Assert.AreEqual("2024/5/12 2024/5/20 ", Find(d, "rain"));
                 Get<ListView>(d, "listView1").Items[0].Selected = true;
                 Click(d, "listView1_DoubleClick");
                 d.Close();

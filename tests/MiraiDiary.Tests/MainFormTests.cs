@@ -271,6 +271,8 @@ namespace MiraiDiary.Tests
             Start("search");
             WriteAll("sakura");
             Go(DateTime.Today.Day == 1 ? 2 : 1);
+            Title.Focus();
+            Title.Text = "Sakura tree";
             f.scheduleControl.Change_SelectDay(DateTime.Today.AddMonths(2));
             f.toolStripSchedule_Click();
             DiaryTests.Run(delegate { Menu("全体検索(&F)...").PerformClick(); }, d =>
@@ -298,6 +300,11 @@ namespace MiraiDiary.Tests
                 Get<TextBox>(d, "textBox1").Text = "日記";
                 DiaryTests.Click(d, "button_sarchstart_Click");
                 CollectionAssert.Contains(hits.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray(), "sakura day");
+                // 大文字と小文字を区別しない: the title is lowered too
+                Get<CheckBox>(d, "check_LowUp").Checked = false;
+                Get<TextBox>(d, "textBox1").Text = "sakura";
+                DiaryTests.Click(d, "button_sarchstart_Click");
+                CollectionAssert.Contains(hits.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray(), "Sakura tree");
                 ((Button)d.CancelButton).PerformClick();
             });
         }

@@ -289,7 +289,7 @@ namespace MiraiDiary.Tests
         public void SearchFindsWordsAndShowsTheHitsDay()
         {
             Add(new DateTime(2024, 5, 1), "歯医者", "駅前クリニック", 9, -1, 0, Color.Black);
-            Add(new DateTime(2024, 6, 2), "散歩", "公園", -1, -1, 0, Color.Black);
+            Add(new DateTime(2024, 6, 2), "散歩", "Central Park", -1, -1, 0, Color.Black);
             sf.SearchSchedule();
             Form s = Application.OpenForms.OfType<SearchSchedule>().Single();
             ((TextBox)F(s, "combo_searchstr")).Text = "クリニック";
@@ -299,6 +299,13 @@ namespace MiraiDiary.Tests
             hits.Items[0].Selected = true;
             Assert.AreEqual(new DateTime(2024, 5, 1), box.FocusDay.Date);
             Assert.AreEqual(new DateTime(2024, 5, 1), cal.FocusDay.Date);
+            // 大文字と小文字を区別しない: the place is lowered too
+            ((CheckBox)F(s, "check_LowUp")).Checked = false;
+            ((TextBox)F(s, "combo_searchstr")).Text = "central park";
+            EventHandler none = OnDialog(m => m.Close());   // 検索結果がありません。
+            ((Button)F(s, "button_sarchstart")).PerformClick();
+            Application.Idle -= none;
+            Assert.AreEqual(1, hits.Items.Count);
             s.Close();
         }
 
