@@ -1063,7 +1063,8 @@ namespace MiraiDiary
             if (memoFullPath == null || memoFullPath.Length == 0)
                 return;
 
-            this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef");
+            if (!this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef"))
+                MessageBox.Show("保存できませんでした。\n" + memoFullPath + @"\" + memoFilename + ".mef");
         }
 
         public void Inport()
@@ -1160,7 +1161,8 @@ namespace MiraiDiary
             }
             else
             {
-                this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef");
+                if (!this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef"))
+                    MessageBox.Show("保存できませんでした。\n" + memoFullPath + @"\" + memoFilename + ".mef");
             }
             mask = false;
 

@@ -124,12 +124,10 @@ namespace MiraiDiary.Tests
             List<StyleDataInfo> styles = Field<List<StyleDataInfo>>(edit, "Styles");
             Assert.AreEqual(FontStyle.Bold, styles[Field<List<LogicaLineInfo>>(edit, "LogLines")[0].CharacterCode[4].StyleIndex].FonyStyle);
             Assert.IsTrue(Field<GEditBox>(mf, "richMemo").GetImage());
-            // the folder removed behind the program: the save says it failed
+            // the folder removed behind the program: the saves of the list and of the memo say they failed
             Directory.Delete(root, true);
-            bool told = false;
-            Editor.Dialog<Form>(f => { told = true; ((Button)f.AcceptButton).PerformClick(); }, main.memoControl.SaveMemo);
+            DiaryTests.Run(main.memoControl.SaveMemo, f => ((Button)f.AcceptButton).PerformClick(), f => ((Button)f.AcceptButton).PerformClick());
             Directory.CreateDirectory(root);
-            Assert.IsTrue(told);
         }
 
         [Test]
