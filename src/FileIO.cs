@@ -163,10 +163,7 @@ namespace MiraiDiary
             }
             else
             {
-                if (false == richmemo.SaveFile(FileIO.Diaryroot + sc + filename))
-                {
-                    MessageBox.Show("保存できませんでした。\n" + FileIO.Diaryroot + sc + filename);
-                }
+                richmemo.SaveFile(FileIO.Diaryroot + sc + filename);
             }
         }
 

@@ -858,6 +858,10 @@ namespace MiraiDiary
 				}
 			}
 
+			if (!Result)
+			{
+				MessageBox.Show("保存できませんでした。\n" + FileName);
+			}
 			return Result;
 		}
 
@@ -1063,8 +1067,7 @@ namespace MiraiDiary
             if (memoFullPath == null || memoFullPath.Length == 0)
                 return;
 
-            if (!this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef"))
-                MessageBox.Show("保存できませんでした。\n" + memoFullPath + @"\" + memoFilename + ".mef");
+            this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef");
         }
 
         public void Inport()
@@ -1161,8 +1164,7 @@ namespace MiraiDiary
             }
             else
             {
-                if (!this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef"))
-                    MessageBox.Show("保存できませんでした。\n" + memoFullPath + @"\" + memoFilename + ".mef");
+                this.SaveFile(memoFullPath + @"\" + memoFilename + ".mef");
             }
             mask = false;
 

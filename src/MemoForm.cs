@@ -211,23 +211,7 @@ namespace MiraiDiary
 
         public static void SaveToBinaryFile(object obj, string path)
         {
-            try
-            {
-                // 一時ファイルに書いてから置き換える（書込みに失敗しても前の一覧が残る）
-                using (FileStream _fileStream = new FileStream(path + ".tmp", FileMode.Create, FileAccess.Write))
-                {
-                    BinaryFormatter _formatter = new BinaryFormatter();
-                    _formatter.Serialize(_fileStream, obj);
-                }
-                if (File.Exists(path))
-                    File.Replace(path + ".tmp", path, null);
-                else
-                    File.Move(path + ".tmp", path);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("メモの一覧を保存できませんでした。\r\n" + ex.Message);
-            }
+            FileIO.SaveToBinaryFile(obj, path);
         }
         #endregion
 

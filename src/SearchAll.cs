@@ -80,10 +80,6 @@ namespace MiraiDiary
 
 				if (diary_HitList != null || schedule_HitList != null || memo_HitList != null)
 					ViewHitList();
-
-
-				wait.Close();
-				wait.Dispose();
 			}
 
 			if ((diary_HitList == null || diary_HitList.Count == 0) && (schedule_HitList == null || schedule_HitList.Count == 0) && (memo_HitList == null || memo_HitList.items.Count == 0))

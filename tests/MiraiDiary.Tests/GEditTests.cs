@@ -336,11 +336,13 @@ namespace MiraiDiary.Tests
             Type("z");
             Assert.AreEqual("ab\ncz", edit.GetText());
 
-            // a save that fails partway keeps the file as it was
+            // a save that fails partway says so and keeps the file as it was
             Assert.IsTrue(box.SaveFile(path));
             Type("y");
             list.AddImage(new Unsaved());
-            Assert.IsFalse(box.SaveFile(path));
+            bool saved = true;
+            DiaryTests.Run(delegate { saved = box.SaveFile(path); }, m => m.Close());   // 保存できませんでした。
+            Assert.IsFalse(saved);
             Assert.IsTrue(box.LoadFile(path));
             Assert.AreEqual("ab\ncz", edit.GetText());
             File.Delete(path);
