@@ -95,8 +95,7 @@ namespace MiraiDiary
             SeletArea = false;
             SelectMouse = false;
             SelectImage = false;
-            LogicaLineInfo LogInfo1 = new LogicaLineInfo();
-            LogLines.Add(LogInfo1);
+            LogLines.Add(new LogicaLineInfo());
             PhysicaLineInfo PhysInfo1 = new PhysicaLineInfo();
             PhysInfo1.TopX = 0;
             PhysInfo1.TopY = 0;
@@ -115,8 +114,7 @@ namespace MiraiDiary
 
         protected override void WndProc(ref Message m)
         {
-            int Msg = m.Msg;
-            switch (Msg)
+            switch (m.Msg)
             {
                 case WM_IME_SETCONTEXT: //IMEメッセージ対策
                     Ime.CreateContext(this.Handle);
@@ -127,8 +125,7 @@ namespace MiraiDiary
 
         public KeisenStyle GetKeiStyle()
         {
-            KeisenStyle Style = new KeisenStyle(KeiStyle.Width, KeiStyle.Col, KeiStyle.Style);
-            return Style;
+            return new KeisenStyle(KeiStyle.Width, KeiStyle.Col, KeiStyle.Style);
         }
         public void SetKeiStyle(KeisenStyle Style)
         {
@@ -2258,8 +2255,7 @@ namespace MiraiDiary
             int orgLineY = tY - KeiSpacing;
 
             KeyDataItem key = LogLines[info.LogLine].CharacterCode[info.TextOffset + CsrPos.X];
-            Rectangle rct = new Rectangle((int)key.Offset + 2, orgLineY - key.ImageSize.Height, key.ImageSize.Width, key.ImageSize.Height);
-            return rct;
+            return new Rectangle((int)key.Offset + 2, orgLineY - key.ImageSize.Height, key.ImageSize.Width, key.ImageSize.Height);
         }
         private void GEdit_MouseUp(object sender, MouseEventArgs e)
         {
@@ -2361,10 +2357,7 @@ namespace MiraiDiary
         /// </returns>
         private Point CheckPosition(MouseEventArgs e)
         {
-            int x = e.X;
-            int y = e.Y;
-
-            return CheckPositionSub(x, y);
+            return CheckPositionSub(e.X, e.Y);
         }
         private Point CheckPositionSub(int x, int y)
         {
@@ -2741,8 +2734,7 @@ namespace MiraiDiary
             SelectMouse = false;
             SelectImage = false;
             LogLines.Clear();
-            LogicaLineInfo LogInfo1 = new LogicaLineInfo();
-            LogLines.Add(LogInfo1);
+            LogLines.Add(new LogicaLineInfo());
             PhysLines.Clear();
             PhysicaLineInfo PhysInfo1 = new PhysicaLineInfo();
             PhysInfo1.TopX = 0;
