@@ -1008,7 +1008,7 @@ namespace MiraiDiary
                 }
                 else if (data.Key.Type == KeyDataItem.KeyDataType.Image)
                 {   //画像
-                    data.Key.BitMap.MakeBaseData((int)data.Key.BitMap.BaseSize.Width, (int)data.Key.BitMap.BaseSize.Height);
+                    data.Key.BitMap.MakeBaseData(data.Key.BitMap.BaseSize.Width, data.Key.BitMap.BaseSize.Height);
                     InsetKeyData(data.Key);
                 }
                 else
