@@ -2255,7 +2255,7 @@ namespace MiraiDiary
             int orgLineY = tY - KeiSpacing;
 
             KeyDataItem key = LogLines[info.LogLine].CharacterCode[info.TextOffset + CsrPos.X];
-            return new Rectangle((int)key.Offset + 2, orgLineY - key.ImageSize.Height, key.ImageSize.Width, key.ImageSize.Height);
+            return new Rectangle((int)key.Offset + KeyDataItem.ImageMargin, orgLineY - key.ImageSize.Height, key.ImageSize.Width, key.ImageSize.Height);
         }
         private void GEdit_MouseUp(object sender, MouseEventArgs e)
         {
