@@ -96,12 +96,12 @@ namespace MiraiDiary
             SelectMouse = false;
             SelectImage = false;
             LogLines.Add(new LogicaLineInfo());
-            PhysicaLineInfo PhysInfo1 = new PhysicaLineInfo();
-            PhysInfo1.TopX = 0;
-            PhysInfo1.TopY = 0;
-            PhysInfo1.Height = DrawFont.Height;
-            PhysInfo1.Width = 0;
-            PhysLines.Add(PhysInfo1);
+            PhysicaLineInfo PhysInfo = new PhysicaLineInfo();
+            PhysInfo.TopX = 0;
+            PhysInfo.TopY = 0;
+            PhysInfo.Height = DrawFont.Height;
+            PhysInfo.Width = 0;
+            PhysLines.Add(PhysInfo);
             MoveCaret();
 
         }
@@ -148,7 +148,7 @@ namespace MiraiDiary
                 DrawSelected(e.Graphics);
             }
 
-            int prevY = 0;
+            int prevX = 0;
             int orgX = rect.Width;
 
             Pen kei = new Pen(KeiStyle.Col, KeiStyle.Width);
@@ -170,7 +170,7 @@ namespace MiraiDiary
                 int nextheight = (int)(lineY + KeiStyle.Width);
                 if (!(bottomKei < pheight || nextheight < topKei))
                 {
-                    g.DrawLine(kei, prevY, lineY, orgX, lineY);
+                    g.DrawLine(kei, prevX, lineY, orgX, lineY);
                     int orgLineY = lineY - KeiSpacing;
                     int chrIdx = info.TextOffset;
                     for (int j = 0; j < info.TextSize; j++, chrIdx++)
@@ -222,7 +222,7 @@ namespace MiraiDiary
             while (lineY < rect.Bottom)
             {
                 lineY += DefFont.Height + LineSpacing;
-                g.DrawLine(kei, prevY, lineY, orgX, lineY);
+                g.DrawLine(kei, prevX, lineY, orgX, lineY);
             }
             kei.Dispose();
         }
@@ -1705,12 +1705,12 @@ namespace MiraiDiary
         private void DrawSelected(Graphics g)
         {
             Point org;
-            Point end1;
+            Point end;
             if (SelectAll)
             {
                 if (PhysLines.Count == 0) return;
                 org = new Point(0, 0);
-                end1 = new Point(PhysLines[PhysLines.Count - 1].TextSize, PhysLines.Count - 1);
+                end = new Point(PhysLines[PhysLines.Count - 1].TextSize, PhysLines.Count - 1);
             }
             else
             {   //文字指定範囲
@@ -1718,29 +1718,29 @@ namespace MiraiDiary
                     (OrgCursorPos.Y == CurCursorPos.Y && OrgCursorPos.X < CurCursorPos.X))
                 {
                     org = OrgCursorPos;
-                    end1 = CurCursorPos;
+                    end = CurCursorPos;
                 }
                 else
                 {
                     org = CurCursorPos;
-                    end1 = OrgCursorPos;
+                    end = OrgCursorPos;
                 }
             }
-            RectangleF rrrr = g.ClipBounds;
+            RectangleF ClipRect = g.ClipBounds;
 
-            if (org != end1)
+            if (org != end)
             {
                 PointF start = PointF.Empty;
                 PointF last = PointF.Empty;
 
-                for (int i = org.Y; i <= end1.Y; i++)
+                for (int i = org.Y; i <= end.Y; i++)
                 {
                     int pos = PhysLines[i].LogLine;
                     int off = PhysLines[i].TextOffset;
                     start.Y = PhysLines[i].TopY;
                     last.Y = PhysLines[i].TopY + PhysLines[i].Height + LineSpacing;
 
-                    if (rrrr.Bottom < start.Y || last.Y < rrrr.Top || LogLines[pos].CharacterCode.Count == 0) continue;
+                    if (ClipRect.Bottom < start.Y || last.Y < ClipRect.Top || LogLines[pos].CharacterCode.Count == 0) continue;
 
                     if (i == org.Y)
                     {
@@ -1757,11 +1757,11 @@ namespace MiraiDiary
                     {
                         start.X = LogLines[pos].CharacterCode[off].Offset;
                     }
-                    if (i == end1.Y)
+                    if (i == end.Y)
                     {
-                        if (0 < end1.X)
+                        if (0 < end.X)
                         {   //文末
-                            last.X = LogLines[pos].CharacterCode[off + end1.X - 1].Offset + LogLines[pos].CharacterCode[off + end1.X - 1].CharWidth;
+                            last.X = LogLines[pos].CharacterCode[off + end.X - 1].Offset + LogLines[pos].CharacterCode[off + end.X - 1].CharWidth;
                         }
                         else
                         {
@@ -1848,18 +1848,18 @@ namespace MiraiDiary
                 int topY = LineSpacing + (int)PhysLines[CurCursorPos.Y].TopY;
                 int bottomY = topY + (int)PhysLines[CurCursorPos.Y].Height + LineSpacing + LineSpacing;
 
-                Point ppp = ParentPanel.AutoScrollPosition;
-                ppp.X = -ppp.X;
-                ppp.Y = -ppp.Y;
-                if (ppp.Y > topY)
+                Point scrollPos = ParentPanel.AutoScrollPosition;
+                scrollPos.X = -scrollPos.X;
+                scrollPos.Y = -scrollPos.Y;
+                if (scrollPos.Y > topY)
                 {   //画面内に入っていない（上側）
-                    ppp.Y = topY;
+                    scrollPos.Y = topY;
                 }
-                else if (ppp.Y + ParentPanel.VerticalScroll.LargeChange < bottomY)
+                else if (scrollPos.Y + ParentPanel.VerticalScroll.LargeChange < bottomY)
                 {   //画面内に入っていない（下側）
-                    ppp.Y = bottomY - ParentPanel.VerticalScroll.LargeChange;
+                    scrollPos.Y = bottomY - ParentPanel.VerticalScroll.LargeChange;
                 }
-                ParentPanel.AutoScrollPosition = ppp;
+                ParentPanel.AutoScrollPosition = scrollPos;
             }
         }
         private void SetCaret(Point CursorPos)
@@ -1908,18 +1908,18 @@ namespace MiraiDiary
                 int topY = LineSpacing + (int)PhysLines[CursorPos.Y].TopY;
                 int bottomY = topY + (int)PhysLines[CursorPos.Y].Height + LineSpacing + LineSpacing;
 
-                Point ppp = ParentPanel.AutoScrollPosition;
-                ppp.X = -ppp.X;
-                ppp.Y = -ppp.Y;
-                if (ppp.Y > topY)
+                Point scrollPos = ParentPanel.AutoScrollPosition;
+                scrollPos.X = -scrollPos.X;
+                scrollPos.Y = -scrollPos.Y;
+                if (scrollPos.Y > topY)
                 {   //画面内に入っていない（上側）
-                    ppp.Y = topY;
+                    scrollPos.Y = topY;
                 }
-                else if (ppp.Y + ParentPanel.VerticalScroll.LargeChange < bottomY)
+                else if (scrollPos.Y + ParentPanel.VerticalScroll.LargeChange < bottomY)
                 {   //画面内に入っていない（下側）
-                    ppp.Y = bottomY - ParentPanel.VerticalScroll.LargeChange;
+                    scrollPos.Y = bottomY - ParentPanel.VerticalScroll.LargeChange;
                 }
-                ParentPanel.AutoScrollPosition = ppp;
+                ParentPanel.AutoScrollPosition = scrollPos;
             }
         }
 
@@ -2736,12 +2736,12 @@ namespace MiraiDiary
             LogLines.Clear();
             LogLines.Add(new LogicaLineInfo());
             PhysLines.Clear();
-            PhysicaLineInfo PhysInfo1 = new PhysicaLineInfo();
-            PhysInfo1.TopX = 0;
-            PhysInfo1.TopY = 0;
-            PhysInfo1.Height = DrawFont.Height;
-            PhysInfo1.Width = 0;
-            PhysLines.Add(PhysInfo1);
+            PhysicaLineInfo PhysInfo = new PhysicaLineInfo();
+            PhysInfo.TopX = 0;
+            PhysInfo.TopY = 0;
+            PhysInfo.Height = DrawFont.Height;
+            PhysInfo.Width = 0;
+            PhysLines.Add(PhysInfo);
             MoveCaret();
 
             if (Parent != null)
