@@ -1532,17 +1532,17 @@ namespace MiraiDiary
             //選択範囲が変更されていたら反映させる。
             if (SelectAll || (SeletArea && OrgCursorPos != CurCursorPos))
             {
-                int ostart = 0;
-                int oend = 0;
+                int OrgLine = 0;
+                int OrgPos = 0;
 
-                int start = 0;
-                int end = 0;
+                int CrsLine = 0;
+                int CrsPos = 0;
                 if (!SelectAll)
                 {
-                    ostart = PhysLines[OrgCursorPos.Y].LogLine;
-                    oend = PhysLines[OrgCursorPos.Y].TextOffset + OrgCursorPos.X;
-                    start = PhysLines[CurCursorPos.Y].LogLine;
-                    end = PhysLines[CurCursorPos.Y].TextOffset + CurCursorPos.X;
+                    OrgLine = PhysLines[OrgCursorPos.Y].LogLine;
+                    OrgPos = PhysLines[OrgCursorPos.Y].TextOffset + OrgCursorPos.X;
+                    CrsLine = PhysLines[CurCursorPos.Y].LogLine;
+                    CrsPos = PhysLines[CurCursorPos.Y].TextOffset + CurCursorPos.X;
                 }
                 //スタイル変更対応
                 int sidx = SearchSameStyle(Style);
@@ -1552,12 +1552,12 @@ namespace MiraiDiary
                     Styles.Add(CaretStyle);
                 }
                 Point org;
-                Point end1;
+                Point end;
                 if (SelectAll)
                 {
                     if (PhysLines.Count == 0) return;
                     org = new Point(0, 0);
-                    end1 = new Point(PhysLines[PhysLines.Count - 1].TextSize, PhysLines.Count - 1);
+                    end = new Point(PhysLines[PhysLines.Count - 1].TextSize, PhysLines.Count - 1);
                 }
                 else
                 {   //文字指定範囲
@@ -1565,29 +1565,29 @@ namespace MiraiDiary
                         (OrgCursorPos.Y == CurCursorPos.Y && OrgCursorPos.X < CurCursorPos.X))
                     {
                         org = OrgCursorPos;
-                        end1 = CurCursorPos;
+                        end = CurCursorPos;
                     }
                     else
                     {
                         org = CurCursorPos;
-                        end1 = OrgCursorPos;
+                        end = OrgCursorPos;
                     }
                 }
-                if (org != end1)
+                if (org != end)
                 {
                     using (Graphics g = Graphics.FromHwnd(this.Handle))
                     {
                         //文字変更ループ
-                        for (int i = org.Y; i <= end1.Y; i++)
+                        for (int i = org.Y; i <= end.Y; i++)
                         {
                             int Inx = PhysLines[i].LogLine;
                             int off = PhysLines[i].TextOffset;
-                            int start1 = off;
-                            int end2 = off + PhysLines[i].TextSize;
-                            if (i == org.Y) start1 = off + org.X;
-                            if (i == end1.Y) end2 = off + end1.X;
+                            int start = off;
+                            int last = off + PhysLines[i].TextSize;
+                            if (i == org.Y) start = off + org.X;
+                            if (i == end.Y) last = off + end.X;
 
-                            for (int j = start1; j < end2; j++)
+                            for (int j = start; j < last; j++)
                             {
                                 if (LogLines[Inx].CharacterCode[j].Type == KeyDataItem.KeyDataType.Code ||
                                     LogLines[Inx].CharacterCode[j].Type == KeyDataItem.KeyDataType.Url)
@@ -1608,13 +1608,13 @@ namespace MiraiDiary
                     if (!SelectAll)
                     {
                         //保存した位置に再配置する
-                        LogicaLineInfo info = LogLines[ostart];
+                        LogicaLineInfo info = LogLines[OrgLine];
                         OrgCursorPos.X = PhysLines[info.EndPhysLine].TextSize;
                         OrgCursorPos.Y = info.EndPhysLine;
                         if (OrgCursorPos.X < 0) OrgCursorPos.X = 0;
                         for (int i = info.TopPhysLine; i <= info.EndPhysLine; i++)
                         {
-                            int pos = oend - PhysLines[i].TextOffset;
+                            int pos = OrgPos - PhysLines[i].TextOffset;
                             if (0 <= pos && pos < PhysLines[i].TextSize)
                             {
                                 OrgCursorPos.X = pos;
@@ -1623,13 +1623,13 @@ namespace MiraiDiary
                             }
                         }
 
-                        info = LogLines[start];
+                        info = LogLines[CrsLine];
                         CurCursorPos.X = PhysLines[info.EndPhysLine].TextSize;
                         CurCursorPos.Y = info.EndPhysLine;
                         if (CurCursorPos.X < 0) CurCursorPos.X = 0;
                         for (int i = info.TopPhysLine; i <= info.EndPhysLine; i++)
                         {
-                            int pos = end - PhysLines[i].TextOffset;
+                            int pos = CrsPos - PhysLines[i].TextOffset;
                             if (0 <= pos && pos < PhysLines[i].TextSize)
                             {
                                 CurCursorPos.X = pos;
