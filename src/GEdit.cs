@@ -167,7 +167,7 @@ namespace MiraiDiary
 
                 lineY = (int)(info.TopY + LineSpacing + info.Height);
                 int pheight = (int)info.TopY;
-                int nextheight = (int)(lineY + KeiStyle.Width);
+                int nextheight = lineY + KeiStyle.Width;
                 if (!(bottomKei < pheight || nextheight < topKei))
                 {
                     g.DrawLine(kei, prevX, lineY, orgX, lineY);
