@@ -635,9 +635,9 @@ namespace MiraiDiary
         /// </summary>
         public bool DiaryofDay(DateTime date)
         {
-            string msg;
-            msg = FileIO.Diaryroot + "\\" + date.ToString("yyyyMMdd") + ".mef";
-            if (System.IO.File.Exists(msg))
+            string path;
+            path = FileIO.Diaryroot + "\\" + date.ToString("yyyyMMdd") + ".mef";
+            if (System.IO.File.Exists(path))
                 return true;
 
             // 月リストに日付があった
