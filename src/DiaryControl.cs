@@ -536,8 +536,7 @@ namespace MiraiDiary
             {
                 DiaryStruct main;
                 main = new DiaryStruct();	// 初期化
-                string savefile = date.ToString("yyyyMMdd");
-                main = FileIO.LoadDiary(savefile);
+                main = FileIO.LoadDiary(date.ToString("yyyyMMdd"));
                 list.Add(main);
             }
             return (list);

@@ -919,8 +919,7 @@ namespace MiraiDiary
             }
             else
             {
-                categoryItem data = new categoryItem("日記", "0");
-                categoryList.Add(data);
+                categoryList.Add(new categoryItem("日記", "0"));
                 text_diarykeyword.Text = "日記";
             }
             
@@ -1292,8 +1291,7 @@ namespace MiraiDiary
 
             if (categoryList.Count == 0)
             {
-                categoryItem e = new categoryItem("日記", "0");
-                categoryList.Add(e);
+                categoryList.Add(new categoryItem("日記", "0"));
             }
             foreach (categoryItem item in categoryList)
             {
@@ -1312,8 +1310,7 @@ namespace MiraiDiary
                 if (text_diarykeyword.SelectedIndex != 0 || text_diarykeyword.Focused)
                 {
                 changeflg=true;
-                int x = text_diarykeyword.SelectedIndex;
-                ds.Diary_keyword = categoryList[x].categoryIndex;
+                ds.Diary_keyword = categoryList[text_diarykeyword.SelectedIndex].categoryIndex;
                 }
             }
             catch
