@@ -228,9 +228,8 @@ namespace MiraiDiary
             Color back = Color.White;
             Color toolback = Color.White;
             Color calenderback = Color.White;
-            int i = index;
 
-            switch (i)
+            switch (index)
             {
                 case 0:
                     back = Color.FromArgb(236, 233, 216);

@@ -673,8 +673,7 @@ namespace MiraiDiary
 			DateTime dt1 = date.AddDays(-weekday);			//月初日
 			DateTime enddt = dt1.AddDays(42);				//終了日
 
-			IList <ScheduleItem> SectionList = SList;
-			foreach(ScheduleItem sitem in SectionList)
+			foreach(ScheduleItem sitem in SList)
 			{
 				// バナー処理
 				if(sitem.Banner)
@@ -864,9 +863,8 @@ namespace MiraiDiary
 
 				
 					int weekday = (int)(date.DayOfWeek);		// 月初日
-					int dd2 = -weekday+curcellno;
 
-					FocusDay = date.AddDays(dd2);
+					FocusDay = date.AddDays(-weekday+curcellno);
 					this.Invalidate();
 
 					// スケジュールフォームに対しての処理
