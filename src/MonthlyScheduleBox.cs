@@ -490,12 +490,12 @@ namespace MiraiDiary
 								// cannot spill onto the line GetDrawLine handed to the next entry.
 								drawFormat.FormatFlags = StringFormatFlags.NoWrap;	// 全角文字が表示されてしまうので対策する。
 								
-								string s2 =  sitem.StartDate.ToString("H:mm ");
+								string time =  sitem.StartDate.ToString("H:mm ");
 								// Without a start time only the title is shown; concatenating a
 								// null string with the title yields just the title.
 								if( sitem.StartTime == false)
-									s2 = null;
-								g.DrawString(s2 + sitem.Title,warekiday_font,new SolidBrush(sitem.sColor),r2,drawFormat);
+									time = null;
+								g.DrawString(time + sitem.Title,warekiday_font,new SolidBrush(sitem.sColor),r2,drawFormat);
 							}
 							#endregion
 						}
@@ -663,15 +663,15 @@ namespace MiraiDiary
 				//1日変更する
 				weekday += 7;
 			}
-			// Turns weekday into days since Monday, so dt1 is the same first cell the paint
+			// Turns weekday into days since Monday, so topdate is the same first cell the paint
 			// handler draws. A Wednesday 1st gives 3-1 = 2 days back; a Sunday 1st gives 7-1 = 6.
 			if( checkMonday)
 			{
 				weekday--;
 			}
 
-			DateTime dt1 = date.AddDays(-weekday);			//月初日
-			DateTime enddt = dt1.AddDays(42);				//終了日
+			DateTime topdate = date.AddDays(-weekday);			//月初日
+			DateTime enddt = topdate.AddDays(42);				//終了日
 
 			foreach(ScheduleItem sitem in SList)
 			{
@@ -681,14 +681,14 @@ namespace MiraiDiary
 					// A banner is kept when it overlaps the 42-day window at all, even if it
 					// starts before the first cell or ends after the last; the painter clamps it
 					// to cells 0..41.
-					if(dt1 <= sitem.EndDate && sitem.StartDate < enddt )
+					if(topdate <= sitem.EndDate && sitem.StartDate < enddt )
 					{
 						Sbanner.Add(sitem);
 					}
 				}
 				else
 				{
-					TimeSpan ts = sitem.StartDate.Date - dt1;
+					TimeSpan ts = sitem.StartDate.Date - topdate;
 					// Non-banner entries go only into the cell of their start date, so an entry
 					// spanning several days appears once, in its first cell.
 					if( 0<=ts.Days && ts.Days < 42)
@@ -750,10 +750,10 @@ namespace MiraiDiary
 				List<ScheduleItem> scl = new List<ScheduleItem>();
 				for(int i=0;i<Sbanner.Count;i++)
 				{
-					ScheduleItem s2 = Sbanner[i];
-					if( s2.StartDate.Date <= FocusDay.Date && FocusDay.Date <= s2.EndDate.Date) 
+					ScheduleItem sitem = Sbanner[i];
+					if( sitem.StartDate.Date <= FocusDay.Date && FocusDay.Date <= sitem.EndDate.Date) 
 					{
-						scl.Add(s2);
+						scl.Add(sitem);
 					}
 				}
 				// pMain must be set before the user can click; there is no null test on this path.
@@ -797,10 +797,10 @@ namespace MiraiDiary
 			List<ScheduleItem> scl = new List<ScheduleItem>();
 			for(int i=0;i<Sbanner.Count;i++)
 			{
- 				ScheduleItem s2 = Sbanner[i];
-				if( s2.StartDate.Date <= FocusDay.Date && FocusDay.Date <= s2.EndDate.Date) 
+ 				ScheduleItem sitem = Sbanner[i];
+				if( sitem.StartDate.Date <= FocusDay.Date && FocusDay.Date <= sitem.EndDate.Date) 
 				{
-					scl.Add(s2);
+					scl.Add(sitem);
 				}
 			}
 
@@ -871,10 +871,10 @@ namespace MiraiDiary
 					List<ScheduleItem> scl = new List<ScheduleItem>();
 					for(int i=0;i<Sbanner.Count;i++)
 					{
-						ScheduleItem s2 = Sbanner[i];
-						if( s2.StartDate.Date <= FocusDay.Date && FocusDay.Date <= s2.EndDate.Date) 
+						ScheduleItem sitem = Sbanner[i];
+						if( sitem.StartDate.Date <= FocusDay.Date && FocusDay.Date <= sitem.EndDate.Date) 
 						{
-							scl.Add(s2);
+							scl.Add(sitem);
 						}
 					}
 					pMain.UpdateSceduleInfo(scl,SDate[curcellno]);
@@ -1419,10 +1419,10 @@ namespace MiraiDiary
 					List<ScheduleItem> scl = new List<ScheduleItem>();
 					for(int i=0;i<Sbanner.Count;i++)
 					{
-						ScheduleItem s2 = Sbanner[i];
-						if( s2.StartDate.Date <= FocusDay.Date && FocusDay.Date <= s2.EndDate.Date)
+						ScheduleItem sitem = Sbanner[i];
+						if( sitem.StartDate.Date <= FocusDay.Date && FocusDay.Date <= sitem.EndDate.Date)
 						{
-							scl.Add(s2);
+							scl.Add(sitem);
 						}
 					}
 
@@ -1951,10 +1951,10 @@ namespace MiraiDiary
 							drawFormat.LineAlignment = StringAlignment.Near;
 							drawFormat.FormatFlags = StringFormatFlags.NoWrap;
 
-							string s2 = sitem.StartDate.ToString("H:mm ");
+							string time = sitem.StartDate.ToString("H:mm ");
 							if( sitem.StartTime == false)
-								s2 = null;
-							g.DrawString(s2 + sitem.Title,warekiday_font,new SolidBrush(sitem.sColor),r2,drawFormat);
+								time = null;
+							g.DrawString(time + sitem.Title,warekiday_font,new SolidBrush(sitem.sColor),r2,drawFormat);
 						}
 					}
 					catch
