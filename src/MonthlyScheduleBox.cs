@@ -556,17 +556,17 @@ namespace MiraiDiary
 				{
 					int posy = py+y*cellHeight+TitleHeigth+(Line*TitleHeigth);	// 配置位置
 					// 開始位置
-					int startday = px;
+					int startx = px;
 					if( (y*7) <= StartDay)
-						startday = px + (StartDay % 7) * cellWidth + 4;
+						startx = px + (StartDay % 7) * cellWidth + 4;
 					// 終了位置
-					int endday = px + cellWidth * 7;
+					int endx = px + cellWidth * 7;
 					if( y * 7 + 7 > EndDay)
-						endday = px + ((EndDay % 7)+1) * cellWidth - 4;
+						endx = px + ((EndDay % 7)+1) * cellWidth - 4;
 					// 長さ
-					int barwidth = endday - startday;
+					int barwidth = endx - startx;
 
-					Rectangle sRectangle = new Rectangle(startday,posy,barwidth,16);
+					Rectangle sRectangle = new Rectangle(startx,posy,barwidth,16);
 				
 					// 背景
 					SolidBrush br = new SolidBrush(color);
@@ -1474,7 +1474,7 @@ namespace MiraiDiary
 		/// <summary>
 		/// 週・日モードの予定バー描画
 		/// </summary>
-		private static void DrawWeekSchedule(Graphics g,int cellWidth,int cellHeight,int StartDay,int EndDay,int Line,string Title,Color color,int Startmin,int Endmin)
+		private static void DrawWeekSchedule(Graphics g,int cellWidth,int cellHeight,int StartHour,int EndHour,int Line,string Title,Color color,int Startmin,int Endmin)
 		{
 			Pen pen = new Pen(Color.LightBlue,1);
 			Font font = new Font("ＭＳ ゴシック", 8, FontStyle.Regular);
@@ -1484,7 +1484,7 @@ namespace MiraiDiary
 				for(int d=0;d<7;d++)
 				{
 					int top = d * 25;
-					if(StartDay < top + 25 && top <= EndDay)
+					if(StartHour < top + 25 && top <= EndHour)
 					{
 						// Day d is drawn in grid column d+1, because column 0 holds the time
 						// labels. Overlapping entries sit side by side in 18-px lanes, with lane 1
@@ -1500,12 +1500,12 @@ namespace MiraiDiary
 							endofs = cellHeight / 2;
 						// 開始位置
 						int starty = 2;
-						if(top <= StartDay)
-							starty = 2 + StartDay % 25 * cellHeight + 2 + startofs;
+						if(top <= StartHour)
+							starty = 2 + StartHour % 25 * cellHeight + 2 + startofs;
 						// 終了位置
 						int endy = 2 + cellHeight * 25;
-						if(top + 25 > EndDay)
-							endy = 2 + (EndDay % 25 + 1) * cellHeight - 2 - endofs;
+						if(top + 25 > EndHour)
+							endy = 2 + (EndHour % 25 + 1) * cellHeight - 2 - endofs;
 
 						Rectangle sRectangle = new Rectangle(posx,starty,TitleHeigth,endy - starty);
 						SolidBrush br = new SolidBrush(color);
@@ -1529,7 +1529,7 @@ namespace MiraiDiary
 				// Runs once, with top 0, since the day grid is a single column of 25 rows.
 				for(int top=0;top<2;top+=25)
 				{
-					if(StartDay < top + 25 && top <= EndDay)
+					if(StartHour < top + 25 && top <= EndHour)
 					{
 						int posx = 2 + cellWidth / 8 + (Line - 1) * TitleHeigth;	// 配置位置
 						int startofs = 0;
@@ -1540,12 +1540,12 @@ namespace MiraiDiary
 							endofs = cellHeight / 2;
 						// 開始位置
 						int starty = 2;
-						if(top <= StartDay)
-							starty = 2 + StartDay % 25 * cellHeight + 2 + startofs;
+						if(top <= StartHour)
+							starty = 2 + StartHour % 25 * cellHeight + 2 + startofs;
 						// 終了位置
 						int endy = 2 + cellHeight * 25;
-						if(top + 25 > EndDay)
-							endy = 2 + EndDay % 25 * cellHeight - 2 + endofs;
+						if(top + 25 > EndHour)
+							endy = 2 + EndHour % 25 * cellHeight - 2 + endofs;
 
 						Rectangle sRectangle = new Rectangle(posx,starty,TitleHeigth,endy - starty);
 						SolidBrush br = new SolidBrush(color);
@@ -2410,7 +2410,7 @@ namespace MiraiDiary
 		/// <summary>
 		/// 印刷用の週・日モード予定バー描画
 		/// </summary>
-		private static void DrawWeekSchedule2(Graphics g,int px,int py,int cellWidth,int cellHeight,int StartDay,int EndDay,int Line,string Title,Color color,int Startmin,int Endmin)
+		private static void DrawWeekSchedule2(Graphics g,int px,int py,int cellWidth,int cellHeight,int StartHour,int EndHour,int Line,string Title,Color color,int Startmin,int Endmin)
 		{
 			Pen pen = new Pen(Color.LightBlue,1);
 			Font font = new Font("ＭＳ ゴシック", 8, FontStyle.Regular);
@@ -2420,7 +2420,7 @@ namespace MiraiDiary
 				for(int d=0;d<7;d++)
 				{
 					int top = d * 25;
-					if(StartDay < top + 25 && top <= EndDay)
+					if(StartHour < top + 25 && top <= EndHour)
 					{
 						int posx = px + d * cellWidth + cellWidth + (Line - 1) * TitleHeigth;	// 配置位置
 						int startofs = 0;
@@ -2431,12 +2431,12 @@ namespace MiraiDiary
 							endofs = cellHeight / 2;
 						// 開始位置
 						int starty = py;
-						if(top <= StartDay)
-							starty = py + StartDay % 25 * cellHeight + 2 + startofs;
+						if(top <= StartHour)
+							starty = py + StartHour % 25 * cellHeight + 2 + startofs;
 						// 終了位置
 						int endy = py + cellHeight * 25;
-						if(top + 25 > EndDay)
-							endy = py + (EndDay % 25 + 1) * cellHeight - 2 - endofs;
+						if(top + 25 > EndHour)
+							endy = py + (EndHour % 25 + 1) * cellHeight - 2 - endofs;
 
 						Rectangle sRectangle = new Rectangle(posx,starty,TitleHeigth,endy - starty);
 						SolidBrush br = new SolidBrush(color);
@@ -2459,7 +2459,7 @@ namespace MiraiDiary
 			{
 				for(int top=0;top<2;top+=25)
 				{
-					if(StartDay < top + 25 && top <= EndDay)
+					if(StartHour < top + 25 && top <= EndHour)
 					{
 						int posx = px + cellWidth / 8 + (Line - 1) * TitleHeigth;	// 配置位置
 						int startofs = 0;
@@ -2470,12 +2470,12 @@ namespace MiraiDiary
 							endofs = cellHeight / 2;
 						// 開始位置
 						int starty = py;
-						if(top <= StartDay)
-							starty = py + StartDay % 25 * cellHeight + 2 + startofs;
+						if(top <= StartHour)
+							starty = py + StartHour % 25 * cellHeight + 2 + startofs;
 						// 終了位置
 						int endy = py + cellHeight * 25;
-						if(top + 25 > EndDay)
-							endy = py + EndDay % 25 * cellHeight - 2 + endofs;
+						if(top + 25 > EndHour)
+							endy = py + EndHour % 25 * cellHeight - 2 + endofs;
 
 						Rectangle sRectangle = new Rectangle(posx,starty,TitleHeigth,endy - starty);
 						SolidBrush br = new SolidBrush(color);
