@@ -831,9 +831,9 @@ namespace MiraiDiary
 				try
 				{
 					fs = new FileStream( TempName, FileMode.CreateNew, FileAccess.Write );
-					BinaryFormatter Gry = new BinaryFormatter();
-					EditBox.SaveFile( fs, Gry );
-                    ImageList.SaveFile(fs, Gry);
+					BinaryFormatter bf = new BinaryFormatter();
+					EditBox.SaveFile( fs, bf );
+                    ImageList.SaveFile(fs, bf);
                 }
 				catch
 				{
@@ -874,9 +874,9 @@ namespace MiraiDiary
 				try
 				{
 					fs = new FileStream( FileName, FileMode.Open, FileAccess.Read );
-					BinaryFormatter Gry = new BinaryFormatter();
-					EditBox.LoadFile( fs, Gry );
-					ImageList.LoadFile(fs,Gry);
+					BinaryFormatter bf = new BinaryFormatter();
+					EditBox.LoadFile( fs, bf );
+					ImageList.LoadFile(fs,bf);
 				}
 				catch
 				{
