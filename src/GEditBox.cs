@@ -591,8 +591,7 @@ namespace MiraiDiary
 
             combo_fontname.DrawMode = DrawMode.OwnerDrawFixed;
             InstalledFontCollection insFont = new InstalledFontCollection();
-            FontFamily[] ff = insFont.Families;
-            foreach (FontFamily f in ff)
+            foreach (FontFamily f in insFont.Families)
                 combo_fontname.Items.Add(f.Name);
 
             NowUpdating = true;     //既定の表示だけ（エディターの文字スタイルは変えない）
@@ -641,8 +640,7 @@ namespace MiraiDiary
 
             FontFamily ff = new FontFamily(combo_fontname.Text);
 
-            string fsize = combo_fontsize.Text;
-            int size = int.Parse(fsize);
+            int size = int.Parse(combo_fontsize.Text);
 
             // フォントのスタイルを探索
             System.Drawing.FontStyle style;
@@ -727,8 +725,7 @@ namespace MiraiDiary
 				, "イメージファイルを開く");
 			if (ofc.Show())
 			{
-				GImageObj image = new GImageObj( ofc.SelectedPath );
-				ImageList.AddImage( image );
+				ImageList.AddImage( new GImageObj( ofc.SelectedPath ) );
 			}
 		}
 
@@ -749,8 +746,7 @@ namespace MiraiDiary
                 , "イメージファイルを開く");
             if (ofc.Show())
             {
-                GImageObj image = new GImageObj(ofc.SelectedPath);
-                ImageList.AddImage(image);
+                ImageList.AddImage(new GImageObj(ofc.SelectedPath));
             }
         }
 
