@@ -109,7 +109,7 @@ namespace MiraiDiary {
         GIme.ImmGetCompositionWindow(hImc, out cf);
         // CFS_POINT makes the input method use only ptCurrentPos, in client coordinates of hWnd;
         // rcArea is ignored under this style.
-        cf.dwStyle = 0x0002/* CFS_POINT */;
+        cf.dwStyle = CFS_POINT;
         cf.ptCurrentPos.x = pos.X;
         cf.ptCurrentPos.y = pos.Y;
         GIme.ImmSetCompositionWindow(hImc, ref cf);
@@ -138,7 +138,7 @@ namespace MiraiDiary {
         GIme.COMPOSITIONFORM cf = new GIme.COMPOSITIONFORM();
 
         GIme.ImmGetCompositionWindow(hImc, out cf);
-        cf.dwStyle = 0x0002/* CFS_POINT */;
+        cf.dwStyle = CFS_POINT;
         cf.ptCurrentPos.x = pos.X;
         cf.ptCurrentPos.y = pos.Y;
         GIme.ImmSetCompositionWindow(hImc, ref cf);
