@@ -182,8 +182,7 @@ namespace MiraiDiary {
         try {
           // Setting the status only when it differs avoids a needless open or close notification
           // to the input method.
-          bool bOld = GIme.ImmGetOpenStatus(hImc);
-          if (bOld != bOpen)
+          if (GIme.ImmGetOpenStatus(hImc) != bOpen)
             GIme.ImmSetOpenStatus(hImc, bOpen);
         }
         finally {
