@@ -589,8 +589,7 @@ namespace MiraiDiary
         public GImageObj GetDropData()
         {
             if(0 <= SelectImageNo && SelectImageNo < bitmaps.Count){
-                GImageObj bmp=new GImageObj(bitmaps[SelectImageNo]);
-                return bmp;
+                return new GImageObj(bitmaps[SelectImageNo]);
             }
             return (GImageObj)null;
         }
