@@ -591,7 +591,7 @@ namespace MiraiDiary
             if(0 <= SelectImageNo && SelectImageNo < bitmaps.Count){
                 return new GImageObj(bitmaps[SelectImageNo]);
             }
-            return (GImageObj)null;
+            return null;
         }
 
 

@@ -423,11 +423,11 @@ namespace MiraiDiary
                 for (int y = 0; y < DrawImage.Height; y++)
                 {
                     // Rows are reached through Stride, which can be wider than Width * 4.
-                    byte * p = (byte *)(pixbt + lenbt * y);
+                    byte * p = pixbt + lenbt * y;
                     // q starts at byte 3 of each pixel, the alpha byte of Format32bppArgb in
                     // memory, while p stays on byte 0 of the mask. The mask's blue channel becomes
                     // tmp's alpha, and tmp's colour is left as drawn.
-                    byte * q = (byte*)(pixba + lenba * y + 3);
+                    byte * q = pixba + lenba * y + 3;
                     for (int x = 0; x < DrawImage.Width; x++)
                     {
                         *q =*p;
@@ -481,10 +481,10 @@ namespace MiraiDiary
                 int lendi = di.Stride;
                 for (int y = 0; y < DrawImage.Height ; y++)
                 {
-                    byte * p=(byte *)(pixbt + lenbt * y);
+                    byte * p=pixbt + lenbt * y;
                     // This is the same alpha transfer as for the shadow: byte 0 of the frame mask
                     // decides how visible each picture pixel stays.
-                    byte * q=(byte *)(pixdi + lendi * y+3);
+                    byte * q=pixdi + lendi * y+3;
                     for (int x = 0; x < DrawImage.Width; x++)
                     {
                         *q = *p;
