@@ -54,11 +54,11 @@ namespace MiraiDiary
         /// Copies the source's pixels, then its settings. If the copy throws, OrgImage stays null
         /// and nothing else is set.
         /// </summary>
-        public GImageObj(GImageObj BaseImage)
+        public GImageObj(GImageObj source)
         {
             try
             {
-                OrgImage = new Bitmap(BaseImage.OrgImage);
+                OrgImage = new Bitmap(source.OrgImage);
             }
             catch
             {
@@ -66,7 +66,7 @@ namespace MiraiDiary
             }
             if (OrgImage != null )
             {
-                UpdateParam(BaseImage);
+                UpdateParam(source);
             }
         }
 
@@ -74,21 +74,21 @@ namespace MiraiDiary
         /// Needs a non-null OrgImage. The base is rebuilt at the source's BaseSize before the draw
         /// image, which is derived from it.
         /// </summary>
-        public void UpdateParam(GImageObj BaseImage)
+        public void UpdateParam(GImageObj source)
         {
-            rWidth = BaseImage.rWidth;
-            rHeight = BaseImage.rHeight;
-            TrimRect = BaseImage.TrimRect ;
-            Rotate = BaseImage.Rotate ;
-            FrameType = BaseImage.FrameType ;
-            FrameBokashi = BaseImage.FrameBokashi ;
-            FrameKage = BaseImage.FrameKage ;
-            f_Bright = BaseImage.f_Bright ;
-            f_Cont = BaseImage.f_Cont ;
-            f_Gamma = BaseImage.f_Gamma;
-            ColorType = BaseImage.ColorType ;
+            rWidth = source.rWidth;
+            rHeight = source.rHeight;
+            TrimRect = source.TrimRect ;
+            Rotate = source.Rotate ;
+            FrameType = source.FrameType ;
+            FrameBokashi = source.FrameBokashi ;
+            FrameKage = source.FrameKage ;
+            f_Bright = source.f_Bright ;
+            f_Cont = source.f_Cont ;
+            f_Gamma = source.f_Gamma;
+            ColorType = source.ColorType ;
 
-            MakeBaseImage(BaseImage.BaseSize.Width, BaseImage.BaseSize.Height );
+            MakeBaseImage(source.BaseSize.Width, source.BaseSize.Height );
             MakeDrawImage();
         }
 
