@@ -437,10 +437,10 @@ namespace MiraiDiary
                 tmpa.UnlockBits(bt);
                 tmp.UnlockBits(ba);
 
-                Rectangle rcSrc = DrawRect;
+                Rectangle rcShadow = DrawRect;
                 // The shadow sits 20 pixels right of and below the picture. It is drawn first, so
                 // the picture covers its near part.
-                rcSrc.Offset(20, 20);
+                rcShadow.Offset(20, 20);
                 System.Drawing.Imaging.ColorMatrix cm = new System.Drawing.Imaging.ColorMatrix();
                 // The alpha row and column keep their identity values, so only colour is negated.
                 // With no offset term every colour channel ends at zero or below and GDI+ clamps
@@ -448,7 +448,7 @@ namespace MiraiDiary
                 cm.Matrix00 = -0.8f; cm.Matrix11 = -0.8f; cm.Matrix22 = -0.8f;
                 System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
                 ia.SetColorMatrix(cm);
-                g.DrawImage(tmp , rcSrc , 0, 0, DrawImage.Width, DrawImage.Height, GraphicsUnit.Pixel, ia);
+                g.DrawImage(tmp , rcShadow , 0, 0, DrawImage.Width, DrawImage.Height, GraphicsUnit.Pixel, ia);
                 ia.Dispose();
                 tmp.Dispose();
                 tmpa.Dispose();
