@@ -228,7 +228,7 @@ namespace MiraiDiary
             this.SaveMemoForm();
             this.MemoTitleText.Focus();
             String primaryKey = DateTime.Now.ToString("ffffyyyyMMddmmssHH");
-            IndexItem _newItem = new IndexItem(0, "", DateTime.Now, "", primaryKey, (List<linkstruct>)null);
+            IndexItem _newItem = new IndexItem(0, "", DateTime.Now, "", primaryKey, null);
            
             this.MemoIndexItem = _newItem;
             this.MemoList.AddIndexItems(_newItem);
