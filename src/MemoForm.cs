@@ -357,17 +357,14 @@ namespace MiraiDiary
                 MemoTitleText.Text = _indexItem.idxTitle;
             }
             MemoTitleText.Refresh();
-            String _tempStr;
             DateTime _tempDateTime;
 
             if (_item != null)
             {
                 //**日付、時間データ変更
-                _tempStr = _indexItem.idxDate.ToString();
-                _tempDateTime = DateTime.Parse(_tempStr); 
+                _tempDateTime = DateTime.Parse(_indexItem.idxDate.ToString()); 
                 DateText.Value = _tempDateTime;
-                TimeSpan _tempTimeSpan = _tempDateTime.TimeOfDay;
-                TimeText.Text = _tempTimeSpan.ToString();
+                TimeText.Text = _tempDateTime.TimeOfDay.ToString();
             }
 
             //**キーワード
@@ -394,8 +391,7 @@ namespace MiraiDiary
         {
             if (this.MemoTitleText.Focused)
             {
-                int selectedListViewItemCount = IndexListView.SelectedItems.Count;
-                if (selectedListViewItemCount != 1)
+                if (IndexListView.SelectedItems.Count != 1)
                 {
                     return;
                 }
@@ -525,8 +521,7 @@ namespace MiraiDiary
         private void DateText_CloseUp(object sender, EventArgs e)
         {
 
-            int selectedListViewItemCount = IndexListView.SelectedItems.Count;
-            if (selectedListViewItemCount != 1)
+            if (IndexListView.SelectedItems.Count != 1)
             {
                 return;
             }
@@ -554,8 +549,7 @@ namespace MiraiDiary
             DateTime nowTime = DateTime.Now;
             this.TimeText.Text = nowTime.Hour.ToString() + ':' + nowTime.Minute.ToString("00") + ':' + nowTime.Second.ToString("00");
 
-            int selectedListViewItemCount = IndexListView.SelectedItems.Count;
-            if (selectedListViewItemCount != 1)
+            if (IndexListView.SelectedItems.Count != 1)
             {
                 return;
             }
@@ -706,8 +700,7 @@ namespace MiraiDiary
             }
             using (FileStream _fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
-                BinaryFormatter _formatter = new BinaryFormatter();
-                return _formatter.Deserialize(_fileStream);
+                return new BinaryFormatter().Deserialize(_fileStream);
             }
         }
 
@@ -952,9 +945,8 @@ namespace MiraiDiary
         {
             try
             {
-                String MNO = e.Link.LinkData.ToString();
                 //**システムのブラウザが使用される。
-                System.Diagnostics.Process.Start(MNO);
+                System.Diagnostics.Process.Start(e.Link.LinkData.ToString());
             }
             catch
             {
@@ -1056,8 +1048,7 @@ namespace MiraiDiary
             this.richMemo.printdate = this.DateText.Text;
             // On a printer Mono places text in points but lines in 1/100 inch; points scaled to 1/100 inch keep both together (text prints at 72% size). Mono hands each page the transform of the page before, so it is reset first.
             if (!this.printDocument1.PrintController.IsPreview) { e.Graphics.PageUnit = GraphicsUnit.Point; e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
-            bool hasMorePage = this.richMemo.Print(this.curPage, e);
-            if (hasMorePage)
+            if (this.richMemo.Print(this.curPage, e))
             {
                 e.HasMorePages = true;
             }
@@ -1174,8 +1165,7 @@ namespace MiraiDiary
 
         public IndexList SearchSubMemo(IndexList serchList)
         {
-            serchList = this.mForm1.SearchMemoList(serchList, serchDialog.SelectFolderFullPath);
-            return serchList;
+            return this.mForm1.SearchMemoList(serchList, serchDialog.SelectFolderFullPath);
         }
         public void SelectSearchItem(IndexItem item) 
         {
