@@ -506,9 +506,7 @@ namespace MiraiDiary {
             Drawing.Text.InstalledFontCollection installed = 
                 new Drawing.Text.InstalledFontCollection();
             
-            Drawing.FontFamily[] fa =  installed.Families;
-
-            foreach (Drawing.FontFamily ff in fa) {
+            foreach (Drawing.FontFamily ff in installed.Families) {
                     combo_fontname.Items.Add(ff.Name);
             }
             installed.Dispose();
@@ -726,10 +724,8 @@ namespace MiraiDiary {
 
             Drawing.FontFamily ff = new Drawing.FontFamily( combo_fontname.Text );
             
-            string dtstr = combo_fontsize.Text;
-            
             // The size items are all integers, so the parse succeeds for any selection.
-            int fontsize = int.Parse( dtstr );
+            int fontsize = int.Parse( combo_fontsize.Text );
             Drawing.FontStyle styles ;
             
             // The base style stays in the result. A family without Regular keeps Italic or another
