@@ -594,8 +594,8 @@ namespace MiraiDiary {
             pen.DashStyle = Drawing2D.DashStyle.Solid;
             e.DrawBackground();
             // Vertical centre of the item, used as the y of the preview line.
-            int width = (e.Bounds.Top + e.Bounds.Bottom) / 2;
-            e.Graphics.DrawLine( pen, e.Bounds.Left,width , e.Bounds.Right,width);
+            int centerY = (e.Bounds.Top + e.Bounds.Bottom) / 2;
+            e.Graphics.DrawLine( pen, e.Bounds.Left,centerY , e.Bounds.Right,centerY);
             pen.Dispose();
         }
 
@@ -608,8 +608,8 @@ namespace MiraiDiary {
             Pen pen = new Pen(this.KeiStyle.Col, this.KeiStyle.Width );
             pen.DashStyle = StyleTables[e.Index];
             e.DrawBackground();
-            int width = (e.Bounds.Top + e.Bounds.Bottom) / 2;
-            e.Graphics.DrawLine(pen, e.Bounds.Left, width, e.Bounds.Right, width);
+            int centerY = (e.Bounds.Top + e.Bounds.Bottom) / 2;
+            e.Graphics.DrawLine(pen, e.Bounds.Left, centerY, e.Bounds.Right, centerY);
             pen.Dispose();
 
         }
