@@ -261,7 +261,7 @@ namespace MiraiDiary {
             listView1.Items.Clear();
             for (var i=0; i<SBanner.Count; i++)
             {
-                ScheduleItem si1 = SBanner[i] as ScheduleItem;
+                ScheduleItem si1 = SBanner[i];
                 ListViewItem lvi = new ListViewItem();
                 lvi.ImageIndex = si1.Flg;
                 lvi.Text = "";
@@ -280,7 +280,7 @@ namespace MiraiDiary {
             }
             for (var j = 0; j < SDate.Count; j++)
             {
-                ScheduleItem si2 = SDate[j] as ScheduleItem;
+                ScheduleItem si2 = SDate[j];
                 ListViewItem lvi = new ListViewItem();
                 lvi.ImageIndex = si2.Flg;
                 lvi.Text = "";
@@ -594,7 +594,7 @@ namespace MiraiDiary {
                         return;
                     }
 
-                    ListViewItem lvi = listView1.Items[index] as ListViewItem;
+                    ListViewItem lvi = listView1.Items[index];
 
                     if (ScheduleList [i].StartDate.Date == DateTime.Parse(lvi.SubItems[1].Text).Date 
                         && ScheduleList[i].Title == lvi.SubItems[3].Text)
