@@ -143,9 +143,7 @@ namespace MiraiDiary
 			{
 				foreach (string sFile in System.IO.Directory.GetFiles(FileIO.root + "\\MyDiary", filter))
 				{
-					DiaryStruct tmpDh;
-					tmpDh = (DiaryStruct)LoadFromBinaryFile(sFile);
-					DiaryList.Add(tmpDh);
+					DiaryList.Add((DiaryStruct)LoadFromBinaryFile(sFile));
 				}
 			}
 			List<DiaryStruct> hit = new List<DiaryStruct>();
@@ -520,9 +518,7 @@ namespace MiraiDiary
 			{
 				BinaryFormatter bf = new BinaryFormatter();
 
-				object target = bf.Deserialize(fs);
-
-				return target;
+				return bf.Deserialize(fs);
 			}
 		}
 
@@ -721,9 +717,7 @@ namespace MiraiDiary
 					index = HitlistView.SelectedIndices[0];
 					if (diary_HitList != null)
 					{
-						DiaryStruct ds = diary_HitList[index];
-						DateTime date = ds.Diary_date;
-						diaryform.DiaryDate = date;
+						diaryform.DiaryDate = diary_HitList[index].Diary_date;
 						diaryform.DiaryFound();
 					}
 				}
