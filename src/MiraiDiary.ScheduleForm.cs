@@ -313,14 +313,14 @@ namespace MiraiDiary {
         public void LoadScheduleForm() {
             //Wareki.iniのパスを取得
             string strFolderPath = Application.StartupPath;
-            string strPath1 = strFolderPath + SC + WAREKI_INI_FILE_NAME;
-            string strPath2 = strFolderPath + SC + HOLIDAY_INI_FILE_NAME;
+            string strWarekiPath = strFolderPath + SC + WAREKI_INI_FILE_NAME;
+            string strHolidayPath = strFolderPath + SC + HOLIDAY_INI_FILE_NAME;
 
-            if (!File.Exists(strPath1)) {
+            if (!File.Exists(strWarekiPath)) {
                 MessageBox.Show("Wareki.iniが見つかりません");
             }
 
-            if (!File.Exists(strPath2)) {
+            if (!File.Exists(strHolidayPath)) {
                 MessageBox.Show("Holiday.iniが見つかりません");
             }
 
@@ -464,18 +464,18 @@ namespace MiraiDiary {
             try {
                 if (listView1.SelectedItems[0] != null) {
                     ScheduleProperty newSchedule = new ScheduleProperty();
-                    int count = 0;
+                    int index = 0;
                     for (int i = 0; i < ScheduleList.Count(); i++) {
                         if (ScheduleList[i].StartDate.Date == DateTime.Parse(listView1.SelectedItems[0].SubItems[1].Text).Date
                             && ScheduleList[i].Title == listView1.SelectedItems[0].SubItems[3].Text) {
                             newSchedule.SI = ScheduleList[i];
-                            count = i;
+                            index = i;
                             break;
                         }
                     }
                     newSchedule.StartPosition = FormStartPosition.CenterParent;
                     if (newSchedule.ShowDialog() == DialogResult.OK) {
-                        ScheduleList[count] = newSchedule.SI;
+                        ScheduleList[index] = newSchedule.SI;
                         monthlySchedule1.dtToday = newSchedule.SI.StartDate;
                         monthlySchedule1.ShowDate();
                         monthlySchedule1.UpDateSchedule();
