@@ -528,9 +528,9 @@ namespace MiraiDiary
 
 			if (Directory.Exists(FileIO.root + sc + "MyMemo"))
 			{
-				string[] fs = Directory.GetFiles(FileIO.root + sc + "MyMemo" + sc, "*.obj");
+				string[] files = Directory.GetFiles(FileIO.root + sc + "MyMemo" + sc, "*.obj");
 
-				foreach (string sFile in fs)
+				foreach (string sFile in files)
 				{
 					IndexList il2;
 					il2 = (IndexList)LoadFromBinaryFile(sFile);
@@ -548,9 +548,9 @@ namespace MiraiDiary
 			IndexList tmp_il = new IndexList();
 
 			{
-				for (int i = il.NumbeofItem(), n = 0; n < i; n++)
+				for (int n = il.NumbeofItem(), i = 0; i < n; i++)
 				{
-					IndexItem ii = il.SelectIndexitems(n);
+					IndexItem ii = il.SelectIndexitems(i);
 					if (WordinString(ii.idxTitle, seachStr))
 					{
 						ii.idxFlag = ii.idxFlag + 100;
