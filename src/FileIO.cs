@@ -70,8 +70,7 @@ namespace MiraiDiary
             {
                 BinaryFormatter bf = new BinaryFormatter();
 
-                object ret = bf.Deserialize(fs);
-                return ret;
+                return bf.Deserialize(fs);
             }
         }
 

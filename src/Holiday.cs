@@ -101,10 +101,9 @@ namespace MiraiDiary
                 // more byte removes the last name's terminator before splitting on '\0'. A zero
                 // lSize gives a negative count and throws, which the empty catch swallows.
                 string sBuff = System.Text.Encoding.Default.GetString(cBuf, 0, (int)lSize - 1);
-                string sONE = sBuff;
                 // new char[1] holds the single character '\0', the separator between section
                 // names.
-                var Section = sONE.Split(new char[1]); // セクションがすべて取り出せる
+                var Section = sBuff.Split(new char[1]); // セクションがすべて取り出せる
                 string sName = null;
 
                 int n = 0;

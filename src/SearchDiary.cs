@@ -36,9 +36,7 @@ namespace MiraiDiary
         using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            object obj = bf.Deserialize(fs);
-
-            return obj;
+            return bf.Deserialize(fs);
         }
     }
 
@@ -87,8 +85,7 @@ namespace MiraiDiary
             foreach (string file in System.IO.Directory.GetFiles(searchpath,searchfileName))
             {
   
-                DiaryStruct loadedStruct = (DiaryStruct)LoadFromBinaryFile(file);
-                this.seachList.Add(loadedStruct);
+                this.seachList.Add((DiaryStruct)LoadFromBinaryFile(file));
              
             }
 
