@@ -324,7 +324,7 @@ namespace MiraiDiary
             int count = DiaryList.Count;
             for (int i = 0; i < count; i++)
             {
-                g.DrawString(DiaryList[i].Diary_title, control_f, brush, (float)autolocationX, (float)autolocationY);
+                g.DrawString(DiaryList[i].Diary_title, control_f, brush, autolocationX, autolocationY);
                 g.DrawString(MainString(DiaryList[i]), text_f, brush, autolocationX, autolocationY += 20);
                 Brush day_brush = Brushes.Gray;
                 // Sundays are red, Saturdays blue, and other days gray.
