@@ -46,7 +46,6 @@ namespace MiraiDiary
                 {
                     BinaryFormatter bf = new BinaryFormatter();
 
-                    // Save *
                     bf.Serialize(fs, obj);
                 }
                 if (File.Exists(path)) File.Replace(path + ".tmp", path, null);
