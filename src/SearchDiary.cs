@@ -294,11 +294,11 @@ namespace MiraiDiary
 
                     CategoryNum = null;
 
-                    foreach (categoryItem feed in this.CategoryList)
+                    foreach (categoryItem item in this.CategoryList)
                     {
-                        if (this.WordinString(feed.categoryName, seachStr))
+                        if (this.WordinString(item.categoryName, seachStr))
                         {
-                            this.CategoryNum = feed.categoryIndex;
+                            this.CategoryNum = item.categoryIndex;
 
                         }
                     }
@@ -313,15 +313,15 @@ namespace MiraiDiary
                     if(!nLowUp)
                     {
                         CategoryNum = null;
-                        foreach (categoryItem feed in this.CategoryList)
+                        foreach (categoryItem item in this.CategoryList)
                         {
-                            if (this.WordinString(feed.categoryName?.ToLower(), seachStr.ToLower()))
+                            if (this.WordinString(item.categoryName?.ToLower(), seachStr.ToLower()))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
-                            else if (this.WordinString(feed.categoryName?.ToUpper(), seachStr.ToUpper()))
+                            else if (this.WordinString(item.categoryName?.ToUpper(), seachStr.ToUpper()))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
                         }
 
@@ -334,15 +334,15 @@ namespace MiraiDiary
                     if(!nNarWid)
                     {
                         CategoryNum = null;
-                        foreach (categoryItem feed in this.CategoryList)
+                        foreach (categoryItem item in this.CategoryList)
                         {
-                            if (this.WordinString(feed.categoryName, Strings.StrConv(seachStr, VbStrConv.Wide, 0)))
+                            if (this.WordinString(item.categoryName, Strings.StrConv(seachStr, VbStrConv.Wide, 0)))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
-                            else if (this.WordinString(feed.categoryName, Strings.StrConv(seachStr, VbStrConv.Narrow, 0)))
+                            else if (this.WordinString(item.categoryName, Strings.StrConv(seachStr, VbStrConv.Narrow, 0)))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
                         }
 
@@ -357,15 +357,15 @@ namespace MiraiDiary
                     {
 
                         CategoryNum = null;
-                        foreach (categoryItem feed in this.CategoryList)
+                        foreach (categoryItem item in this.CategoryList)
                         {
-                            if (this.WordinString(feed.categoryName, Strings.StrConv(seachStr, VbStrConv.Katakana, 0)))
+                            if (this.WordinString(item.categoryName, Strings.StrConv(seachStr, VbStrConv.Katakana, 0)))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
-                            else if (this.WordinString(feed.categoryName, Strings.StrConv(seachStr, VbStrConv.Hiragana, 0)))
+                            else if (this.WordinString(item.categoryName, Strings.StrConv(seachStr, VbStrConv.Hiragana, 0)))
                             {
-                                this.CategoryNum = feed.categoryIndex;
+                                this.CategoryNum = item.categoryIndex;
                             }
                         }
 
