@@ -439,7 +439,7 @@ namespace MiraiDiary
             Font control_f = new Font("MS UI Gothic", 10, FontStyle.Bold);
             Font text_f = new Font("MS UI Gothic", 9);
             //印刷ページのサイズをチェックしながら、印刷データを作る。
-            int onePageHeight = 80;
+            int oneEntryHeight = 80;
 
             
 
@@ -458,7 +458,7 @@ namespace MiraiDiary
                         // reach the bottom, but the first entry on a page is always placed. With
                         // 900 units available, 11 entries fit: the 12th, at height 880, would end
                         // at 960.
-                        if (height >= marginBounds.Height || ( height != 0 && height + onePageHeight >= marginBounds.Height))
+                        if (height >= marginBounds.Height || ( height != 0 && height + oneEntryHeight >= marginBounds.Height))
                         {
                             height = 0;
                             page++;
@@ -480,7 +480,7 @@ namespace MiraiDiary
                             pagelocationY += 10;
                             g.DrawString(DiaryList[j].Diary_date.ToString("yyyy年MM月d日"), text_f, brush, pagelocationX, pagelocationY);
                         }
-                        height += onePageHeight;
+                        height += oneEntryHeight;
                     }
                 }
                 firstday = firstday.AddDays(1);
