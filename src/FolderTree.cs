@@ -153,7 +153,7 @@ namespace MiraiDiary
             for (int j = 0; j < MaxNumberFolder; j++)
             {
                 //フォルダ一覧を探す
-                    String text = (String)folders.SelectFolderList(j);
+                    String text = folders.SelectFolderList(j);
                     Folders[j] = text;
                     TreeNode clone = new TreeNode(text, 0, 1);
                     tn.Nodes.Add(clone);
