@@ -36,8 +36,7 @@ namespace MiraiDiary
 
         public FolderList AddFolderList(string str, int icon)
         {
-            FolderItem f = new FolderItem(str, icon);
-            this.folders.Add(f);
+            this.folders.Add(new FolderItem(str, icon));
             return this;
         }
 
@@ -72,13 +71,11 @@ namespace MiraiDiary
                 int ico = this.folders[i].foldericon;
                 if (str == beforeStr)
                 {
-                    FolderItem f = new FolderItem(changeStr, ico);
-                    Fl.AddFolderList(f);
+                    Fl.AddFolderList(new FolderItem(changeStr, ico));
                 }
                 else
                 {
-                    FolderItem f = new FolderItem(str, ico);
-                    Fl.AddFolderList(f);
+                    Fl.AddFolderList(new FolderItem(str, ico));
                 }
             }
             this.folders.Clear();
@@ -99,13 +96,11 @@ namespace MiraiDiary
                 int icon = this.folders[i].foldericon;
                 if (icon == beforeicon)
                 {
-                    FolderItem f = new FolderItem(folder, changeicon);
-                    Fl.AddFolderList(f);
+                    Fl.AddFolderList(new FolderItem(folder, changeicon));
                 }
                 else
                 {
-                    FolderItem f = new FolderItem(folder, icon);
-                    Fl.AddFolderList(f);
+                    Fl.AddFolderList(new FolderItem(folder, icon));
                 }
             }
             this.folders.Clear();
@@ -204,8 +199,7 @@ namespace MiraiDiary
                 //変更位置まで回る
                 if (count == num)
                 {
-                    FolderItem f2 = new FolderItem(str, ico);
-                    fl.AddFolderList(f2);
+                    fl.AddFolderList(new FolderItem(str, ico));
                     fan++;
                     // Holds back the displaced item so it is written one step later. The item it
                     // replaces is then added on the next pass or at the end.

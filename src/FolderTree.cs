@@ -125,8 +125,7 @@ namespace MiraiDiary
         {
             FileSystem.CopyDirectory(sourceFolder, destFolder,
             true);
-            TreeNode tn = new TreeNode(destFolder);
-            DeleteFolder(tn, sourceFolder);
+            DeleteFolder(new TreeNode(destFolder), sourceFolder);
         }
 
         public String[] OpenFolder(TreeNode tn)
@@ -155,8 +154,7 @@ namespace MiraiDiary
                 //フォルダ一覧を探す
                     String text = folders.SelectFolderList(j);
                     Folders[j] = text;
-                    TreeNode clone = new TreeNode(text, 0, 1);
-                    tn.Nodes.Add(clone);
+                    tn.Nodes.Add(new TreeNode(text, 0, 1));
             }
             return Folders;
         }
