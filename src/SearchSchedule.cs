@@ -60,9 +60,9 @@ namespace MiraiDiary
         /// <summary>
         /// Fills HitList, not the returned list, with every entry in seachList whose title, memo or
         /// place contains seachStr. Each flag is true when its "distinguish" box is checked, so the
-        /// extra forms of seachStr are tried only when that box is cleared. Only the search string
-        /// is converted; the field text is compared as stored. For example, "Abc" with case ignored
-        /// is also tried as "abc" and "ABC".
+        /// extra forms of seachStr are tried only when that box is cleared. With case ignored the
+        /// field text is lowered or uppered along with seachStr; the width and kana forms convert
+        /// only seachStr. For example, "Abc" with case ignored also finds "ABC" and "abc".
         /// </summary>
         private List<ScheduleItem> SearchList(string seachStr, bool nLowUp, bool nNarWid, bool nHiraKata)
         {
